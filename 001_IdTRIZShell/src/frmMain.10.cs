@@ -27,7 +27,7 @@ using Id.Core.DiagramTextField;
 using Id.Core.DirectionTextField;
 using Id.TRIZ.Shell.Properties;
 using Id.Core.Thumb;
-using Id.TRIZ.Matrix;
+using Id.TRIZ.Matrix40;
 using Id.Core.IdObjects;
 using Id.Core.LicenseCrypt;
 using Id.Core.UpdateManager;

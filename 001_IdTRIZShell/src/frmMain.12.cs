@@ -8,7 +8,7 @@ namespace Id.TRIZ.Shell
     using Id.TRIZ.IspProject;
     using Id.TRIZ.OpenAI;
     using Id.TRIZ.Ideas;
-    using Id.TRIZ.Matrix;
+    using Id.TRIZ.Matrix40;
     using Id.TRIZ.PF;
     using Id.TRIZ.PFLauncher;
     using Id.TRIZ.RefineBuilder;

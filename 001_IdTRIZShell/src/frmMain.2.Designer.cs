@@ -29,8 +29,6 @@ using Id.Core.DiagramTextField;
 using Id.Core.Thumb;
 using Id.Core.UpdateManager;
 
-using Id.TRIZ.Matrix40.Explorer;
-using Id.TRIZ.Ideas.Library;
 using Id.TRIZ.IspProject;
 using Id.TRIZ.PFLauncher;
 using Id.TRIZ.RefineBuilder;
