@@ -96,6 +96,7 @@ namespace Id.TRIZ.Ideas
                     return;
                 }
             }
+            lvIdeas.SelectedItems.Clear();
             ShowIdea(null);
         }
 
