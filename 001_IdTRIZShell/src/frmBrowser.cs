@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Id.Core.HelpContext;
 using Id.Core.FileHandler;
-using LiteBrowser;
+using Id.Core.LiteBrowser;
 
 namespace Id.TRIZ.Shell
 {
@@ -108,7 +108,7 @@ namespace Id.TRIZ.Shell
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmBrowser));
             this.lnkOpenBrouser = new System.Windows.Forms.LinkLabel();
-            this.editor1 = new LiteBrowser.Editor();
+            this.editor1 = new Id.Core.LiteBrowser.Editor();
             this.SuspendLayout();
             // 
             // lnkOpenBrouser
@@ -130,7 +130,7 @@ namespace Id.TRIZ.Shell
             this.editor1.EditorBackColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.editor1.EditorForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.editor1.FontName = null;
-            this.editor1.FontSize = LiteBrowser.FontSize.Four;
+            this.editor1.FontSize = Id.Core.LiteBrowser.FontSize.Four;
             this.editor1.HomeUrl = null;
             this.editor1.Name = "editor1";
             this.editor1.SaveDialog = true;

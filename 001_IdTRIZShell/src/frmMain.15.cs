@@ -33,7 +33,7 @@ using System.Xml;
 using Id.Core.BaseTextField;
 using Microsoft.Win32;
 using Id.Core.HelpContext;
-using LiteBrowser;
+using Id.Core.LiteBrowser;
 using Id.Core.HtmlEventHandler;
 using Id.TRIZ.OpenAIChat;
 

@@ -74,7 +74,7 @@ namespace Id.TRIZ.Shell
         internal System.Windows.Forms.ToolStripMenuItem ContextMenu_Text_TableProperties;
         private System.Windows.Forms.ColorDialog ColorDialog1;
         private System.Windows.Forms.SplitContainer splitContainer1;
-        private LiteBrowser.Editor brw;
+        private Id.Core.LiteBrowser.Editor brw;
         private System.Windows.Forms.Button cmdRulers;
         private System.Windows.Forms.RichTextBox richTextBox1;
         private System.Windows.Forms.ToolStripMenuItem ContextMenu_Text_Diagram;

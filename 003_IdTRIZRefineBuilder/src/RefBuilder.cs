@@ -781,9 +781,9 @@ namespace Id.TRIZ.RefineBuilder
         {
             string retVal = "<p style='font-size:20px'>" + Resources.refSelectRefineHTML + "</p>";
 
-            // The button value is not quoted and is followed directly by "name", so the resource
+            // The button value is not quoted, so the resource
             // text must contain no spaces or closing markup.
-            string buttonSubmit = "<p><input title='Submit Checked' type='button' value=" + Resources.refSubmitBtnHTML + "name='SubmitChecked'></p>";
+            string buttonSubmit = "<p><input title='Submit Checked' type='button' value=" + Resources.refSubmitBtnHTML + " name='SubmitChecked'></p>";
 
             int i = 1;
             string baseHtml = @"<html><body>";

@@ -7,7 +7,7 @@ using System.Speech.Synthesis;
 using System.Windows.Forms;
 using System.Collections.Specialized;
 using Id.TRIZ.OpenAIChat.Properties;
-using LiteBrowser;
+using Id.Core.LiteBrowser;
 using Id.Core.OpenAIPrompt;
 using Id.Core.HelpContext;
 using Id.TRIZ.Searcher;
