@@ -287,6 +287,7 @@ namespace Id.Core.OpenAI
             json += " \"stop\": [\"~\"]";
             json += "}";       
             var url = "https://api.openai.com/v1/chat/completions";            
+            url = System.Configuration.ConfigurationManager.AppSettings["openAIUrl"] ?? url;
             // Every failure, including an aborted request, is reported through RequestCompleted
             // with code -1 and the exception message, and the method returns an empty string. No
             // exception reaches the caller.
@@ -321,6 +322,7 @@ namespace Id.Core.OpenAI
             json += "\"reasoning_effort\":\"" + effort + "\"";
             json += "}";       
             var url = "https://api.openai.com/v1/chat/completions";            
+            url = System.Configuration.ConfigurationManager.AppSettings["openAIUrl"] ?? url;
             try
             {
                 var response = SendHttpPostRequest(url, json);
