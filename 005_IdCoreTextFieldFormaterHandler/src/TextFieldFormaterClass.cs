@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Xml;
 using TXTextControl;
-using Id.Core.IdObjects.IdObj;
+using static Id.Core.IdObjects.IdObj;
 
 namespace Id.Core.TextFieldFormaterHandler
 {

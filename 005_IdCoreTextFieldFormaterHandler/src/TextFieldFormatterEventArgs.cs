@@ -1,5 +1,5 @@
 using System;
-using Id.Core.IdObjects.IdObj;
+using static Id.Core.IdObjects.IdObj;
 using TXTextControl;
 
 namespace Id.Core.TextFieldFormaterHandler

@@ -1,0 +1,82 @@
+// Stand-in for TX Text Control's TXTextControl.Image (own code, written from the program's calls): an image in a
+// TextControl, loaded from a file or from a System.Drawing.Image.
+namespace TXTextControl
+{
+    public class Image
+    {
+        #region Fields
+
+        private string fileName = string.Empty;
+        private System.Drawing.Image picture;
+
+        #endregion
+
+        #region Constructors
+
+        public Image()
+        {
+        }
+
+        public Image(string fileName, int filterIndex)
+        {
+            this.fileName = fileName;
+        }
+
+        public Image(System.Drawing.Image picture)
+        {
+            this.picture = picture;
+        }
+
+        #endregion
+
+        #region Properties
+
+        public int ID { get; set; }
+
+        /// <summary>
+        /// 1-based text position of the image character.
+        /// </summary>
+        public int TextPosition { get; internal set; }
+
+        public string FileName
+        {
+            get { return fileName; }
+            set { fileName = value; }
+        }
+
+        public int ExportFilterIndex { get; set; }
+        public string ExportFileName { get; set; } = string.Empty;
+        public int HorizontalScaling { get; set; } = 100;
+        public int VerticalScaling { get; set; } = 100;
+        public ImageInsertionMode InsertionMode { get; set; } = ImageInsertionMode.AsCharacter;
+
+        /// <summary>
+        /// The image's size in twips.
+        /// </summary>
+        public System.Drawing.Size Size
+        {
+            get
+            {
+                if (Picture == null)
+                {
+                    return System.Drawing.Size.Empty;
+                }
+                return new System.Drawing.Size((int)(Picture.Width * 1440 / Picture.HorizontalResolution), (int)(Picture.Height * 1440 / Picture.VerticalResolution));
+            }
+        }
+
+        internal System.Drawing.Image Picture
+        {
+            get
+            {
+                if (picture == null && System.IO.File.Exists(fileName))
+                {
+                    picture = System.Drawing.Image.FromFile(fileName);
+                }
+                return picture;
+            }
+        }
+
+        #endregion
+    }
+}

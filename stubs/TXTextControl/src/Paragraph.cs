@@ -1,0 +1,90 @@
+// Stand-in for TX Text Control's TXTextControl.Paragraph (own code, written from the program's calls): one
+// paragraph of a TextControl; Number and Start count from 1.
+namespace TXTextControl
+{
+    public class Paragraph
+    {
+        #region Fields
+
+        private TextControl owner;
+        private int number;
+        private int start;
+        private int length;
+
+        #endregion
+
+        #region Constructor
+
+        internal Paragraph(TextControl owner, int number, int start, int length)
+        {
+            this.owner = owner;
+            this.number = number;
+            this.start = start;
+            this.length = length;
+        }
+
+        #endregion
+
+        #region Properties
+
+        public int Number
+        {
+            get { return number; }
+        }
+
+        /// <summary>
+        /// 1-based text position of the paragraph's first character.
+        /// </summary>
+        public int Start
+        {
+            get { return start + 1; }
+        }
+
+        public int Length
+        {
+            get { return length; }
+        }
+
+        public string Text
+        {
+            get { return owner.Text.Substring(start, length); }
+        }
+
+        public int StartLine
+        {
+            get { return owner.GetLineFromCharIndex(start) + 1; }
+        }
+
+        public int Lines
+        {
+            get { return owner.GetLineFromCharIndex(start + length) - owner.GetLineFromCharIndex(start) + 1; }
+        }
+
+        public string FormattingStyle
+        {
+            get { return ""; }
+            set { }
+        }
+
+        public ParagraphFormat Format
+        {
+            get { return new ParagraphFormat(owner, number); }
+        }
+
+        public ListFormat ListFormat
+        {
+            get { return new ListFormat(owner, number); }
+        }
+
+        #endregion
+
+        #region Methods
+
+        public void Select()
+        {
+            owner.Select(start, length);
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,67 @@
+// Stand-in for TX Text Control's TXTextControl.TableCell (own code, written from the program's calls): one cell
+// of a table; Start counts from 1.
+namespace TXTextControl
+{
+    public class TableCell
+    {
+        #region Fields
+
+        private Table table;
+        private int row;
+        private int column;
+        private TableCellFormat cellFormat = new TableCellFormat();
+
+        #endregion
+
+        #region Constructor
+
+        internal TableCell(Table table, int row, int column)
+        {
+            this.table = table;
+            this.row = row;
+            this.column = column;
+        }
+
+        #endregion
+
+        #region Properties
+
+        public string Name { get; set; } = string.Empty;
+
+        public int Row
+        {
+            get { return row; }
+        }
+
+        public int Column
+        {
+            get { return column; }
+        }
+
+        public int Start
+        {
+            get { return 1; }
+        }
+
+        public int Length
+        {
+            get { return 0; }
+        }
+
+        public TableCellFormat CellFormat
+        {
+            get { return cellFormat; }
+            set { cellFormat = value; }
+        }
+
+        #endregion
+
+        #region Methods
+
+        public void Select()
+        {
+        }
+
+        #endregion
+    }
+}

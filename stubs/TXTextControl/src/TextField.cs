@@ -1,0 +1,102 @@
+// Stand-in for TX Text Control's TXTextControl.TextField (own code, written from the program's calls): a named
+// range of text in a TextControl that keeps its place while the text around it is edited.
+namespace TXTextControl
+{
+    public class TextField
+    {
+        #region Fields
+
+        private TextControl owner;
+        private string text = string.Empty;
+        private string name = string.Empty;
+        private int id;
+        private bool editable = true;
+        private bool deleteable = true;
+        internal int start;
+        internal int length;
+
+        #endregion
+
+        #region Constructor
+
+        public TextField()
+        {
+        }
+
+        public TextField(string text)
+        {
+            this.text = text;
+        }
+
+        #endregion
+
+        #region Properties
+
+        internal TextControl Owner
+        {
+            get { return owner; }
+            set { owner = value; }
+        }
+
+        public int ID
+        {
+            get { return id; }
+            set { id = value; }
+        }
+
+        public string Name
+        {
+            get { return name; }
+            set { name = value; }
+        }
+
+        public string Text
+        {
+            get { return owner == null ? text : owner.Text.Substring(start, length); }
+            set
+            {
+                text = value;
+            }
+        }
+
+        /// <summary>
+        /// 1-based text position of the field's first character.
+        /// </summary>
+        public int Start
+        {
+            get { return start + 1; }
+        }
+
+        public int Length
+        {
+            get { return owner == null ? text.Length : length; }
+        }
+
+        public bool Editable
+        {
+            get { return editable; }
+            set { editable = value; }
+        }
+
+        public bool Deleteable
+        {
+            get { return deleteable; }
+            set { deleteable = value; }
+        }
+
+        #endregion
+
+        #region Methods
+
+        public void ScrollTo()
+        {
+            if (owner != null)
+            {
+                owner.Select(start, 0);
+                owner.ScrollToCaret();
+            }
+        }
+
+        #endregion
+    }
+}
