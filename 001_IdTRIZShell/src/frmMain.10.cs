@@ -16,7 +16,6 @@ using System.Xml;
 using Keyoti.RapidSpell;
 using TXTextControl;
 using TXTextControl.Windows.Forms;
-using System.Windows.Forms.Ribbon;
 using Id.Core.HelpContext;
 using Id.Core.FileHandler;
 using Id.Core.TextFieldFormatter;

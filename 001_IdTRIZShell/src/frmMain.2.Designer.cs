@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Drawing.Printing;
 using System.Runtime.InteropServices;
 using System.Resources;
-using System.Windows.Forms.Ribbon;
 using System.ComponentModel.Design;
 
 using TXTextControl;
