@@ -3,7 +3,6 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using Keyoti.RapidSpell;
-using Keyoti.RapidSpell.Common;
 using TXTextControl;
 using Id.TRIZ.Shell.Properties;
 using Id.TRIZ.Dialog;

@@ -12,7 +12,7 @@ using System.Security;
 using System.Linq;
 using TXTextControl;
 using Infodesign.VppToolkit.OpenSource.About.Core;
-using RapidSpell;
+using Keyoti.RapidSpell;
 using Id.Core.IdObjects;
 using Id.Core.IdeaTextField;
 using Id.Core.BaseTextField;

@@ -39,7 +39,6 @@ using Id.Core.ExLocalization;
 
 using ExHtmlEditor.ColorPicker;
 using Keyoti.RapidSpell;
-using Keyoti.RapidSpell.Spelling;
 using Id.Core.Licensing;
 
 using System.Security.Cryptography;

@@ -31,7 +31,6 @@ using System.IO.Packaging;
 using Id.TRIZ.OpenAIChat;
 using System.Web;
 using Newtonsoft.Json;
-using Keyoti.RapidSpell.Common.Data;
 
 namespace Id.TRIZ.Shell
 {
