@@ -39,7 +39,6 @@ using Id.Core.ExLocalization;
 
 using ExHtmlEditor.ColorPicker;
 using Keyoti.RapidSpell;
-using Keyoti.RapidSpell.Spelling;
 
 using System.Security.Cryptography;
 using Id.TRIZ.Shell.Search;
