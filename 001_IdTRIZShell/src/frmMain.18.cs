@@ -37,7 +37,7 @@ using Id.TRIZ.Shell.Properties;
 
 using Id.Core.ExLocalization;
 
-using ExHtmlEditor.ColorPicker;
+using Id.Core.ColorPicker;
 using Keyoti.RapidSpell;
 using Keyoti.RapidSpell.Spelling;
 
@@ -261,7 +261,7 @@ namespace Id.TRIZ.Shell
             formPopUp.btnFontGrow.Click += new System.EventHandler(button_Click);
             formPopUp.btnFontShrink.Click += new System.EventHandler(button_Click);
             formPopUp.btnColor.ColorSelected += new
-    ExHtmlEditor.ColorPicker.ColorPickerToolStripSplitButton.colorSelected(colorPicker1_ColorSelected);
+    Id.Core.ColorPicker.ColorPickerToolStripSplitButton.colorSelected(colorPicker1_ColorSelected);
         }
 
         void ComboBox_DrawItem(object sender, DrawItemEventArgs e)

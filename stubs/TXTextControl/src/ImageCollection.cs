@@ -36,7 +36,10 @@ namespace TXTextControl
 
         public bool Add(Image image, HorizontalAlignment alignment, int textPosition, ImageInsertionMode insertionMode)
         {
-            return false;
+            // -1 places the image at the caret.
+            image.TextPosition = textPosition < 0 ? owner.SelectionStart + 1 : textPosition;
+            items.Add(image);
+            return true;
         }
 
         public void Clear()
