@@ -12,7 +12,7 @@ using TXTextControl;
 using Id.Core.IdObjects;
 using Id.Core.UpdateManager;
 using Id.Core.IsqTextField;
-using Id.Core.TextFieldFormatter;
+using Id.Core.TextFieldFormaterHandler;
 using Id.Core.IdeaTextField;
 using Id.Core.DiagramTextField;
 using Id.TRIZ.PFLauncher;
@@ -449,6 +449,83 @@ namespace Id.TRIZ.Shell
             splitContainer3.SplitterMoved -= new SplitterEventHandler(splitContainer_SplitterMoved);
             splitContainer4.SplitterMoved -= new SplitterEventHandler(splitContainer_SplitterMoved);
             splitContainer5.SplitterMoved -= new SplitterEventHandler(splitContainer_SplitterMoved);
+        }
+
+        /// <summary>
+        /// Draws a grip, gripsize pixels long, in the middle of the splitter bar.
+        /// </summary>
+        private void splitContainer_Paint(object sender, PaintEventArgs e)
+        {
+            SplitContainer sc = (SplitContainer)sender;
+            System.Drawing.Rectangle bar = sc.SplitterRectangle;
+            using (System.Drawing.Pen pen = new System.Drawing.Pen(System.Drawing.Color.DarkGray))
+            {
+                if (sc.Orientation == Orientation.Vertical)
+                {
+                    int x = bar.Left + bar.Width / 2;
+                    int y = bar.Top + (bar.Height - gripsize) / 2;
+                    e.Graphics.DrawLine(pen, x, y, x, y + gripsize);
+                }
+                else
+                {
+                    int x = bar.Left + (bar.Width - gripsize) / 2;
+                    int y = bar.Top + bar.Height / 2;
+                    e.Graphics.DrawLine(pen, x, y, x + gripsize, y);
+                }
+            }
+        }
+
+        /// <summary>
+        /// The splitter under the topic description is drawn as a line across the whole width,
+        /// with the grip in its middle.
+        /// </summary>
+        private void splitContainer5_Paint(object sender, PaintEventArgs e)
+        {
+            System.Drawing.Rectangle bar = splitContainer5.SplitterRectangle;
+            using (System.Drawing.Pen pen = new System.Drawing.Pen(System.Drawing.Color.DarkGray))
+            {
+                e.Graphics.DrawLine(pen, bar.Left, bar.Top, bar.Right, bar.Top);
+            }
+            splitContainer_Paint(sender, e);
+        }
+
+        private void splitContainer_SplitterMoving(object sender, SplitterCancelEventArgs e)
+        {
+            SplitContainer sc = (SplitContainer)sender;
+            sc.Cursor = sc.Orientation == Orientation.Vertical ? Cursors.VSplit : Cursors.HSplit;
+        }
+
+        /// <summary>
+        /// A splitter keeps the focus after it is dragged; it goes back to the wizard's editor.
+        /// </summary>
+        private void splitContainer_MouseUp(object sender, MouseEventArgs e)
+        {
+            ((SplitContainer)sender).Cursor = Cursors.Default;
+            ActiveControl = textControlTopic;
+        }
+
+        /// <summary>
+        /// The wizard's splitter distances are kept, and saved with the settings.
+        /// </summary>
+        private void splitContainer_SplitterMoved(object sender, SplitterEventArgs e)
+        {
+            wzsplitdistance_v = splitContainer3.SplitterDistance;
+            wzsplitdistance_h = splitContainer4.SplitterDistance;
+            wzsplitdistance_h_1 = splitContainer5.SplitterDistance;
+            ((SplitContainer)sender).Invalidate();
+        }
+
+        /// <summary>
+        /// The grips of the inner splitters are drawn again where the panels now end.
+        /// </summary>
+        private void splitContainer3_Panel1_Resize(object sender, EventArgs e)
+        {
+            splitContainer4.Invalidate();
+        }
+
+        private void panelTopicDescription_Resize(object sender, EventArgs e)
+        {
+            splitContainer5.Invalidate();
         }
         private void SaveViewMode()
         {

@@ -18,7 +18,7 @@ using TXTextControl;
 using TXTextControl.Windows.Forms;
 using Id.Core.HelpContext;
 using Id.Core.FileHandler;
-using Id.Core.TextFieldFormatter;
+using Id.Core.TextFieldFormaterHandler;
 using Id.Core.Navigator;
 using Id.Core.LiteBrowser;
 using Id.Core.ColorPicker;
@@ -726,7 +726,7 @@ namespace Id.TRIZ.Shell
         /// path to decide whether the browser should load; a null tag, the first time, skips
         /// loading.
         /// </summary>
-        private void UpdateStatus(string type, string id, string url, Image image, string msg, bool loadUrl = true)
+        private void UpdateStatus(string type, string id, string url, System.Drawing.Image image, string msg, bool loadUrl = true)
         {
             string urlLocalPath = "";
 

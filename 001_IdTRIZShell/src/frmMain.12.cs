@@ -3,17 +3,14 @@ namespace Id.TRIZ.Shell
     using Core.FileHandler;
     using Core.IdObjects;
     using Core.Navigator;
-    using Core.StringResources;
     using Core.UpdateManager;
     using Id.TRIZ.IspProject;
-    using Id.TRIZ.OpenAI;
+    using Id.Core.OpenAI;
     using Id.TRIZ.Ideas;
     using Id.TRIZ.Matrix40;
-    using Id.TRIZ.PF;
     using Id.TRIZ.PFLauncher;
     using Id.TRIZ.RefineBuilder;
     using Id.TRIZ.Shell.Properties;
-    using Id.TRIZ.Smartables;
     using Id.Core.HelpContext;
     using System;
     using System.Collections.Generic;
@@ -35,7 +32,7 @@ namespace Id.TRIZ.Shell
     using Newtonsoft.Json;
     using Core.ColorPicker;
     using Core.LiteBrowser;
-    using Id.Core.TextFieldFormatter;
+    using Id.Core.TextFieldFormaterHandler;
     using Id.Core.ImageViewer;
 
     using Newtonsoft.Json.Linq;

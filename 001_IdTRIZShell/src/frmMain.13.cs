@@ -28,7 +28,7 @@ using Id.Core.Navigator;
 using Id.Core.ColorPicker;
 using Id.TRIZ.PFLauncher;
 using Id.Core.ImageViewer;
-using Id.Core.TextFieldFormatter;
+using Id.Core.TextFieldFormaterHandler;
 using Id.Core.LicenseCrypt;
 using Id.Core.UpdateManager;
 
@@ -68,13 +68,13 @@ public partial class frmMain : RibbonForm, IMessageFilter
             if (File.Exists(strIcoPath))
             {
                 frmA.Icon = new Icon(strIcoPath);
-                frmA.picBox1.Image = Image.FromFile(strIcoPath);
+                frmA.picBox1.Image = System.Drawing.Image.FromFile(strIcoPath);
             }
             else
             {
                 if (File.Exists(strImgPath))
                 {
-                    frmA.picBox1.Image = Image.FromFile(strImgPath);
+                    frmA.picBox1.Image = System.Drawing.Image.FromFile(strImgPath);
                 }
                 else
                 {

@@ -11,7 +11,6 @@ using System.Configuration;
 using System.Security;
 using System.Linq;
 using TXTextControl;
-using Infodesign.VppToolkit.OpenSource.About.Core;
 using Keyoti.RapidSpell;
 using Id.Core.IdObjects;
 using Id.Core.IdeaTextField;
@@ -19,12 +18,12 @@ using Id.Core.BaseTextField;
 using Id.Core.DirectionTextField;
 using Id.Core.HyperLinkTextField;
 using Id.Core.IsqTextField;
-using Id.Core.DrawingEditor;
 using Id.Core.DiagramTextField;
 using Id.Core.Navigator;
 using Id.TRIZ.Ideas;
 using Id.TRIZ.Matrix40;
 using Id.Core.UpdateManager;
+using Id.Core.LicenseCrypt;
 using Newtonsoft.Json;
 using System.Management;
 using System.Windows.Forms.VisualStyles;
@@ -236,7 +235,7 @@ namespace Id.TRIZ.Shell
                     RibbonButton rb = new RibbonButton(toolbarItems[i].Key);
                     if (File.Exists(Application.StartupPath + @"\" + toolbarItems[i].ImagePath))
                     {
-                        Image img = System.Drawing.Image.FromFile(Application.StartupPath + @"\" + toolbarItems[i].ImagePath);
+                        System.Drawing.Image img = System.Drawing.Image.FromFile(Application.StartupPath + @"\" + toolbarItems[i].ImagePath);
                         rb.SmallImage = img;
                         rb.MaxSizeMode = RibbonElementSizeMode.Medium;
                     }

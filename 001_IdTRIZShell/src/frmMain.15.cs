@@ -411,6 +411,14 @@ namespace Id.TRIZ.Shell
             return next;
         }
 
+        /// <summary>
+        /// Moves the caret to the start of the next line, out of the text field it is in.
+        /// </summary>
+        private void NewLinePos()
+        {
+            NewLinePos(true);
+        }
+
         private void NewLinePos(bool next)
         {
             int position = next ? 1 : -1;

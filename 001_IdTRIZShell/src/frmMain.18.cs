@@ -16,34 +16,25 @@ using Id.Core.IdeaTextField;
 using Id.Core.DiagramTextField;
 using Id.Core.IsqTextField;
 using Id.Core.BaseTextField;
-using Id.Core.NameForm;
 using Id.Core.HtmlEventHandler;
 using Id.Core.IdObjects;
 using Id.Core.LiteBrowser;
-using Id.Core.TextFieldFormatter;
+using Id.Core.TextFieldFormaterHandler;
 using Id.Core.Thumb;
-using Id.Core.SpellChecking;
-using Id.Core.Wizard;
-using Id.Core.Assistant.OpenAIChat;
 
-using Id.LauncherEx;
 
-using Id.Xml;
 using Id.TRIZ.IspProject;
 using Id.TRIZ.Ideas;
 using Id.TRIZ.PFLauncher;
 using Id.TRIZ.RefineBuilder;
 using Id.TRIZ.Shell.Properties;
 
-using Id.Core.ExLocalization;
 
 using Id.Core.ColorPicker;
 using Keyoti.RapidSpell;
 
 using System.Security.Cryptography;
-using Id.TRIZ.Shell.Search;
 using Microsoft.Win32;
-using Lucene.Net.Documents;
 
 
 namespace Id.TRIZ.Shell

@@ -6,8 +6,6 @@ using System.Diagnostics.CodeAnalysis;
 using System.Windows.Forms;
 using System.Drawing.Printing;
 
-using Lucene.Net.Documents;
-using Lucene.Net.Analysis.Standard;
 
 using Id.Core.Navigator;
 using Id.Core.DiagramTextField;
@@ -154,22 +152,6 @@ namespace Id.TRIZ.Shell
             ES_CONTINUOUS = 0x80000000,
             ES_DISPLAY_REQUIRED = 0x00000002,
             ES_SYSTEM_REQUIRED = 0x00000001
-        }
-
-        public enum MouseDirection
-        {
-            Left = 0,
-            Right = 1,
-            Down = 2,
-            Up = 3
-        }
-
-        
-        private struct WizardQuestionnaire
-        {
-            public string Product;
-            public string Title;
-            public string TitleShort;
         }
 
         

@@ -18,7 +18,7 @@ using Id.Core.ImageViewer;
 using Id.Core.HyperLinkTextField;
 using Id.Core.ColorPicker;
 using Id.Core.BaseTextField;
-using Id.Core.TextFieldFormatter;
+using Id.Core.TextFieldFormaterHandler;
 using Id.Core.IdeaTextField;
 using Id.Core.DirectionTextField;
 using Id.Core.IsqTextField;

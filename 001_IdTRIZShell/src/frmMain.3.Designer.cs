@@ -7,20 +7,17 @@ using System.ComponentModel;
 using System.Drawing.Imaging;
 using TXTextControl;
 using System.Windows.Forms;
-using EvoPdf;
 using System.IO.Compression;
 using Id.Core.HelpContext;
 using Id.Core.ColorPicker;
 using Id.Core.ImageViewer;
 using System.Runtime.InteropServices.ComTypes;
 using System.Management;
-using ExifLib;
 using Id.Core.LicenseCrypt;
 using System.Security.Cryptography;
 using System.Data.SqlClient;
 using System.Data.SqlTypes;
 using Id.Core.LiteBrowser;
-using Id.Common;
 using Id.TRIZ.OpenAIChat;
 
 namespace Id.TRIZ.Shell

@@ -7,11 +7,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Security.Principal;
 
-using Lucene.Net;
-using Lucene.Net.Store;
-using Lucene.Net.Search;
-using Lucene.Net.Index;
-using Lucene.Net.Analysis.Standard;
 
 using Id.Core.Navigator;
 using Id.Core.BaseTextField;
@@ -22,13 +17,12 @@ using Id.Core.DiagramTextField;
 using Id.Core.IdeaTextField;
 using Id.Core.IsqTextField;
 using Id.Core.Thumb;
-using Id.Core.TextFieldFormatter;
+using Id.Core.TextFieldFormaterHandler;
 using Id.Core.LicenseCrypt;
 using Id.Core.UpdateManager;
 
 using Id.TRIZ.Ideas;
 using Id.TRIZ.Matrix40;
-using Id.TRIZ.TechRep;
 using Id.TRIZ.PFLauncher;
 using Id.TRIZ.RefineBuilder;
 using Id.TRIZ.IspProject;

@@ -11,7 +11,7 @@ using TXTextControl;
 using Keyoti.RapidSpell;
 using System.Xml;
 using Id.Core.HtmlEventHandler;
-using Id.Core.TextFieldFormatter;
+using Id.Core.TextFieldFormaterHandler;
 using Id.Core.Navigator;
 using Id.Core.Thumb;
 using Id.Core.UpdateManager;

@@ -6,6 +6,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using System.Media;
+using System.Xml;
 using TXTextControl;
 using Id.Core.LicenseCrypt;
 using Id.Core.Navigator;
@@ -21,7 +22,7 @@ using Id.Core.DirectionTextField;
 using Id.Core.DiagramTextField;
 using Id.TRIZ.OpenAIChat;
 using Id.Core.BaseTextField;
-using Id.Core.TextFieldFormatter;
+using Id.Core.TextFieldFormaterHandler;
 using Id.Core.HtmlEventHandler;
 using Id.Core.LiteBrowser;
 using Id.Core.ImageViewer;
@@ -32,8 +33,6 @@ using Id.TRIZ.RefineBuilder;
 using Id.TRIZ.IspProject;
 using Id.TRIZ.Ideas;
 
-using Lucene.Net.Documents;
-using Lucene.Net.Search;
 
 namespace Id.TRIZ.Shell
 {
@@ -904,6 +903,153 @@ namespace Id.TRIZ.Shell
         {
             QuickCheckReset();
         }
+
+        #region Quick access toolbar state
+        /// <summary>
+        /// Pairs each quick access button with its check box in the quick menu.
+        /// </summary>
+        private void InitRibbonQuickMenuBinding()
+        {
+            quickMenuBinding = new Dictionary<RibbonButton, RibbonCheckBox>();
+            quickMenuBinding.Add(ribBtnQuickOpen, ribQuickMenuOpen);
+            quickMenuBinding.Add(ribBtnQuickSave, ribQuickMenuRibbonSave);
+            quickMenuBinding.Add(ribBtnQuickPrint, ribQuickMenuRibbonPrint);
+            quickMenuBinding.Add(ribBtnQuickReport, ribQuickMenuRibbonReport);
+            quickMenuBinding.Add(ribBtnQuickUndo, ribQuickMenuRibbonUndo);
+            quickMenuBinding.Add(ribBtnQuickRedo, ribQuickMenuRibbonRedo);
+            quickMenuBinding.Add(ribBtnQuickCopy, ribQuickMenuRibbonCopy);
+            quickMenuBinding.Add(ribBtnQuickCut, ribQuickMenuRibbonCut);
+            quickMenuBinding.Add(ribBtnQuickPaste, ribQuickMenuRibbonPaste);
+            quickMenuBinding.Add(ribBtnQuickDiagram, ribQuickMenuRibbonDiagram);
+            quickMenuBinding.Add(ribBtnQuickIdea, ribQuickMenuRibbonIdeas);
+            quickMenuBinding.Add(ribBtnQuickTree, ribQuickMenuRibbonTree);
+        }
+
+        /// <summary>
+        /// The quick access buttons get their small images, and each quick menu entry shows the
+        /// image of the button it stands for.
+        /// </summary>
+        private void InitRibbonQuickButtonImage()
+        {
+            ribBtnQuickOpen.SmallImage = Id.TRIZ.Shell.Properties.Resources.open16;
+            ribBtnQuickSave.SmallImage = Id.TRIZ.Shell.Properties.Resources.save16;
+            ribBtnQuickPrint.SmallImage = Id.TRIZ.Shell.Properties.Resources.printer;
+            ribBtnQuickReport.SmallImage = Id.TRIZ.Shell.Properties.Resources.report;
+            ribBtnQuickUndo.SmallImage = Id.TRIZ.Shell.Properties.Resources.undo16;
+            ribBtnQuickRedo.SmallImage = Id.TRIZ.Shell.Properties.Resources.redo1;
+            ribBtnQuickCopy.SmallImage = Id.TRIZ.Shell.Properties.Resources.copy16;
+            ribBtnQuickCut.SmallImage = Id.TRIZ.Shell.Properties.Resources.cut;
+            ribBtnQuickPaste.SmallImage = Id.TRIZ.Shell.Properties.Resources.paste;
+            ribBtnQuickDiagram.SmallImage = Id.TRIZ.Shell.Properties.Resources.diagram16;
+            ribBtnQuickIdea.SmallImage = Id.TRIZ.Shell.Properties.Resources.idea_16x16;
+            ribBtnQuickTree.SmallImage = Id.TRIZ.Shell.Properties.Resources.tree;
+            foreach (KeyValuePair<RibbonButton, RibbonCheckBox> pair in quickMenuBinding)
+            {
+                pair.Value.Image = pair.Key.SmallImage;
+            }
+        }
+
+        private void QuickButtonMenuVisible(RibbonButton button, bool visible)
+        {
+            button.Visible = visible;
+        }
+
+        private void QuickCheckAll()
+        {
+            foreach (RibbonCheckBox item in quickMenuBinding.Values)
+            {
+                item.Checked = true;
+            }
+        }
+
+        /// <summary>
+        /// Back to the quick menu state the program started with (the ribbonQuickMenu setting).
+        /// </summary>
+        private void QuickCheckReset()
+        {
+            LoadQuickBar(ribbonXmlQuickMenu);
+        }
+
+        /// <summary>
+        /// Reads the quick menu state, for example
+        /// &lt;quickmenu&gt;&lt;item value="ribQuickMenuOpen" checked="true" /&gt;...&lt;/quickmenu&gt;,
+        /// where value is the check box's Value. A check box the XML does not name keeps its
+        /// state, and every quick access button is then shown or hidden to match its check box.
+        /// </summary>
+        private void LoadQuickBar(string xml)
+        {
+            if (!string.IsNullOrEmpty(xml))
+            {
+                XmlDocument doc = new XmlDocument();
+                doc.LoadXml(xml);
+                foreach (RibbonCheckBox item in quickMenuBinding.Values)
+                {
+                    XmlElement el = (XmlElement)doc.DocumentElement.SelectSingleNode("item[@value='" + item.Value + "']");
+                    if (el != null)
+                    {
+                        item.Checked = Convert.ToBoolean(el.GetAttribute("checked"));
+                    }
+                }
+            }
+            foreach (KeyValuePair<RibbonButton, RibbonCheckBox> pair in quickMenuBinding)
+            {
+                QuickButtonMenuVisible(pair.Key, pair.Value.Checked);
+            }
+        }
+
+        /// <summary>
+        /// The quick menu state in the form LoadQuickBar reads.
+        /// </summary>
+        private string SaveQuickBar()
+        {
+            XmlDocument doc = new XmlDocument();
+            XmlElement root = doc.CreateElement("quickmenu");
+            doc.AppendChild(root);
+            foreach (RibbonCheckBox item in quickMenuBinding.Values)
+            {
+                XmlElement el = doc.CreateElement("item");
+                el.SetAttribute("value", item.Value);
+                el.SetAttribute("checked", item.Checked.ToString().ToLower());
+                root.AppendChild(el);
+            }
+            return doc.OuterXml;
+        }
+        #endregion
+
+        #region Ribbon style
+        /// <summary>
+        /// The styles the options dialog offers: the ribbon's colour themes, by name.
+        /// </summary>
+        private void InitStyles()
+        {
+            styles = new Dictionary<string, string>();
+            foreach (string name in Enum.GetNames(typeof(RibbonTheme)))
+            {
+                styles.Add(name, name);
+            }
+        }
+
+        /// <summary>
+        /// Applies the chosen style (the style setting).
+        /// </summary>
+        private void SetRibbonStyle()
+        {
+            SetRibbonStyle(style);
+        }
+
+        /// <summary>
+        /// Gives the ribbon the colour theme of that name; a name that is no theme changes nothing.
+        /// </summary>
+        private void SetRibbonStyle(string name)
+        {
+            RibbonTheme theme;
+            if (Enum.TryParse(name, true, out theme))
+            {
+                ribbon1.ThemeColor = theme;
+                ribbon1.Refresh();
+            }
+        }
+        #endregion
 
       
     }

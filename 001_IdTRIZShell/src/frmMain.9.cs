@@ -12,7 +12,7 @@ using TXTextControl.DocumentServer;
 
 using Id.Core.HelpContext;
 using Id.Core.IdObjects;
-using Id.Core.TextFieldFormatter;
+using Id.Core.TextFieldFormaterHandler;
 using System.IO;
 using System.Collections;
 using System.Collections.Specialized;
@@ -29,10 +29,9 @@ using System.Security.Cryptography;
 using System.Diagnostics;
 using System.Security.Principal;
 using Id.Core.FileHandler;
-using Id.TRIZ.AI.Chat.DiagramTextField;
+using Id.Core.DiagramTextField;
 using TXTextControl.Windows.Forms;
 using Id.Core.UpdateManager;
-using TriCKS;
 
 namespace Id.TRIZ.Shell
 {

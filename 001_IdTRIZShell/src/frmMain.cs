@@ -24,6 +24,14 @@ namespace Id.TRIZ.Shell
         /// </summary>
         private const int WM_SETREDRAW = 11;
         /// <summary>
+        /// The ranges of the Win32 keyboard and mouse input messages; any of them counts as user
+        /// activity for the idle timeout.
+        /// </summary>
+        private const int WM_KEYFIRST = 0x0100;
+        private const int WM_KEYLAST = 0x0109;
+        private const int WM_MOUSEFIRST = 0x0200;
+        private const int WM_MOUSELAST = 0x020E;
+        /// <summary>
         /// Standard Win32 clipboard format identifiers, for use with the clipboard imports below.
         /// They are fixed by the platform and must not be renumbered.
         /// </summary>
@@ -40,6 +48,21 @@ namespace Id.TRIZ.Shell
         /// checked.
         /// </summary>
         private const TXTextControl.StreamType AllowedFormats = TXTextControl.StreamType.HTMLFormat | TXTextControl.StreamType.RichTextFormat;
+        /// <summary>
+        /// The type attribute values TextFieldFormatter writes into a field's isqfield XML, the
+        /// owner value of the program's own topics, and the attribute that holds a direction's
+        /// diagram id.
+        /// </summary>
+        private const string diagramAttrValue = "diagram";
+        private const string topicAttrValue = "topic";
+        private const string ideaAttrValue = "idea";
+        private const string directionAttrValue = "direction";
+        private const string iwb = "iwb";
+        private const string dgridAttr = "dgrid";
+        /// <summary>
+        /// TX Text Control measures in twips: 1440 to the inch.
+        /// </summary>
+        private const int twipsPerInch = 1440;
 
         private string runModule;
         private string runModuleDisplayName;
@@ -607,6 +630,10 @@ namespace Id.TRIZ.Shell
         private bool ribbonView;
         private bool ribbonMinimize;
         private string ribbonXmlQuickMenu;
+        /// <summary>
+        /// Each quick access button with the quick menu check box that shows or hides it.
+        /// </summary>
+        private System.Collections.Generic.Dictionary<System.Windows.Forms.RibbonButton, System.Windows.Forms.RibbonCheckBox> quickMenuBinding;
         private int curBullet;
         private int curNumber;
         private string mailUser;

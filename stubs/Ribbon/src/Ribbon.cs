@@ -21,6 +21,7 @@ namespace System.Windows.Forms
         private int expandedHeight;
         private string orbText = string.Empty;
         private Image orbImage;
+        private RibbonTheme themeColor;
         #endregion
 
         #region Events
@@ -107,7 +108,17 @@ namespace System.Windows.Forms
 
         public RibbonOrbStyle OrbStyle { get; set; }
 
-        public RibbonTheme ThemeColor { get; set; }
+        /// <summary>The colour theme: the background of the header strip and the panels.</summary>
+        public RibbonTheme ThemeColor
+        {
+            get { return themeColor; }
+            set
+            {
+                themeColor = value;
+                BackColor = value == RibbonTheme.White ? Color.White : Color.AliceBlue;
+                header.BackColor = BackColor;
+            }
+        }
 
         public Font RibbonTabFont { get; set; }
 

@@ -3,6 +3,7 @@ namespace System.Windows.Forms
 {
     public enum RibbonTheme
     {
-        Blue
+        Blue,
+        White
     }
 }
