@@ -1,0 +1,61 @@
+using System.Windows.Forms;
+
+namespace Id.TRIZ.Shell
+{
+    /// <summary>
+    /// The progress screen shown while a project is opened or saved, or a report written: one at
+    /// a time, with the step the shell reports in UpdateForm.
+    /// </summary>
+    public partial class frmProcEx : Form
+    {
+        #region Fields
+
+        private static frmProcEx proc = null;
+
+        #endregion
+
+        #region Constructor
+
+        private frmProcEx()
+        {
+            InitializeComponent();
+        }
+
+        #endregion
+
+        #region Static methods
+
+        public static void ShowProcesScreen()
+        {
+            if (proc == null)
+            {
+                proc = new frmProcEx();
+                proc.Show();
+            }
+            proc.Refresh();
+        }
+
+        /// <summary>
+        /// Shows the step's text; does nothing when the screen is not shown.
+        /// </summary>
+        public static void UpdateForm(string text)
+        {
+            if (proc != null)
+            {
+                proc.lblStatus.Text = text;
+                proc.Refresh();
+            }
+        }
+
+        public static void CloseForm()
+        {
+            if (proc != null)
+            {
+                proc.Close();
+                proc = null;
+            }
+        }
+
+        #endregion
+    }
+}
