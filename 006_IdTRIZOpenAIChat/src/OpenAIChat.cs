@@ -8,7 +8,7 @@ using System.Windows.Forms;
 using System.Collections.Specialized;
 using Id.TRIZ.OpenAIChat.Properties;
 using Id.Core.LiteBrowser;
-using Id.Core.OpenAIPrompt;
+using Id.Core.OpenAI;
 using Id.Core.HelpContext;
 using Id.TRIZ.Searcher;
 
@@ -47,7 +47,7 @@ namespace Id.TRIZ.OpenAIChat
         private string searchRootDir = "";
         private string searchExcludeDir = "";
 
-        private Searcher searcher = null;
+        private Id.TRIZ.Searcher.Searcher searcher = null;
 
         private frmChatGPT form = null;
         private Dictionary<string, Dictionary<int, string>> groupItems = new Dictionary<string, Dictionary<int, string>>();
@@ -436,12 +436,16 @@ namespace Id.TRIZ.OpenAIChat
 
         private void OpenChatForm()
         {
+            // A window still open is closed first, so its settings are saved from it and form
+            // never points at another window than the open one.
+            CloseChatForm();
             InitForm();
             form.Show();
         }
 
         private void OpenChatForm(string text)
         {
+            CloseChatForm();
             InitForm(text);
             form.Show();
         }
@@ -539,10 +543,10 @@ namespace Id.TRIZ.OpenAIChat
         {
             form.APIKey = apikey;
             form.txtUserID.Text = this.aiuserid;
-            form.trackBarTemp.Value = (int)(Convert.ToDouble(this.airandom) * 100);
-            form.trackBarTopP.Value = (int)(Convert.ToDouble(this.aitop) * 100);
+            form.trackBarTemp.Value = (int)(Convert.ToDouble(this.airandom, System.Globalization.CultureInfo.InvariantCulture) * 100);
+            form.trackBarTopP.Value = (int)(Convert.ToDouble(this.aitop, System.Globalization.CultureInfo.InvariantCulture) * 100);
             // Max tokens are not scaled: "1024" gives 1024.
-            form.trackBarLength.Value = (int)(Convert.ToDouble(this.aimaxtokens));
+            form.trackBarLength.Value = (int)(Convert.ToDouble(this.aimaxtokens, System.Globalization.CultureInfo.InvariantCulture));
             // GetModel falls back to index 0 when the name is not in the list or the lookup fails.
             form.cbModel.SelectedIndex = GetModel(this.aimodel);
             foreach (Control ctrl in form.panEfforts.Controls)
@@ -671,7 +675,7 @@ namespace Id.TRIZ.OpenAIChat
 
             // Path.Combine places a relative index path under the startup folder; a rooted
             // pathIndex is used as is.
-            searcher = new Searcher(searchRootDirs, Path.Combine(Application.StartupPath, this.searchIndex), searchExcludeDirs);
+            searcher = new Id.TRIZ.Searcher.Searcher(searchRootDirs, Path.Combine(Application.StartupPath, this.searchIndex), searchExcludeDirs);
             searcher.SearchFinished += new SearchHandler(searcher_SearchFinished);
 
             searcher.BuildIndexProcess += new BuildIndexHandler(searcher_BuildIndexProcess);
@@ -710,8 +714,9 @@ namespace Id.TRIZ.OpenAIChat
         {
             try
             {
-                // Any Add failure, such as a repeated or null key, empties the map, so
-                // SetAIModelsDataBindig binds nothing rather than a partial list.
+                // The map is built anew on each binding; any Add failure, such as a null key,
+                // empties it, so SetAIModelsDataBindig binds nothing rather than a partial list.
+                groupItems.Clear();
                 groupItems.Add(Resources.aiModelQuick, group1Items);
                 groupItems.Add(Resources.aiModelDeep, group2Items);
             }
@@ -732,6 +737,8 @@ namespace Id.TRIZ.OpenAIChat
                 form.cmbModelType.DataSource = new BindingSource(groupItems, null);
                 form.cmbModelType.DisplayMember = "Key";
                 form.cmbModelType.ValueMember = "Value";
+                // The group that holds the saved model is selected, so SetAIModels lists it.
+                form.cmbModelType.SelectedIndex = Math.Max(0, new List<Dictionary<int, string>>(groupItems.Values).FindIndex(g => g != null && g.ContainsValue(aimodel)));
                 // Subscribed after DataSource is set, so the selection change from the initial
                 // bind does not reload the models.
                 form.cmbModelType.SelectedIndexChanged += cmbModelType_SelectedIndexChanged;
@@ -745,6 +752,12 @@ namespace Id.TRIZ.OpenAIChat
             {
                 KeyValuePair<string, Dictionary<int, string>> item = (KeyValuePair<string, Dictionary<int, string>>)form.cmbModelType.SelectedItem;
                 this.UpdateAIModels(item.Value);
+                // The saved model is selected again when the list holds it.
+                int inx = form.cbModel.FindStringExact(this.aimodel);
+                if (inx >= 0)
+                {
+                    form.cbModel.SelectedIndex = inx;
+                }
             }
         }
 

@@ -118,6 +118,11 @@ namespace Id.TRIZ.OpenAIChat
             get { return aimodel; }
             set { aimodel = value; }
         }
+        public string AITop
+        {
+            get { return aitop; }
+            set { aitop = value; }
+        }
         public string AIEffort
         {
             get { return aieffort; }
