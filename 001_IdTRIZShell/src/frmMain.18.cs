@@ -41,7 +41,7 @@ using Id.Core.ColorPicker;
 using Keyoti.RapidSpell;
 
 using System.Security.Cryptography;
-using Id.TRIZ.Shell.Search;
+using Id.TRIZ.Searcher;
 using Microsoft.Win32;
 using Lucene.Net.Documents;
 
