@@ -48,7 +48,7 @@ namespace Id.TRIZ.Shell
             this.btnPaint});
             this.toolStrip1.Location = new System.Drawing.Point(0, 0);
             this.toolStrip1.Name = "toolStrip1";
-            this.toolStrip1.Size = new System.Drawing.Size(430, 27);
+            this.toolStrip1.Size = new System.Drawing.Size(480, 27);
             this.toolStrip1.TabIndex = 0;
             // 
             // cmbFontName
@@ -130,7 +130,7 @@ namespace Id.TRIZ.Shell
             // frmPopUp
             // 
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(430, 27);
+            this.ClientSize = new System.Drawing.Size(480, 27);
             this.ControlBox = false;
             this.Controls.Add(this.toolStrip1);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
