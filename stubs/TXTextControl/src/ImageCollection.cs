@@ -39,6 +39,21 @@ namespace TXTextControl
             return false;
         }
 
+        /// <summary>
+        /// The image at the caret, or null.
+        /// </summary>
+        public Image GetItem()
+        {
+            foreach (Image i in items)
+            {
+                if (i.TextPosition - 1 == owner.SelectionStart)
+                {
+                    return i;
+                }
+            }
+            return null;
+        }
+
         public void Clear()
         {
             items.Clear();

@@ -1,14 +1,28 @@
 // Stand-in for TX Text Control's TXTextControl.InputFormat (own code, written from the program's calls): the
-// character and paragraph formatting at the caret of a TextControl.
+// character and paragraph formatting at the caret of a TextControl; it tells bindings when the caret moves.
 using System;
+using System.ComponentModel;
+using System.Drawing;
 
 namespace TXTextControl
 {
-    public class InputFormat
+    public class InputFormat : INotifyPropertyChanged
     {
         #region Fields
 
+        private static readonly string[] Names = { "Bold", "Italic", "Underline", "Strikeout", "Subscript", "Superscript",
+            "LeftAligned", "Centered", "RightAligned", "Justified", "BulletedList", "StructuredList", "FontFamily", "FontSize" };
         private TextControl owner;
+        private bool? structuredList = false;
+        private char? bulletCharacter;
+        private NumberFormat structuredListFormat = NumberFormat.ArabicNumbers;
+        private bool justified;
+
+        #endregion
+
+        #region Events
+
+        public event PropertyChangedEventHandler PropertyChanged;
 
         #endregion
 
@@ -23,22 +37,142 @@ namespace TXTextControl
 
         #region Properties
 
-        public bool? Bold { get; set; }
-        public bool? Italic { get; set; }
-        public bool? Underline { get; set; }
-        public bool? Strikeout { get; set; }
-        public bool? Subscript { get; set; }
-        public bool? Superscript { get; set; }
-        public bool? LeftAligned { get; set; }
-        public bool? Centered { get; set; }
-        public bool? RightAligned { get; set; }
-        public bool? Justified { get; set; }
-        public bool? BulletedList { get; set; }
-        public bool? StructuredList { get; set; }
-        public char? BulletCharacter { get; set; }
-        public NumberFormat StructuredListFormat { get; set; }
-        public string FontFamily { get; set; }
-        public int FontSize { get; set; }
+        public bool? Bold
+        {
+            get { return owner.Selection.Bold; }
+            set { owner.Selection.Bold = value == true; Changed(); }
+        }
+
+        public bool? Italic
+        {
+            get { return owner.Selection.Italic; }
+            set { owner.Selection.Italic = value == true; Changed(); }
+        }
+
+        public bool? Underline
+        {
+            get { return owner.Selection.Underline != FontUnderlineStyle.None; }
+            set { owner.Selection.Underline = value == true ? FontUnderlineStyle.Single : FontUnderlineStyle.None; Changed(); }
+        }
+
+        public bool? Strikeout
+        {
+            get { return owner.Selection.Strikeout; }
+            set { owner.Selection.Strikeout = value == true; Changed(); }
+        }
+
+        public bool? Subscript
+        {
+            get { return owner.SelectionCharOffset < 0; }
+            set { owner.SelectionCharOffset = value == true ? -3 : 0; Changed(); }
+        }
+
+        public bool? Superscript
+        {
+            get { return owner.SelectionCharOffset > 0; }
+            set { owner.SelectionCharOffset = value == true ? 3 : 0; Changed(); }
+        }
+
+        public bool? LeftAligned
+        {
+            get { return owner.Selection.ParagraphFormat.Alignment == HorizontalAlignment.Left && !justified; }
+            set { if (value == true) { Align(HorizontalAlignment.Left); } }
+        }
+
+        public bool? Centered
+        {
+            get { return owner.Selection.ParagraphFormat.Alignment == HorizontalAlignment.Center; }
+            set { Align(value == true ? HorizontalAlignment.Center : HorizontalAlignment.Left); }
+        }
+
+        public bool? RightAligned
+        {
+            get { return owner.Selection.ParagraphFormat.Alignment == HorizontalAlignment.Right; }
+            set { Align(value == true ? HorizontalAlignment.Right : HorizontalAlignment.Left); }
+        }
+
+        /// <summary>
+        /// RichTextBox has no justified text; it is shown left aligned and remembered.
+        /// </summary>
+        public bool? Justified
+        {
+            get { return justified; }
+            set
+            {
+                Align(HorizontalAlignment.Left);
+                justified = value == true;
+                Changed();
+            }
+        }
+
+        public bool? BulletedList
+        {
+            get { return owner.SelectionBullet; }
+            set
+            {
+                owner.SelectionBullet = value == true;
+                if (value == true)
+                {
+                    structuredList = false;
+                }
+                Changed();
+            }
+        }
+
+        public bool? StructuredList
+        {
+            get { return structuredList; }
+            set
+            {
+                structuredList = value;
+                if (value == true)
+                {
+                    owner.SelectionBullet = false;
+                }
+                Changed();
+            }
+        }
+
+        public char? BulletCharacter
+        {
+            get { return owner.SelectionBullet ? (bulletCharacter ?? '\u2022') : (char?)null; }
+            set { bulletCharacter = value; }
+        }
+
+        public NumberFormat StructuredListFormat
+        {
+            get { return structuredListFormat; }
+            set { structuredListFormat = value; }
+        }
+
+        public string FontFamily
+        {
+            get { return owner.Selection.FontName; }
+            set
+            {
+                if (!string.IsNullOrEmpty(value) && value != FontFamily)
+                {
+                    owner.Selection.FontName = value;
+                    Changed();
+                }
+            }
+        }
+
+        /// <summary>
+        /// The font size in points.
+        /// </summary>
+        public int FontSize
+        {
+            get { return owner.Selection.FontSize / 20; }
+            set
+            {
+                if (value > 0 && value != FontSize)
+                {
+                    owner.Selection.FontSize = value * 20;
+                    Changed();
+                }
+            }
+        }
 
         #endregion
 
@@ -46,7 +180,33 @@ namespace TXTextControl
 
         public string[] GetFontSizes()
         {
-            return new string[] { "8", "9", "10", "11", "12", "14", "16", "18", "20", "24", "28", "36", "48", "72" };
+            return new string[] { "8", "9", "10", "11", "12", "14", "16", "18", "20", "22", "24", "26", "28", "36", "48", "72" };
+        }
+
+        /// <summary>
+        /// Tells bindings that the values at the caret may have changed.
+        /// </summary>
+        internal void Refresh()
+        {
+            Changed();
+        }
+
+        private void Align(HorizontalAlignment alignment)
+        {
+            justified = false;
+            owner.Selection.ParagraphFormat.Alignment = alignment;
+            Changed();
+        }
+
+        private void Changed()
+        {
+            if (PropertyChanged != null)
+            {
+                foreach (string name in Names)
+                {
+                    PropertyChanged(this, new PropertyChangedEventArgs(name));
+                }
+            }
         }
 
         #endregion

@@ -1,5 +1,5 @@
 // Stand-in for TX Text Control's TXTextControl.ListFormat (own code, written from the program's calls): the list
-// (bullets, numbering) of a selection or of one paragraph.
+// (bullets, numbering) of the selection (paragraph 0) or of one paragraph; indents are in twips.
 namespace TXTextControl
 {
     public class ListFormat
@@ -25,8 +25,23 @@ namespace TXTextControl
 
         public ListType Type
         {
-            get { return owner.SelectionBullet ? ListType.Bulleted : ListType.NotList; }
-            set { owner.SelectionBullet = value != ListType.NotList; }
+            get
+            {
+                int start = owner.SelectionStart;
+                int length = owner.SelectionLength;
+                if (paragraph > 0)
+                {
+                    owner.Select(owner.Paragraphs[paragraph].Start - 1, 0);
+                }
+                ListType type = owner.SelectionBullet ? ListType.Bulleted : owner.InputFormat.StructuredList == true ? ListType.Numbered : ListType.NotList;
+                owner.Select(start, length);
+                return type;
+            }
+            set
+            {
+                owner.SelectionBullet = value == ListType.Bulleted;
+                owner.InputFormat.StructuredList = value == ListType.Numbered || value == ListType.Structured;
+            }
         }
 
         public ListFormatCharacter FormatCharacter { get; set; }

@@ -1,8 +1,10 @@
 // Stand-in for TX Text Control's TXTextControl.Selection (own code, written from the program's calls): the
 // selected range of a TextControl with its text, character formats, paragraph formats and load/save.
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
+using TXTextControl.DocumentServer;
 
 namespace TXTextControl
 {
@@ -22,8 +24,8 @@ namespace TXTextControl
         internal Selection(TextControl owner)
         {
             this.owner = owner;
-            paragraphFormat = new ParagraphFormat(owner, -1);
-            listFormat = new ListFormat(owner, -1);
+            paragraphFormat = new ParagraphFormat(owner, 0);
+            listFormat = new ListFormat(owner, 0);
             sectionFormat = new SectionFormat(owner);
         }
 
@@ -31,48 +33,62 @@ namespace TXTextControl
 
         #region Properties
 
+        /// <summary>
+        /// 0-based position of the selection; setting it collapses the selection there.
+        /// </summary>
         public int Start
         {
             get { return owner.SelectionStart; }
-            set { owner.Select(value, 0); }
+            set { owner.Select(Math.Max(0, Math.Min(value, owner.TextLength)), 0); }
         }
 
         public int Length
         {
-            get { return owner.SelectionLength; }
-            set { owner.SelectionLength = value; }
+            get { return Math.Min(owner.SelectionLength, owner.TextLength - owner.SelectionStart); }
+            set { owner.Select(owner.SelectionStart, Math.Max(0, Math.Min(value, owner.TextLength - owner.SelectionStart))); }
         }
 
+        /// <summary>
+        /// The selected text with its paragraph breaks as "\r\n"; setting it replaces the selection and puts the
+        /// caret after the new text.
+        /// </summary>
         public string Text
         {
-            get { return owner.SelectedText; }
-            set { owner.SelectedText = value; }
+            get { return owner.Text.Substring(Start, Length).Replace("\n", "\r\n"); }
+            set
+            {
+                string text = TextControl.Normalize(value);
+                owner.Edit(Start, Length, () => owner.SelectedText = text);
+            }
         }
 
         public bool Bold
         {
-            get { return owner.SelectionFont != null && owner.SelectionFont.Bold; }
-            set { }
+            get { return HasStyle(FontStyle.Bold); }
+            set { SetStyle(FontStyle.Bold, value); }
         }
 
         public bool Italic
         {
-            get { return owner.SelectionFont != null && owner.SelectionFont.Italic; }
-            set { }
+            get { return HasStyle(FontStyle.Italic); }
+            set { SetStyle(FontStyle.Italic, value); }
         }
 
         public FontUnderlineStyle Underline
         {
-            get { return FontUnderlineStyle.None; }
-            set { }
+            get { return HasStyle(FontStyle.Underline) ? FontUnderlineStyle.Single : FontUnderlineStyle.None; }
+            set { SetStyle(FontStyle.Underline, value != FontUnderlineStyle.None); }
         }
 
         public bool Strikeout
         {
-            get { return false; }
-            set { }
+            get { return HasStyle(FontStyle.Strikeout); }
+            set { SetStyle(FontStyle.Strikeout, value); }
         }
 
+        /// <summary>
+        /// Raise (positive) or lowering (negative) of the text from the baseline, in pixels.
+        /// </summary>
         public int Baseline
         {
             get { return owner.SelectionCharOffset; }
@@ -81,14 +97,17 @@ namespace TXTextControl
 
         public string FontName
         {
-            get { return owner.SelectionFont != null ? owner.SelectionFont.Name : owner.Font.Name; }
-            set { }
+            get { return CurrentFont.Name; }
+            set { SetFont(value, CurrentFont.Size); }
         }
 
+        /// <summary>
+        /// The font size in twips.
+        /// </summary>
         public int FontSize
         {
-            get { return 0; }
-            set { }
+            get { return (int)Math.Round(CurrentFont.SizeInPoints * 20); }
+            set { SetFont(CurrentFont.Name, value / 20f); }
         }
 
         public Color ForeColor
@@ -103,37 +122,76 @@ namespace TXTextControl
             set { owner.SelectionBackColor = value; }
         }
 
+        /// <summary>
+        /// The character style at the selection (such as "A" for links), else the style of its paragraph.
+        /// Setting it gives the selected paragraphs that paragraph style.
+        /// </summary>
         public string FormattingStyle
         {
-            get { return ""; }
-            set { }
+            get { return owner.GetCharacterStyle(Start) ?? owner.GetParagraphStyle(Start); }
+            set { owner.SetParagraphStyle(Start, Length, value); }
         }
 
         public ParagraphFormat ParagraphFormat
         {
             get { return paragraphFormat; }
-            set { }
+            set
+            {
+                paragraphFormat.LeftIndent = value.LeftIndent;
+                paragraphFormat.Alignment = value.Alignment;
+            }
         }
 
         public ListFormat ListFormat
         {
             get { return listFormat; }
-            set { }
+            set { listFormat.Type = value.Type; }
         }
 
         public SectionFormat SectionFormat
         {
             get { return sectionFormat; }
-            set { }
+            set { sectionFormat.Landscape = value.Landscape; }
+        }
+
+        private Font CurrentFont
+        {
+            get { return owner.SelectionFont ?? owner.Font; }
         }
 
         #endregion
 
         #region Methods
 
+        /// <summary>
+        /// Replaces the selection with the loaded text; RTF brings its fields and styles, HTML its links.
+        /// </summary>
         public void Load(string text, StringStreamType type)
         {
-            owner.SelectedText = text;
+            int start = owner.SelectionStart;
+            if (type == StringStreamType.PlainText)
+            {
+                Text = text;
+                return;
+            }
+            List<TextField> fields = new List<TextField>();
+            List<StyleRun> runs = new List<StyleRun>();
+            int textLength;
+            string rtf = RtfExtras.Read(type == StringStreamType.HTMLFormat ? HtmlConverter.ToRtf(text) : text, fields, runs, out textLength);
+            if (!rtf.TrimStart().StartsWith(@"{\rtf"))
+            {
+                Text = rtf;
+                return;
+            }
+            int length = Length;
+            int rest = owner.TextLength - length;
+            owner.Edit(start, length, () =>
+            {
+                owner.SelectedText = string.Empty;
+                owner.InsertRtf(start, rtf, textLength);
+            });
+            owner.AddExtras(fields, runs, start);
+            owner.Select(start + owner.TextLength - rest, 0);
         }
 
         public void Load(byte[] data, BinaryStreamType type)
@@ -143,15 +201,34 @@ namespace TXTextControl
 
         public void Save(out string text, StringStreamType type)
         {
-            text = type == StringStreamType.RichTextFormat ? owner.SelectedRtf : owner.SelectedText;
+            owner.Sync();
+            text = owner.SaveRange(Start, Length, type);
         }
 
         public void GrowFont()
         {
+            SetFont(CurrentFont.Name, CurrentFont.Size + 1);
         }
 
         public void ShrinkFont()
         {
+            SetFont(CurrentFont.Name, Math.Max(1, CurrentFont.Size - 1));
+        }
+
+        private bool HasStyle(FontStyle style)
+        {
+            return (CurrentFont.Style & style) != 0;
+        }
+
+        private void SetStyle(FontStyle style, bool on)
+        {
+            Font f = CurrentFont;
+            owner.SelectionFont = new Font(f, on ? f.Style | style : f.Style & ~style);
+        }
+
+        private void SetFont(string name, float size)
+        {
+            owner.SelectionFont = new Font(name, size, CurrentFont.Style);
         }
 
         #endregion

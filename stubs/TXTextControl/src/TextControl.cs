@@ -2,8 +2,12 @@
 // the program's calls): a RichTextBox with TX's selection, formats, paragraphs, lines, text fields, tables,
 // images, load/save, find/replace, zoom, view modes, page settings, printing and the few dialogs the code opens.
 using System;
+using System.Collections.Generic;
 using System.Drawing;
+using System.Drawing.Printing;
 using System.Windows.Forms;
+using TXTextControl.DocumentServer;
+using TXTextControl.Windows.Forms;
 
 namespace TXTextControl
 {
@@ -33,6 +37,14 @@ namespace TXTextControl
         private bool controlChars;
         private Color textBackColor = Color.White;
         private bool allowDrag = true;
+        private int zoomFactor = 100;
+        private string lastText = string.Empty;
+        private bool editing;
+        private string lastSnapshot;
+        private int lastParagraph = -1;
+        private Stack<string> undoStack = new Stack<string>();
+        private Stack<string> redoStack = new Stack<string>();
+        internal List<StyleRun> styleRuns = new List<StyleRun>();
 
         #endregion
 
@@ -68,6 +80,9 @@ namespace TXTextControl
             textFrames = new TextFrameCollection(this);
             pageSize = new PageSize(this);
             pageMargins = new PageMargins(this);
+            // Mono's RichTextBox keeps its selection right only once it has a window.
+            CreateControl();
+            lastSnapshot = SaveRange(0, 0, StringStreamType.RichTextFormat);
         }
 
         #endregion
@@ -181,9 +196,10 @@ namespace TXTextControl
 
         public new int ZoomFactor
         {
-            get { return (int)Math.Round(base.ZoomFactor * 100); }
+            get { return zoomFactor; }
             set
             {
+                zoomFactor = value;
                 base.ZoomFactor = value / 100f;
                 if (Zoomed != null)
                 {
@@ -221,6 +237,16 @@ namespace TXTextControl
             get { return SelectionLength > 0; }
         }
 
+        public new bool CanUndo
+        {
+            get { return undoStack.Count > 0; }
+        }
+
+        public new bool CanRedo
+        {
+            get { return redoStack.Count > 0; }
+        }
+
         public bool CanPaste
         {
             get { return Clipboard.ContainsText() || Clipboard.ContainsData(DataFormats.Rtf) || Clipboard.ContainsImage(); }
@@ -253,9 +279,50 @@ namespace TXTextControl
 
         public void Load(string text, StringStreamType type)
         {
-            Text = "";
-            selection.Load(text, type);
-            Select(0, 0);
+            LoadCore(text, type);
+            undoStack.Clear();
+            redoStack.Clear();
+            lastSnapshot = SaveRange(0, TextLength, StringStreamType.RichTextFormat);
+            OnChanged();
+        }
+
+        private void LoadCore(string text, StringStreamType type)
+        {
+            editing = true;
+            try
+            {
+                textFields.items.Clear();
+                styleRuns.Clear();
+                base.Clear();
+                if (type == StringStreamType.PlainText)
+                {
+                    base.Text = Normalize(text);
+                }
+                else
+                {
+                    List<TextField> fields = new List<TextField>();
+                    List<StyleRun> runs = new List<StyleRun>();
+                    int length;
+                    string rtf = RtfExtras.Read(type == StringStreamType.HTMLFormat ? HtmlConverter.ToRtf(text) : text, fields, runs, out length);
+                    if (rtf.TrimStart().StartsWith(@"{\rtf"))
+                    {
+                        base.Rtf = rtf;
+                        // The RTF's last paragraph mark ends the document; it makes no empty paragraph.
+                        TrimEnd(length >= 0 ? length : base.Text.EndsWith("\n") ? TextLength - 1 : TextLength);
+                    }
+                    else
+                    {
+                        base.Text = Normalize(rtf);
+                    }
+                    AddExtras(fields, runs, 0);
+                }
+                Select(0, 0);
+            }
+            finally
+            {
+                editing = false;
+            }
+            lastText = base.Text;
         }
 
         public void Load(string fileName, StreamType type)
@@ -265,11 +332,8 @@ namespace TXTextControl
 
         public void Save(out string text, StringStreamType type)
         {
-            int start = SelectionStart;
-            int length = SelectionLength;
-            SelectAll();
-            selection.Save(out text, type);
-            Select(start, length);
+            Sync();
+            text = SaveRange(0, TextLength, type);
         }
 
         public void Save(string fileName, StreamType type)
@@ -279,6 +343,9 @@ namespace TXTextControl
             System.IO.File.WriteAllText(fileName, text);
         }
 
+        /// <summary>
+        /// The binary format is the control's RTF (with its fields) in UTF-8.
+        /// </summary>
         public void Save(out byte[] data, BinaryStreamType type)
         {
             string text;
@@ -286,65 +353,260 @@ namespace TXTextControl
             data = System.Text.Encoding.UTF8.GetBytes(text);
         }
 
+        /// <summary>
+        /// Searches from the end of the selection; selects and returns the 0-based position, or -1.
+        /// </summary>
         public new int Find(string text)
         {
             return Find(text, SelectionStart + SelectionLength, FindOptions.None);
         }
 
+        /// <summary>
+        /// Searches from the 0-based start; selects and returns the position of the match, or -1.
+        /// </summary>
         public int Find(string text, int start, FindOptions options)
         {
-            return base.Find(text, start, RichTextBoxFinds.None);
+            string all = base.Text;
+            StringComparison comparison = (options & FindOptions.MatchCase) != 0 ? StringComparison.Ordinal : StringComparison.OrdinalIgnoreCase;
+            int pos = start;
+            while (true)
+            {
+                if ((options & FindOptions.Reverse) != 0)
+                {
+                    int from = Math.Min(pos, all.Length) - 1;
+                    pos = from < 0 ? -1 : all.LastIndexOf(text, from, comparison);
+                }
+                else
+                {
+                    pos = start > all.Length ? -1 : all.IndexOf(text, pos, comparison);
+                }
+                if (pos < 0)
+                {
+                    return -1;
+                }
+                if ((options & FindOptions.WholeWord) == 0 || IsWholeWord(all, pos, text.Length))
+                {
+                    Select(pos, text.Length);
+                    return pos;
+                }
+                pos = (options & FindOptions.Reverse) != 0 ? pos : pos + 1;
+            }
         }
 
+        /// <summary>
+        /// Opens the find dialog.
+        /// </summary>
         public void Find()
         {
+            new FindReplaceDialogForm(this, false).Show(FindForm());
         }
 
+        /// <summary>
+        /// Opens the replace dialog.
+        /// </summary>
         public void Replace()
         {
+            new FindReplaceDialogForm(this, true).Show(FindForm());
         }
 
-        public new void Paste(ClipboardFormat format)
+        public new void SelectAll()
         {
-            Paste();
+            Select(0, TextLength);
         }
 
+        public new void Undo()
+        {
+            if (undoStack.Count > 0)
+            {
+                redoStack.Push(lastSnapshot);
+                Restore(undoStack.Pop());
+            }
+        }
+
+        public new void Redo()
+        {
+            if (redoStack.Count > 0)
+            {
+                undoStack.Push(lastSnapshot);
+                Restore(redoStack.Pop());
+            }
+        }
+
+        public new void Cut()
+        {
+            Copy();
+            selection.Text = string.Empty;
+        }
+
+        public new void Copy()
+        {
+            if (SelectionLength > 0)
+            {
+                DataObject data = new DataObject();
+                data.SetData(DataFormats.Rtf, SaveRange(SelectionStart, SelectionLength, StringStreamType.RichTextFormat));
+                data.SetData(DataFormats.UnicodeText, SelectedText);
+                Clipboard.SetDataObject(data, true);
+            }
+        }
+
+        public new void Paste()
+        {
+            ClipboardFormat[] formats = GetClipboardFormats();
+            if (formats.Length > 0)
+            {
+                Paste(formats[0]);
+            }
+        }
+
+        public void Paste(ClipboardFormat format)
+        {
+            switch (format)
+            {
+                case ClipboardFormat.RichTextFormat:
+                case ClipboardFormat.TXTextControlFormat:
+                    selection.Load((string)Clipboard.GetData(DataFormats.Rtf), StringStreamType.RichTextFormat);
+                    break;
+                case ClipboardFormat.HTMLFormat:
+                    selection.Load((string)Clipboard.GetData(DataFormats.Html), StringStreamType.HTMLFormat);
+                    break;
+                case ClipboardFormat.PlainText:
+                    selection.Load(Clipboard.GetText(), StringStreamType.PlainText);
+                    break;
+                case ClipboardFormat.Image:
+                case ClipboardFormat.TXTextControlImage:
+                    images.Add(new Image(Clipboard.GetImage()), HorizontalAlignment.Left, -1, ImageInsertionMode.AsCharacter);
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// The formats the clipboard holds that the control can paste, richest first.
+        /// </summary>
         public ClipboardFormat[] GetClipboardFormats()
         {
-            return new ClipboardFormat[0];
+            List<ClipboardFormat> formats = new List<ClipboardFormat>();
+            if (Clipboard.ContainsData(DataFormats.Rtf))
+            {
+                formats.Add(ClipboardFormat.RichTextFormat);
+            }
+            if (Clipboard.ContainsData(DataFormats.Html))
+            {
+                formats.Add(ClipboardFormat.HTMLFormat);
+            }
+            if (Clipboard.ContainsText())
+            {
+                formats.Add(ClipboardFormat.PlainText);
+            }
+            if (Clipboard.ContainsImage())
+            {
+                formats.Add(ClipboardFormat.Image);
+            }
+            return formats.ToArray();
         }
 
         public DialogResult FontDialog()
         {
-            return DialogResult.Cancel;
+            using (System.Windows.Forms.FontDialog dlg = new System.Windows.Forms.FontDialog())
+            {
+                dlg.ShowColor = true;
+                dlg.Font = SelectionFont ?? Font;
+                dlg.Color = SelectionColor;
+                DialogResult result = dlg.ShowDialog(FindForm());
+                if (result == DialogResult.OK)
+                {
+                    SelectionFont = dlg.Font;
+                    SelectionColor = dlg.Color;
+                }
+                return result;
+            }
         }
 
         public DialogResult ParagraphFormatDialog()
         {
-            return DialogResult.Cancel;
+            using (ParagraphFormatDialogForm dlg = new ParagraphFormatDialogForm(selection.ParagraphFormat.LeftIndent, selection.ParagraphFormat.Alignment))
+            {
+                DialogResult result = dlg.ShowDialog(FindForm());
+                if (result == DialogResult.OK)
+                {
+                    selection.ParagraphFormat.LeftIndent = dlg.LeftIndent;
+                    selection.ParagraphFormat.Alignment = dlg.Alignment;
+                }
+                return result;
+            }
         }
 
         public DialogResult ListFormatDialog()
         {
-            return DialogResult.Cancel;
+            using (ListFormatDialogForm dlg = new ListFormatDialogForm(selection.ListFormat.Type))
+            {
+                DialogResult result = dlg.ShowDialog(FindForm());
+                if (result == DialogResult.OK)
+                {
+                    selection.ListFormat.Type = dlg.ListType;
+                }
+                return result;
+            }
         }
 
         public DialogResult TableFormatDialog()
         {
-            return DialogResult.Cancel;
+            Table table = tables.GetItem();
+            if (table == null)
+            {
+                return DialogResult.Cancel;
+            }
+            TableCell cell = table.Cells.GetItem();
+            using (TableFormatDialogForm dlg = new TableFormatDialogForm(cell.CellFormat.VerticalAlignment))
+            {
+                DialogResult result = dlg.ShowDialog(FindForm());
+                if (result == DialogResult.OK)
+                {
+                    cell.CellFormat.VerticalAlignment = dlg.VerticalAlignment;
+                }
+                return result;
+            }
         }
 
         public DialogResult ImageAttributesDialog()
         {
-            return DialogResult.Cancel;
+            Image image = images.GetItem();
+            if (image == null)
+            {
+                return DialogResult.Cancel;
+            }
+            using (ImageAttributesDialogForm dlg = new ImageAttributesDialogForm(image.HorizontalScaling, image.VerticalScaling))
+            {
+                DialogResult result = dlg.ShowDialog(FindForm());
+                if (result == DialogResult.OK)
+                {
+                    image.HorizontalScaling = dlg.HorizontalScaling;
+                    image.VerticalScaling = dlg.VerticalScaling;
+                }
+                return result;
+            }
         }
 
         public void Print(string docName)
         {
+            using (PrintDocument doc = CreatePrintDocument(docName))
+            using (PrintDialog dlg = new PrintDialog())
+            {
+                dlg.Document = doc;
+                if (dlg.ShowDialog(FindForm()) == DialogResult.OK)
+                {
+                    doc.Print();
+                }
+            }
         }
 
         public void PrintPreview(string docName)
         {
+            using (PrintDocument doc = CreatePrintDocument(docName))
+            using (PrintPreviewDialog dlg = new PrintPreviewDialog())
+            {
+                dlg.Document = doc;
+                dlg.ShowDialog(FindForm());
+            }
         }
 
         public Page[] GetPages()
@@ -363,6 +625,489 @@ namespace TXTextControl
                 default:
                     return StringStreamType.RichTextFormat;
             }
+        }
+
+        #endregion
+
+        #region Internal document keeping
+
+        /// <summary>
+        /// Paragraph breaks are kept as a single "\n", so text positions match the saved RTF.
+        /// </summary>
+        internal static string Normalize(string text)
+        {
+            return text == null ? string.Empty : text.Replace("\r\n", "\n").Replace('\r', '\n');
+        }
+
+        public override string Text
+        {
+            get { return base.Text; }
+            set { base.Text = Normalize(value); }
+        }
+
+        /// <summary>
+        /// Runs a change of the range [start, start + length) made through the control's own members and moves
+        /// the fields and styles after it.
+        /// </summary>
+        internal void Edit(int start, int length, Action change)
+        {
+            Sync();
+            length = Math.Min(length, TextLength - start);
+            int oldLength = TextLength;
+            editing = true;
+            try
+            {
+                change();
+            }
+            finally
+            {
+                editing = false;
+            }
+            ApplyEdit(start, length, TextLength - (oldLength - length));
+            lastText = base.Text;
+            AfterChange();
+        }
+
+        /// <summary>
+        /// Finds a change made by typing or by RichTextBox members (common start and end of the old and new
+        /// text) and moves the fields and styles after it.
+        /// </summary>
+        internal void Sync()
+        {
+            string now = base.Text;
+            if (now == lastText)
+            {
+                return;
+            }
+            int min = Math.Min(now.Length, lastText.Length);
+            int prefix = 0;
+            while (prefix < min && now[prefix] == lastText[prefix])
+            {
+                prefix++;
+            }
+            int suffix = 0;
+            while (suffix < min - prefix && now[now.Length - 1 - suffix] == lastText[lastText.Length - 1 - suffix])
+            {
+                suffix++;
+            }
+            // A caret edit is placed at the caret when the common text leaves a choice.
+            int caret = SelectionStart - (now.Length - lastText.Length);
+            if (now.Length > lastText.Length && caret >= 0 && caret < prefix && caret + (now.Length - lastText.Length) + suffix >= prefix)
+            {
+                int shift = prefix - caret;
+                prefix -= shift;
+                suffix += shift;
+            }
+            ApplyEdit(prefix, lastText.Length - prefix - suffix, now.Length - prefix - suffix);
+            lastText = now;
+            AfterChange();
+        }
+
+        /// <summary>
+        /// The range [start, start + removed) became inserted characters. Fields and styles after it move; one
+        /// the change falls inside grows or shrinks; one the change cuts keeps what is left, and one whose text
+        /// is gone is dropped. Text put in at a field's first or last position stays outside it.
+        /// </summary>
+        private void ApplyEdit(int start, int removed, int inserted)
+        {
+            int end = start + removed;
+            int delta = inserted - removed;
+            foreach (TextField f in new List<TextField>(textFields.items))
+            {
+                int fs = f.start;
+                int fe = f.start + f.length;
+                if (!Move(ref fs, ref fe, start, end, inserted, delta))
+                {
+                    textFields.items.Remove(f);
+                    f.Owner = null;
+                    continue;
+                }
+                f.start = fs;
+                f.length = fe - fs;
+            }
+            foreach (StyleRun r in new List<StyleRun>(styleRuns))
+            {
+                int rs = r.Start;
+                int re = r.Start + r.Length;
+                if (!Move(ref rs, ref re, start, end, inserted, delta))
+                {
+                    styleRuns.Remove(r);
+                    continue;
+                }
+                r.Start = rs;
+                r.Length = re - rs;
+            }
+        }
+
+        private static bool Move(ref int fs, ref int fe, int start, int end, int inserted, int delta)
+        {
+            if (fe <= start)
+            {
+                return fe > fs;
+            }
+            if (fs >= end)
+            {
+                fs += delta;
+                fe += delta;
+                return fe > fs;
+            }
+            if (fs <= start && end <= fe)
+            {
+                fe += delta;
+                return fe > fs;
+            }
+            int left = Math.Min(fe, start) - fs;
+            int right = fe - Math.Max(fs, end);
+            if (left > 0)
+            {
+                fe = fs + left;
+                return true;
+            }
+            if (right > 0)
+            {
+                fs = start + inserted;
+                fe = fs + right;
+                return true;
+            }
+            return false;
+        }
+
+        private void AfterChange()
+        {
+            undoStack.Push(lastSnapshot);
+            redoStack.Clear();
+            lastSnapshot = SaveRange(0, TextLength, StringStreamType.RichTextFormat);
+            OnChanged();
+        }
+
+        private void OnChanged()
+        {
+            if (Changed != null)
+            {
+                Changed(this, EventArgs.Empty);
+            }
+        }
+
+        /// <summary>
+        /// Adds the fields and styles read from loaded RTF, moved to the position it was loaded at.
+        /// </summary>
+        internal void AddExtras(List<TextField> fields, List<StyleRun> runs, int offset)
+        {
+            foreach (TextField f in fields)
+            {
+                if (f.start + f.length > TextLength - offset)
+                {
+                    f.length = Math.Max(0, TextLength - offset - f.start);
+                }
+                f.start += offset;
+                f.Owner = this;
+                textFields.Adopt(f);
+            }
+            foreach (StyleRun r in runs)
+            {
+                r.Start += offset;
+                r.Length = Math.Min(r.Length, TextLength - r.Start);
+                if (r.Length > 0)
+                {
+                    styleRuns.Add(r);
+                }
+            }
+        }
+
+        /// <summary>
+        /// The range [start, start + length) in the given format; RTF carries the fields and styles inside it.
+        /// </summary>
+        internal string SaveRange(int start, int length, StringStreamType type)
+        {
+            if (type == StringStreamType.PlainText)
+            {
+                return base.Text.Substring(start, length);
+            }
+            if (type == StringStreamType.HTMLFormat)
+            {
+                return HtmlConverter.FromControl(this, start, length);
+            }
+            string rtf;
+            if (start == 0 && length == TextLength)
+            {
+                rtf = base.Rtf;
+            }
+            else
+            {
+                int selStart = SelectionStart;
+                int selLength = SelectionLength;
+                editing = true;
+                try
+                {
+                    Select(start, length);
+                    rtf = SelectedRtf;
+                    Select(selStart, selLength);
+                }
+                finally
+                {
+                    editing = false;
+                }
+            }
+            List<TextField> fields = new List<TextField>();
+            foreach (TextField f in textFields.items)
+            {
+                if (f.start >= start && f.start + f.length <= start + length)
+                {
+                    TextField copy = f is HypertextLink ? new HypertextLink(string.Empty, ((HypertextLink)f).Target) : new TextField();
+                    copy.start = f.start - start;
+                    copy.length = f.length;
+                    copy.ID = f.ID;
+                    copy.Name = f.Name;
+                    copy.Editable = f.Editable;
+                    copy.Deleteable = f.Deleteable;
+                    fields.Add(copy);
+                }
+            }
+            List<StyleRun> runs = new List<StyleRun>();
+            foreach (StyleRun r in styleRuns)
+            {
+                int rs = Math.Max(r.Start, start);
+                int re = Math.Min(r.Start + r.Length, start + length);
+                if (re > rs)
+                {
+                    runs.Add(new StyleRun(rs - start, re - rs, r.Name, r.Paragraph));
+                }
+            }
+            return RtfExtras.Write(rtf, length, fields, runs);
+        }
+
+        /// <summary>
+        /// Puts RTF in at the 0-based position. The RichTextBox inserts paragraphs correctly only at the end of
+        /// its text, so the text after the position is taken out and put back after the new text. RTF that knows
+        /// its text length (saved by this control) comes in without the paragraph mark the writer adds at its end.
+        /// </summary>
+        internal void InsertRtf(int position, string rtf, int length)
+        {
+            string tail = null;
+            int tailLength = TextLength - position;
+            if (tailLength > 0)
+            {
+                Select(position, tailLength);
+                tail = SelectedRtf;
+                SelectedText = string.Empty;
+            }
+            Select(TextLength, 0);
+            SelectedRtf = rtf;
+            if (length >= 0)
+            {
+                TrimEnd(position + length);
+            }
+            if (tail != null)
+            {
+                int middle = TextLength;
+                Select(middle, 0);
+                SelectedRtf = tail;
+                TrimEnd(middle + tailLength);
+            }
+        }
+
+        private void TrimEnd(int length)
+        {
+            if (TextLength > length)
+            {
+                Select(length, TextLength - length);
+                SelectedText = string.Empty;
+            }
+        }
+
+        private void Restore(string snapshot)
+        {
+            int pos = SelectionStart;
+            LoadCore(snapshot, StringStreamType.RichTextFormat);
+            lastSnapshot = snapshot;
+            Select(Math.Min(pos, TextLength), 0);
+            OnChanged();
+        }
+
+        /// <summary>
+        /// The name of the paragraph style at the 0-based position, "Normal" when none is set.
+        /// </summary>
+        internal string GetParagraphStyle(int position)
+        {
+            foreach (StyleRun r in styleRuns)
+            {
+                if (r.Paragraph && r.Start <= position && (position < r.Start + r.Length || (position == TextLength && position == r.Start + r.Length)))
+                {
+                    return r.Name;
+                }
+            }
+            return "Normal";
+        }
+
+        /// <summary>
+        /// The name of the character style (such as "A" for links) at the 0-based position, or null.
+        /// </summary>
+        internal string GetCharacterStyle(int position)
+        {
+            foreach (StyleRun r in styleRuns)
+            {
+                if (!r.Paragraph && r.Start <= position && position < r.Start + r.Length)
+                {
+                    return r.Name;
+                }
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Gives the paragraphs touched by [start, start + length) the style; "Normal" removes it.
+        /// </summary>
+        internal void SetParagraphStyle(int start, int length, string name)
+        {
+            Paragraph first = paragraphs.GetItem(start);
+            Paragraph last = paragraphs.GetItem(start + length);
+            int from = first.Start - 1;
+            int to = Math.Min(last.Start - 1 + last.Length + 1, TextLength);
+            foreach (StyleRun r in new List<StyleRun>(styleRuns))
+            {
+                if (r.Paragraph && r.Start < to && r.Start + r.Length > from)
+                {
+                    styleRuns.Remove(r);
+                    if (r.Start < from)
+                    {
+                        styleRuns.Add(new StyleRun(r.Start, from - r.Start, r.Name, true));
+                    }
+                    if (r.Start + r.Length > to)
+                    {
+                        styleRuns.Add(new StyleRun(to, r.Start + r.Length - to, r.Name, true));
+                    }
+                }
+            }
+            if (name != "Normal" && to > from)
+            {
+                styleRuns.Add(new StyleRun(from, to - from, name, true));
+            }
+        }
+
+        private static bool IsWholeWord(string text, int pos, int length)
+        {
+            bool before = pos == 0 || !char.IsLetterOrDigit(text[pos - 1]);
+            bool after = pos + length >= text.Length || !char.IsLetterOrDigit(text[pos + length]);
+            return before && after;
+        }
+
+        private PrintDocument CreatePrintDocument(string docName)
+        {
+            PrintDocument doc = new PrintDocument();
+            doc.DocumentName = docName;
+            doc.DefaultPageSettings.PaperSize = new PaperSize("Custom", (int)(Units.ToInch(pageSize.Width, pageUnit) * 100), (int)(Units.ToInch(pageSize.Height, pageUnit) * 100));
+            doc.DefaultPageSettings.Margins = new Margins((int)(Units.ToInch(pageMargins.Left, pageUnit) * 100), (int)(Units.ToInch(pageMargins.Right, pageUnit) * 100),
+                (int)(Units.ToInch(pageMargins.Top, pageUnit) * 100), (int)(Units.ToInch(pageMargins.Bottom, pageUnit) * 100));
+            string text = base.Text;
+            int offset = 0;
+            doc.BeginPrint += (s, e) => offset = 0;
+            doc.PrintPage += (s, e) =>
+            {
+                int chars;
+                int lines;
+                string rest = text.Substring(offset);
+                e.Graphics.MeasureString(rest, Font, e.MarginBounds.Size, StringFormat.GenericTypographic, out chars, out lines);
+                e.Graphics.DrawString(rest.Substring(0, chars), Font, Brushes.Black, e.MarginBounds, StringFormat.GenericTypographic);
+                offset += chars;
+                e.HasMorePages = chars > 0 && offset < text.Length;
+            };
+            return doc;
+        }
+
+        #endregion
+
+        #region Overrides
+
+        protected override void OnTextChanged(EventArgs e)
+        {
+            base.OnTextChanged(e);
+            if (!editing)
+            {
+                Sync();
+            }
+        }
+
+        protected override void OnSelectionChanged(EventArgs e)
+        {
+            base.OnSelectionChanged(e);
+            if (editing)
+            {
+                return;
+            }
+            inputFormat.Refresh();
+            if (InputPositionChanged != null)
+            {
+                InputPositionChanged(this, EventArgs.Empty);
+            }
+            int paragraph = GetLineFromCharIndex(SelectionStart);
+            if (paragraph != lastParagraph)
+            {
+                lastParagraph = paragraph;
+                if (InputParagraphChanged != null)
+                {
+                    InputParagraphChanged(this, EventArgs.Empty);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Typing into a field that is not editable is refused.
+        /// </summary>
+        protected override void OnKeyPress(KeyPressEventArgs e)
+        {
+            if (IsProtected(SelectionStart, SelectionLength))
+            {
+                e.Handled = true;
+            }
+            base.OnKeyPress(e);
+        }
+
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+        {
+            switch (keyData)
+            {
+                case Keys.Control | Keys.Z:
+                    Undo();
+                    return true;
+                case Keys.Control | Keys.Y:
+                    Redo();
+                    return true;
+                case Keys.Control | Keys.C:
+                    Copy();
+                    return true;
+                case Keys.Control | Keys.X:
+                    if (!IsProtected(SelectionStart, SelectionLength))
+                    {
+                        Cut();
+                    }
+                    return true;
+                case Keys.Control | Keys.V:
+                    if (!IsProtected(SelectionStart, SelectionLength))
+                    {
+                        Paste();
+                    }
+                    return true;
+                case Keys.Delete:
+                    return IsProtected(SelectionStart, Math.Max(SelectionLength, 1)) || base.ProcessCmdKey(ref msg, keyData);
+                case Keys.Back:
+                    return IsProtected(SelectionLength > 0 ? SelectionStart : SelectionStart - 1, Math.Max(SelectionLength, 1)) || base.ProcessCmdKey(ref msg, keyData);
+            }
+            return base.ProcessCmdKey(ref msg, keyData);
+        }
+
+        /// <summary>
+        /// True when [start, start + length) changes the text of a field that is not editable.
+        /// </summary>
+        private bool IsProtected(int start, int length)
+        {
+            foreach (TextField f in textFields.items)
+            {
+                if (!f.Editable && start < f.start + f.length && (start + length > f.start || (length == 0 && start > f.start)))
+                {
+                    return true;
+                }
+            }
+            return false;
         }
 
         #endregion

@@ -1,5 +1,7 @@
 // Stand-in for TX Text Control's TXTextControl.TextField (own code, written from the program's calls): a named
 // range of text in a TextControl that keeps its place while the text around it is edited.
+using System;
+
 namespace TXTextControl
 {
     public class TextField
@@ -55,7 +57,24 @@ namespace TXTextControl
             get { return owner == null ? text : owner.Text.Substring(start, length); }
             set
             {
-                text = value;
+                text = TextControl.Normalize(value);
+                if (owner != null)
+                {
+                    TextControl tx = owner;
+                    int selStart = tx.SelectionStart;
+                    int selLength = tx.SelectionLength;
+                    tx.Edit(start, length, () =>
+                    {
+                        tx.Select(start, length);
+                        tx.SelectedText = text;
+                    });
+                    // A field whose text is emptied is gone, as when its text is deleted.
+                    if (owner != null)
+                    {
+                        length = text.Length;
+                    }
+                    tx.Select(Math.Min(selStart, tx.TextLength), 0);
+                }
             }
         }
 

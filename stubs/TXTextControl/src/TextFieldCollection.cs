@@ -22,28 +22,81 @@ namespace TXTextControl
 
         #region Methods
 
+        /// <summary>
+        /// Puts the field's text in place of the selection and makes it a field. Refused (false) when the caret
+        /// is inside another field or the field already belongs to a control.
+        /// </summary>
         public bool Add(TextField textField)
         {
-            return false;
+            int start = owner.SelectionStart;
+            if (textField.Owner != null || GetItem() != null)
+            {
+                return false;
+            }
+            string text = textField.Text;
+            owner.Edit(start, owner.SelectionLength, () => owner.SelectedText = text);
+            textField.start = start;
+            textField.length = text.Length;
+            textField.Owner = owner;
+            Adopt(textField);
+            return true;
         }
 
+        /// <summary>
+        /// Takes the field out of the collection; its text stays.
+        /// </summary>
         public void Remove(TextField textField)
         {
-            Remove(textField, false);
+            Remove(textField, true);
         }
 
+        /// <summary>
+        /// Takes the field out of the collection, keeping or deleting its text.
+        /// </summary>
         public void Remove(TextField textField, bool keepText)
         {
+            if (textField == null || !items.Contains(textField))
+            {
+                return;
+            }
+            string text = textField.Text;
+            int start = textField.start;
+            int length = textField.length;
             items.Remove(textField);
+            textField.Owner = null;
+            textField.Text = text;
+            if (!keepText)
+            {
+                owner.Edit(start, length, () =>
+                {
+                    owner.Select(start, length);
+                    owner.SelectedText = string.Empty;
+                });
+            }
         }
 
         public void Clear(bool keepText)
         {
-            items.Clear();
+            foreach (TextField f in items.ToArray())
+            {
+                Remove(f, keepText);
+            }
         }
 
+        /// <summary>
+        /// The field the caret is inside, or null.
+        /// </summary>
         public TextField GetItem()
         {
+            owner.Sync();
+            int pos = owner.SelectionStart;
+            foreach (TextField f in items)
+            {
+                if (f.start < pos && pos < f.start + f.length)
+                {
+                    return f;
+                }
+            }
             return null;
         }
 
@@ -57,6 +110,19 @@ namespace TXTextControl
                 }
             }
             return null;
+        }
+
+        /// <summary>
+        /// Takes a field that already has its place in the text; a field without an ID gets the next one.
+        /// </summary>
+        internal void Adopt(TextField textField)
+        {
+            if (textField.ID <= 0 || GetItem(textField.ID) != null)
+            {
+                textField.ID = lastId + 1;
+            }
+            lastId = System.Math.Max(lastId, textField.ID);
+            items.Add(textField);
         }
 
         #endregion

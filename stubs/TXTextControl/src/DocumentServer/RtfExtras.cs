@@ -1,0 +1,197 @@
+// Part of the stand-in for TX Text Control (own code): writes the control's text fields and formatting styles
+// into an ignorable RTF destination group {\*\txextras ...} and reads them back, so they survive Save and Load.
+// RTF without that group (from other programs) loads as plain formatted text.
+using System.Collections.Generic;
+using System.Globalization;
+using System.Text;
+
+namespace TXTextControl.DocumentServer
+{
+    internal static class RtfExtras
+    {
+        private const string GroupStart = @"{\*\txextras";
+
+        /// <summary>
+        /// Inserts the group for the text length, the fields and runs (positions relative to the saved range) into
+        /// rtf.
+        /// </summary>
+        public static string Write(string rtf, int textLength, List<TextField> fields, List<StyleRun> runs)
+        {
+            StringBuilder sb = new StringBuilder(GroupStart);
+            sb.AppendFormat(@"\txtextlength{0}", textLength);
+            foreach (TextField f in fields)
+            {
+                sb.AppendFormat(@"{{\txfield\txstart{0}\txlength{1}\txid{2}\txeditable{3}\txdeleteable{4}{{\txname {5}}}",
+                    f.start, f.length, f.ID, f.Editable ? 1 : 0, f.Deleteable ? 1 : 0, Escape(f.Name));
+                HypertextLink link = f as HypertextLink;
+                if (link != null)
+                {
+                    sb.AppendFormat(@"{{\txlink HYPERLINK ""{0}""}}", Escape(link.Target));
+                }
+                sb.Append("}");
+            }
+            foreach (StyleRun r in runs)
+            {
+                sb.AppendFormat(@"{{\txstyle\txstart{0}\txlength{1}\txpar{2}{{\txname {3}}}}}", r.Start, r.Length, r.Paragraph ? 1 : 0, Escape(r.Name));
+            }
+            sb.Append("}");
+            // After the header's control words, before the first group (font table), so that the end of the
+            // document stays as the RTF writer made it.
+            int at = rtf.IndexOf('{', 1);
+            if (at < 0)
+            {
+                at = rtf.LastIndexOf('}');
+            }
+            return rtf.Substring(0, at) + sb.ToString() + rtf.Substring(at);
+        }
+
+        /// <summary>
+        /// Takes the group out of rtf and returns the text length (-1 without the group), fields and runs it
+        /// describes.
+        /// </summary>
+        public static string Read(string rtf, List<TextField> fields, List<StyleRun> runs, out int textLength)
+        {
+            textLength = -1;
+            int start = rtf.IndexOf(GroupStart);
+            if (start < 0)
+            {
+                return rtf;
+            }
+            int end = MatchBrace(rtf, start);
+            string group = rtf.Substring(start + GroupStart.Length, end - start - GroupStart.Length);
+            textLength = Number(group, @"\txtextlength");
+            int pos = 0;
+            while ((pos = group.IndexOf('{', pos)) >= 0)
+            {
+                int close = MatchBrace(group, pos);
+                string item = group.Substring(pos + 1, close - pos - 1);
+                string name = Unescape(SubGroup(item, @"{\txname "));
+                if (item.StartsWith(@"\txfield"))
+                {
+                    string target = SubGroup(item, @"{\txlink HYPERLINK """);
+                    TextField f;
+                    if (target != null)
+                    {
+                        f = new HypertextLink(string.Empty, Unescape(target.Substring(0, target.Length - 1)));
+                    }
+                    else
+                    {
+                        f = new TextField();
+                    }
+                    f.start = Number(item, @"\txstart");
+                    f.length = Number(item, @"\txlength");
+                    f.ID = Number(item, @"\txid");
+                    f.Editable = Number(item, @"\txeditable") == 1;
+                    f.Deleteable = Number(item, @"\txdeleteable") == 1;
+                    f.Name = name;
+                    fields.Add(f);
+                }
+                else if (item.StartsWith(@"\txstyle"))
+                {
+                    runs.Add(new StyleRun(Number(item, @"\txstart"), Number(item, @"\txlength"), name, Number(item, @"\txpar") == 1));
+                }
+                pos = close + 1;
+            }
+            return rtf.Substring(0, start) + rtf.Substring(end + 1);
+        }
+
+        private static int MatchBrace(string s, int open)
+        {
+            int depth = 0;
+            for (int i = open; i < s.Length; i++)
+            {
+                if (s[i] == '\\')
+                {
+                    i++;
+                }
+                else if (s[i] == '{')
+                {
+                    depth++;
+                }
+                else if (s[i] == '}')
+                {
+                    depth--;
+                    if (depth == 0)
+                    {
+                        return i;
+                    }
+                }
+            }
+            return s.Length - 1;
+        }
+
+        private static string SubGroup(string item, string head)
+        {
+            int at = item.IndexOf(head);
+            if (at < 0)
+            {
+                return null;
+            }
+            int close = MatchBrace(item, at);
+            return item.Substring(at + head.Length, close - at - head.Length);
+        }
+
+        private static int Number(string item, string word)
+        {
+            int at = item.IndexOf(word) + word.Length;
+            int end = at;
+            while (end < item.Length && (char.IsDigit(item[end]) || item[end] == '-'))
+            {
+                end++;
+            }
+            return int.Parse(item.Substring(at, end - at), CultureInfo.InvariantCulture);
+        }
+
+        private static string Escape(string s)
+        {
+            StringBuilder sb = new StringBuilder();
+            foreach (char c in s ?? string.Empty)
+            {
+                if (c == '\\' || c == '{' || c == '}')
+                {
+                    sb.Append('\\').Append(c);
+                }
+                else if (c > 126 || c < 32)
+                {
+                    sb.Append(@"\u").Append(((int)c).ToString(CultureInfo.InvariantCulture)).Append('?');
+                }
+                else
+                {
+                    sb.Append(c);
+                }
+            }
+            return sb.ToString();
+        }
+
+        private static string Unescape(string s)
+        {
+            if (s == null)
+            {
+                return string.Empty;
+            }
+            StringBuilder sb = new StringBuilder();
+            for (int i = 0; i < s.Length; i++)
+            {
+                if (s[i] == '\\' && i + 1 < s.Length && s[i + 1] == 'u')
+                {
+                    int end = i + 2;
+                    while (end < s.Length && (char.IsDigit(s[end]) || s[end] == '-'))
+                    {
+                        end++;
+                    }
+                    sb.Append((char)int.Parse(s.Substring(i + 2, end - i - 2), CultureInfo.InvariantCulture));
+                    i = end;
+                }
+                else if (s[i] == '\\' && i + 1 < s.Length)
+                {
+                    sb.Append(s[++i]);
+                }
+                else
+                {
+                    sb.Append(s[i]);
+                }
+            }
+            return sb.ToString();
+        }
+    }
+}
