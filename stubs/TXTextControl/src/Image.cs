@@ -6,6 +6,11 @@ namespace TXTextControl
     {
         #region Fields
 
+        /// <summary>
+        /// The character that holds an image's place in the text.
+        /// </summary>
+        internal const char Character = '\uFFFC';
+
         private string fileName = string.Empty;
         private System.Drawing.Image picture;
 
@@ -38,6 +43,25 @@ namespace TXTextControl
         /// </summary>
         public int TextPosition { get; internal set; }
 
+        /// <summary>
+        /// The picture as PNG data, which the control's RTF keeps.
+        /// </summary>
+        internal string Data
+        {
+            get
+            {
+                using (System.IO.MemoryStream ms = new System.IO.MemoryStream())
+                {
+                    Picture.Save(ms, System.Drawing.Imaging.ImageFormat.Png);
+                    return System.Convert.ToBase64String(ms.ToArray());
+                }
+            }
+            set
+            {
+                picture = System.Drawing.Image.FromStream(new System.IO.MemoryStream(System.Convert.FromBase64String(value)));
+            }
+        }
+
         public string FileName
         {
             get { return fileName; }
@@ -61,7 +85,9 @@ namespace TXTextControl
                 {
                     return System.Drawing.Size.Empty;
                 }
-                return new System.Drawing.Size((int)(Picture.Width * 1440 / Picture.HorizontalResolution), (int)(Picture.Height * 1440 / Picture.VerticalResolution));
+                float dpiX = Picture.HorizontalResolution > 0 ? Picture.HorizontalResolution : 96f;
+                float dpiY = Picture.VerticalResolution > 0 ? Picture.VerticalResolution : 96f;
+                return new System.Drawing.Size((int)(Picture.Width * 1440 / dpiX), (int)(Picture.Height * 1440 / dpiY));
             }
         }
 

@@ -42,6 +42,31 @@ namespace TXTextControl
         internal InputPosition(TextControl owner, int textPosition)
         {
             this.textPosition = textPosition;
+            line = owner.GetLineFromCharIndex(textPosition) + 1;
+            column = textPosition - owner.GetFirstCharIndexFromLine(line - 1);
+            location = owner.GetPositionFromCharIndex(textPosition);
+        }
+
+        #endregion
+
+        #region Methods
+
+        /// <summary>
+        /// The 0-based text position this input position stands for in the control.
+        /// </summary>
+        internal int Resolve(TextControl owner)
+        {
+            if (byPoint)
+            {
+                return owner.GetCharIndexFromPosition(location);
+            }
+            if (byLine)
+            {
+                int lines = owner.GetLineFromCharIndex(owner.TextLength) + 1;
+                int first = owner.GetFirstCharIndexFromLine(System.Math.Max(0, System.Math.Min(line, lines) - 1));
+                return System.Math.Min(first + column, owner.TextLength);
+            }
+            return System.Math.Max(0, System.Math.Min(textPosition, owner.TextLength));
         }
 
         #endregion

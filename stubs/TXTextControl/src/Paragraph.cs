@@ -62,8 +62,8 @@ namespace TXTextControl
 
         public string FormattingStyle
         {
-            get { return ""; }
-            set { }
+            get { return owner.GetParagraphStyle(start); }
+            set { owner.SetParagraphStyle(start, 0, value); }
         }
 
         public ParagraphFormat Format

@@ -176,8 +176,9 @@ namespace TXTextControl
             }
             List<TextField> fields = new List<TextField>();
             List<StyleRun> runs = new List<StyleRun>();
+            List<Image> pictures = new List<Image>();
             int textLength;
-            string rtf = RtfExtras.Read(type == StringStreamType.HTMLFormat ? HtmlConverter.ToRtf(text) : text, fields, runs, out textLength);
+            string rtf = RtfExtras.Read(type == StringStreamType.HTMLFormat ? HtmlConverter.ToRtf(text) : text, fields, runs, pictures, out textLength);
             if (!rtf.TrimStart().StartsWith(@"{\rtf"))
             {
                 Text = rtf;
@@ -190,7 +191,7 @@ namespace TXTextControl
                 owner.SelectedText = string.Empty;
                 owner.InsertRtf(start, rtf, textLength);
             });
-            owner.AddExtras(fields, runs, start);
+            owner.AddExtras(fields, runs, pictures, start);
             owner.Select(start + owner.TextLength - rest, 0);
         }
 

@@ -103,7 +103,7 @@ namespace TXTextControl
         public InputPosition InputPosition
         {
             get { return new InputPosition(this, SelectionStart); }
-            set { Select(value.TextPosition, 0); }
+            set { Select(value.Resolve(this), 0); }
         }
 
         public ParagraphCollection Paragraphs
@@ -208,10 +208,36 @@ namespace TXTextControl
             }
         }
 
+        /// <summary>
+        /// The point of the text shown at the top left, in pixels.
+        /// </summary>
         public Point ScrollLocation
         {
-            get { return Point.Empty; }
-            set { }
+            get
+            {
+                Point p = GetPositionFromCharIndex(0);
+                return new Point(-p.X, -p.Y);
+            }
+            set
+            {
+                Point p = GetPositionFromCharIndex(0);
+                int index = GetCharIndexFromPosition(new Point(value.X + p.X, value.Y + p.Y));
+                int start = SelectionStart;
+                int length = SelectionLength;
+                editing = true;
+                try
+                {
+                    Select(TextLength, 0);
+                    ScrollToCaret();
+                    Select(index, 0);
+                    ScrollToCaret();
+                    Select(start, length);
+                }
+                finally
+                {
+                    editing = false;
+                }
+            }
         }
 
         public bool AllowDrag
@@ -293,6 +319,7 @@ namespace TXTextControl
             {
                 textFields.items.Clear();
                 styleRuns.Clear();
+                images.items.Clear();
                 base.Clear();
                 if (type == StringStreamType.PlainText)
                 {
@@ -302,8 +329,9 @@ namespace TXTextControl
                 {
                     List<TextField> fields = new List<TextField>();
                     List<StyleRun> runs = new List<StyleRun>();
+                    List<Image> pictures = new List<Image>();
                     int length;
-                    string rtf = RtfExtras.Read(type == StringStreamType.HTMLFormat ? HtmlConverter.ToRtf(text) : text, fields, runs, out length);
+                    string rtf = RtfExtras.Read(type == StringStreamType.HTMLFormat ? HtmlConverter.ToRtf(text) : text, fields, runs, pictures, out length);
                     if (rtf.TrimStart().StartsWith(@"{\rtf"))
                     {
                         base.Rtf = rtf;
@@ -314,7 +342,7 @@ namespace TXTextControl
                     {
                         base.Text = Normalize(rtf);
                     }
-                    AddExtras(fields, runs, 0);
+                    AddExtras(fields, runs, pictures, 0);
                 }
                 Select(0, 0);
             }
@@ -725,6 +753,21 @@ namespace TXTextControl
                 f.start = fs;
                 f.length = fe - fs;
             }
+            foreach (Image i in new List<Image>(images.items))
+            {
+                int s = i.TextPosition - 1;
+                int e = s + 1;
+                if (!Move(ref s, ref e, start, end, inserted, delta) || e - s != 1)
+                {
+                    images.items.Remove(i);
+                    if (ImageDeleted != null)
+                    {
+                        ImageDeleted(this, new ImageEventArgs(i));
+                    }
+                    continue;
+                }
+                i.TextPosition = s + 1;
+            }
             foreach (StyleRun r in new List<StyleRun>(styleRuns))
             {
                 int rs = r.Start;
@@ -780,6 +823,41 @@ namespace TXTextControl
             OnChanged();
         }
 
+        internal void OnImageCreated(Image image)
+        {
+            if (ImageCreated != null)
+            {
+                ImageCreated(this, new ImageEventArgs(image));
+            }
+        }
+
+        /// <summary>
+        /// A click on an image character raises the image events.
+        /// </summary>
+        protected override void OnMouseUp(MouseEventArgs mevent)
+        {
+            base.OnMouseUp(mevent);
+            Image image = images.At(GetCharIndexFromPosition(mevent.Location));
+            if (image != null)
+            {
+                ImageEventHandler handler = mevent.Button == MouseButtons.Right ? ImageRightClicked : ImageClicked;
+                if (handler != null)
+                {
+                    handler(this, new ImageEventArgs(image));
+                }
+            }
+        }
+
+        protected override void OnDoubleClick(EventArgs e)
+        {
+            base.OnDoubleClick(e);
+            Image image = images.At(SelectionStart);
+            if (image != null && ImageDoubleClicked != null)
+            {
+                ImageDoubleClicked(this, new ImageEventArgs(image));
+            }
+        }
+
         private void OnChanged()
         {
             if (Changed != null)
@@ -791,8 +869,13 @@ namespace TXTextControl
         /// <summary>
         /// Adds the fields and styles read from loaded RTF, moved to the position it was loaded at.
         /// </summary>
-        internal void AddExtras(List<TextField> fields, List<StyleRun> runs, int offset)
+        internal void AddExtras(List<TextField> fields, List<StyleRun> runs, List<Image> pictures, int offset)
         {
+            foreach (Image i in pictures)
+            {
+                i.TextPosition += offset;
+                images.Adopt(i);
+            }
             foreach (TextField f in fields)
             {
                 if (f.start + f.length > TextLength - offset)
@@ -873,7 +956,23 @@ namespace TXTextControl
                     runs.Add(new StyleRun(rs - start, re - rs, r.Name, r.Paragraph));
                 }
             }
-            return RtfExtras.Write(rtf, length, fields, runs);
+            rtf = RtfExtras.FixUnicode(rtf, base.Text.Substring(start, length));
+            List<Image> pictures = new List<Image>();
+            foreach (Image i in images.items)
+            {
+                if (i.TextPosition - 1 >= start && i.TextPosition - 1 < start + length)
+                {
+                    Image copy = new Image();
+                    copy.TextPosition = i.TextPosition - start;
+                    copy.ID = i.ID;
+                    copy.FileName = i.FileName;
+                    copy.HorizontalScaling = i.HorizontalScaling;
+                    copy.VerticalScaling = i.VerticalScaling;
+                    copy.Data = i.Data;
+                    pictures.Add(copy);
+                }
+            }
+            return RtfExtras.Write(rtf, length, fields, runs, pictures);
         }
 
         /// <summary>

@@ -1,5 +1,5 @@
 // Part of the stand-in for TX Text Control (own code): writes the control's text fields and formatting styles
-// into an ignorable RTF destination group {\*\txextras ...} and reads them back, so they survive Save and Load.
+// and images into an ignorable RTF destination group {\*\txextras ...} and reads them back, so they survive Save and Load.
 // RTF without that group (from other programs) loads as plain formatted text.
 using System.Collections.Generic;
 using System.Globalization;
@@ -15,7 +15,7 @@ namespace TXTextControl.DocumentServer
         /// Inserts the group for the text length, the fields and runs (positions relative to the saved range) into
         /// rtf.
         /// </summary>
-        public static string Write(string rtf, int textLength, List<TextField> fields, List<StyleRun> runs)
+        public static string Write(string rtf, int textLength, List<TextField> fields, List<StyleRun> runs, List<Image> images)
         {
             StringBuilder sb = new StringBuilder(GroupStart);
             sb.AppendFormat(@"\txtextlength{0}", textLength);
@@ -34,6 +34,11 @@ namespace TXTextControl.DocumentServer
             {
                 sb.AppendFormat(@"{{\txstyle\txstart{0}\txlength{1}\txpar{2}{{\txname {3}}}}}", r.Start, r.Length, r.Paragraph ? 1 : 0, Escape(r.Name));
             }
+            foreach (Image i in images)
+            {
+                sb.AppendFormat(@"{{\tximage\txstart{0}\txid{1}\txscale{2}\txvscale{3}{{\txname {4}}}{{\txdata {5}}}}}",
+                    i.TextPosition - 1, i.ID, i.HorizontalScaling, i.VerticalScaling, Escape(i.FileName), i.Data);
+            }
             sb.Append("}");
             // After the header's control words, before the first group (font table), so that the end of the
             // document stays as the RTF writer made it.
@@ -49,7 +54,7 @@ namespace TXTextControl.DocumentServer
         /// Takes the group out of rtf and returns the text length (-1 without the group), fields and runs it
         /// describes.
         /// </summary>
-        public static string Read(string rtf, List<TextField> fields, List<StyleRun> runs, out int textLength)
+        public static string Read(string rtf, List<TextField> fields, List<StyleRun> runs, List<Image> images, out int textLength)
         {
             textLength = -1;
             int start = rtf.IndexOf(GroupStart);
@@ -86,6 +91,17 @@ namespace TXTextControl.DocumentServer
                     f.Name = name;
                     fields.Add(f);
                 }
+                else if (item.StartsWith(@"\tximage"))
+                {
+                    Image i = new Image();
+                    i.TextPosition = Number(item, @"\txstart") + 1;
+                    i.ID = Number(item, @"\txid");
+                    i.HorizontalScaling = Number(item, @"\txscale");
+                    i.VerticalScaling = Number(item, @"\txvscale");
+                    i.FileName = name;
+                    i.Data = SubGroup(item, @"{\txdata ");
+                    images.Add(i);
+                }
                 else if (item.StartsWith(@"\txstyle"))
                 {
                     runs.Add(new StyleRun(Number(item, @"\txstart"), Number(item, @"\txlength"), name, Number(item, @"\txpar") == 1));
@@ -93,6 +109,48 @@ namespace TXTextControl.DocumentServer
                 pos = close + 1;
             }
             return rtf.Substring(0, start) + rtf.Substring(end + 1);
+        }
+
+        /// <summary>
+        /// The RichTextBox writes a character above 127 as \' and its code in hex of any length, which no reader
+        /// can split from the text after it. The n-th such escape is the n-th such character of text, so each is
+        /// rewritten as \uN?.
+        /// </summary>
+        public static string FixUnicode(string rtf, string text)
+        {
+            StringBuilder sb = new StringBuilder(rtf.Length);
+            int next = 0;
+            int i = 0;
+            while (i < rtf.Length)
+            {
+                if (rtf[i] == '\\' && i + 1 < rtf.Length && rtf[i + 1] == '\\')
+                {
+                    sb.Append(@"\\");
+                    i += 2;
+                    continue;
+                }
+                if (rtf[i] == '\\' && i + 1 < rtf.Length && rtf[i + 1] == '\'')
+                {
+                    while (next < text.Length && text[next] <= 127)
+                    {
+                        next++;
+                    }
+                    if (next < text.Length)
+                    {
+                        char c = text[next++];
+                        string hex = ((int)c).ToString("X", CultureInfo.InvariantCulture);
+                        if (string.Compare(rtf, i + 2, hex, 0, hex.Length, System.StringComparison.OrdinalIgnoreCase) == 0)
+                        {
+                            sb.Append(@"\u").Append(((short)c).ToString(CultureInfo.InvariantCulture)).Append('?');
+                            i += 2 + hex.Length;
+                            continue;
+                        }
+                    }
+                }
+                sb.Append(rtf[i]);
+                i++;
+            }
+            return sb.ToString();
         }
 
         private static int MatchBrace(string s, int open)
