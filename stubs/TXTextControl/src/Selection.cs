@@ -177,8 +177,9 @@ namespace TXTextControl
             List<TextField> fields = new List<TextField>();
             List<StyleRun> runs = new List<StyleRun>();
             List<Image> pictures = new List<Image>();
+            List<int[]> grids = new List<int[]>();
             int textLength;
-            string rtf = RtfExtras.Read(type == StringStreamType.HTMLFormat ? HtmlConverter.ToRtf(text) : text, fields, runs, pictures, out textLength);
+            string rtf = RtfExtras.Read(type == StringStreamType.HTMLFormat ? HtmlConverter.ToRtf(text) : text, fields, runs, pictures, grids, out textLength);
             if (!rtf.TrimStart().StartsWith(@"{\rtf"))
             {
                 Text = rtf;
@@ -191,7 +192,7 @@ namespace TXTextControl
                 owner.SelectedText = string.Empty;
                 owner.InsertRtf(start, rtf, textLength);
             });
-            owner.AddExtras(fields, runs, pictures, start);
+            owner.AddExtras(fields, runs, pictures, grids, start);
             owner.Select(start + owner.TextLength - rest, 0);
         }
 

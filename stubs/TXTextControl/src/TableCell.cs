@@ -10,6 +10,8 @@ namespace TXTextControl
         private int row;
         private int column;
         private TableCellFormat cellFormat = new TableCellFormat();
+        internal int start;
+        internal int length;
 
         #endregion
 
@@ -40,12 +42,12 @@ namespace TXTextControl
 
         public int Start
         {
-            get { return 1; }
+            get { return start + 1; }
         }
 
         public int Length
         {
-            get { return 0; }
+            get { return length; }
         }
 
         public TableCellFormat CellFormat
@@ -60,6 +62,7 @@ namespace TXTextControl
 
         public void Select()
         {
+            table.Owner.Select(start, length);
         }
 
         #endregion

@@ -1,7 +1,6 @@
 // Stand-in for TX Text Control's TXTextControl.TableCellCollection (own code, written from the program's calls):
 // the cells of a table, row by row.
 using System.Collections;
-using System.Collections.Generic;
 
 namespace TXTextControl
 {
@@ -10,7 +9,6 @@ namespace TXTextControl
         #region Fields
 
         private Table table;
-        internal List<TableCell> items = new List<TableCell>();
 
         #endregion
 
@@ -25,18 +23,29 @@ namespace TXTextControl
 
         #region Methods
 
+        /// <summary>
+        /// The cell at the caret.
+        /// </summary>
         public TableCell GetItem()
         {
-            return items.Count > 0 ? items[0] : null;
+            return table.CellAt(table.Owner.SelectionStart);
         }
 
+        /// <summary>
+        /// Empties the cell at the caret.
+        /// </summary>
         public void Remove()
         {
+            TableCell cell = GetItem();
+            if (cell != null && cell.Length > 0)
+            {
+                table.Replace(cell.Start - 1, cell.Length, string.Empty);
+            }
         }
 
         public IEnumerator GetEnumerator()
         {
-            return items.GetEnumerator();
+            return table.AllCells().GetEnumerator();
         }
 
         #endregion

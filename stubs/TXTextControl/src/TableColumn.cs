@@ -12,8 +12,30 @@ namespace TXTextControl
             this.column = column;
         }
 
+        public int Column
+        {
+            get { return column; }
+        }
+
+        /// <summary>
+        /// Selects the column's cells from the first row to the last (with what lies between them).
+        /// </summary>
         public void Select()
         {
+            TableCell first = null;
+            TableCell last = null;
+            foreach (TableCell cell in table.Cells)
+            {
+                if (cell.Column == column)
+                {
+                    first = first ?? cell;
+                    last = cell;
+                }
+            }
+            if (first != null)
+            {
+                table.Owner.Select(first.Start - 1, last.Start - 1 + last.Length - (first.Start - 1));
+            }
         }
     }
 }

@@ -12,8 +12,15 @@ namespace TXTextControl
             this.row = row;
         }
 
+        public int Row
+        {
+            get { return row; }
+        }
+
         public void Select()
         {
+            int start = table.RowStart(row);
+            table.Owner.Select(start, table.RowStart(row + 1) - start - 1);
         }
     }
 }

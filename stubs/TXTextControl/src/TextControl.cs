@@ -320,6 +320,7 @@ namespace TXTextControl
                 textFields.items.Clear();
                 styleRuns.Clear();
                 images.items.Clear();
+                tables.items.Clear();
                 base.Clear();
                 if (type == StringStreamType.PlainText)
                 {
@@ -330,8 +331,9 @@ namespace TXTextControl
                     List<TextField> fields = new List<TextField>();
                     List<StyleRun> runs = new List<StyleRun>();
                     List<Image> pictures = new List<Image>();
+                    List<int[]> grids = new List<int[]>();
                     int length;
-                    string rtf = RtfExtras.Read(type == StringStreamType.HTMLFormat ? HtmlConverter.ToRtf(text) : text, fields, runs, pictures, out length);
+                    string rtf = RtfExtras.Read(type == StringStreamType.HTMLFormat ? HtmlConverter.ToRtf(text) : text, fields, runs, pictures, grids, out length);
                     if (rtf.TrimStart().StartsWith(@"{\rtf"))
                     {
                         base.Rtf = rtf;
@@ -342,7 +344,7 @@ namespace TXTextControl
                     {
                         base.Text = Normalize(rtf);
                     }
-                    AddExtras(fields, runs, pictures, 0);
+                    AddExtras(fields, runs, pictures, grids, 0);
                 }
                 Select(0, 0);
             }
@@ -753,6 +755,18 @@ namespace TXTextControl
                 f.start = fs;
                 f.length = fe - fs;
             }
+            foreach (Table t in new List<Table>(tables.items))
+            {
+                int ts = t.start;
+                int te = t.start + t.length;
+                if (!Move(ref ts, ref te, start, end, inserted, delta))
+                {
+                    tables.items.Remove(t);
+                    continue;
+                }
+                t.start = ts;
+                t.length = te - ts;
+            }
             foreach (Image i in new List<Image>(images.items))
             {
                 int s = i.TextPosition - 1;
@@ -869,8 +883,12 @@ namespace TXTextControl
         /// <summary>
         /// Adds the fields and styles read from loaded RTF, moved to the position it was loaded at.
         /// </summary>
-        internal void AddExtras(List<TextField> fields, List<StyleRun> runs, List<Image> pictures, int offset)
+        internal void AddExtras(List<TextField> fields, List<StyleRun> runs, List<Image> pictures, List<int[]> grids, int offset)
         {
+            foreach (int[] t in grids)
+            {
+                tables.Adopt(t[0] + offset, t[1]).ID = t[2];
+            }
             foreach (Image i in pictures)
             {
                 i.TextPosition += offset;
@@ -972,7 +990,15 @@ namespace TXTextControl
                     pictures.Add(copy);
                 }
             }
-            return RtfExtras.Write(rtf, length, fields, runs, pictures);
+            List<int[]> grids = new List<int[]>();
+            foreach (Table t in tables.items)
+            {
+                if (t.start >= start && t.start + t.length <= start + length)
+                {
+                    grids.Add(new int[] { t.start - start, t.length, t.ID });
+                }
+            }
+            return RtfExtras.Write(rtf, length, fields, runs, pictures, grids);
         }
 
         /// <summary>

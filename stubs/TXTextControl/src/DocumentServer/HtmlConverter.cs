@@ -142,7 +142,7 @@ namespace TXTextControl.DocumentServer
             }
 
             string rtf = @"{\rtf1\ansi\deff0{\fonttbl{\f0 Arial;}}{\colortbl ;\red0\green0\blue255;}\pard\f0\fs20 " + body.ToString() + "}";
-            return RtfExtras.Write(rtf, pos, fields, runs, new List<Image>());
+            return RtfExtras.Write(rtf, pos, fields, runs, new List<Image>(), new List<int[]>());
         }
 
         public static string FromControl(TextControl tx, int start, int length)

@@ -1,5 +1,5 @@
 // Part of the stand-in for TX Text Control (own code): writes the control's text fields and formatting styles
-// and images into an ignorable RTF destination group {\*\txextras ...} and reads them back, so they survive Save and Load.
+// images and tables into an ignorable RTF destination group {\*\txextras ...} and reads them back, so they survive Save and Load.
 // RTF without that group (from other programs) loads as plain formatted text.
 using System.Collections.Generic;
 using System.Globalization;
@@ -15,7 +15,7 @@ namespace TXTextControl.DocumentServer
         /// Inserts the group for the text length, the fields and runs (positions relative to the saved range) into
         /// rtf.
         /// </summary>
-        public static string Write(string rtf, int textLength, List<TextField> fields, List<StyleRun> runs, List<Image> images)
+        public static string Write(string rtf, int textLength, List<TextField> fields, List<StyleRun> runs, List<Image> images, List<int[]> tables)
         {
             StringBuilder sb = new StringBuilder(GroupStart);
             sb.AppendFormat(@"\txtextlength{0}", textLength);
@@ -39,6 +39,10 @@ namespace TXTextControl.DocumentServer
                 sb.AppendFormat(@"{{\tximage\txstart{0}\txid{1}\txscale{2}\txvscale{3}{{\txname {4}}}{{\txdata {5}}}}}",
                     i.TextPosition - 1, i.ID, i.HorizontalScaling, i.VerticalScaling, Escape(i.FileName), i.Data);
             }
+            foreach (int[] t in tables)
+            {
+                sb.AppendFormat(@"{{\txtable\txstart{0}\txlength{1}\txid{2}}}", t[0], t[1], t[2]);
+            }
             sb.Append("}");
             // After the header's control words, before the first group (font table), so that the end of the
             // document stays as the RTF writer made it.
@@ -54,7 +58,7 @@ namespace TXTextControl.DocumentServer
         /// Takes the group out of rtf and returns the text length (-1 without the group), fields and runs it
         /// describes.
         /// </summary>
-        public static string Read(string rtf, List<TextField> fields, List<StyleRun> runs, List<Image> images, out int textLength)
+        public static string Read(string rtf, List<TextField> fields, List<StyleRun> runs, List<Image> images, List<int[]> tables, out int textLength)
         {
             textLength = -1;
             int start = rtf.IndexOf(GroupStart);
@@ -90,6 +94,10 @@ namespace TXTextControl.DocumentServer
                     f.Deleteable = Number(item, @"\txdeleteable") == 1;
                     f.Name = name;
                     fields.Add(f);
+                }
+                else if (item.StartsWith(@"\txtable"))
+                {
+                    tables.Add(new int[] { Number(item, @"\txstart"), Number(item, @"\txlength"), Number(item, @"\txid") });
                 }
                 else if (item.StartsWith(@"\tximage"))
                 {
