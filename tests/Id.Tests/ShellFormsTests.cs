@@ -139,6 +139,8 @@ namespace Id.Tests
             f = new frmPasteSpecial { TextControl = tx };
             f.Show();
             Assert.Equal(tx.GetClipboardFormats().Cast<object>(), Get<ListBox>(f, "lstFormats").Items.Cast<object>());
+            Assert.Contains(ClipboardFormat.PlainText, Get<ListBox>(f, "lstFormats").Items.Cast<object>());
+            Assert.DoesNotContain("Diagram", Get<ListBox>(f, "lstFormats").Items.Cast<object>());
             f.Close();
         }
 
