@@ -345,7 +345,7 @@ namespace Id.TRIZ.Shell.Properties {
         
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("Shell/help")]
+        [global::System.Configuration.DefaultSettingValueAttribute("help")]
         public string helpTopicPath {
             get {
                 return ((string)(this["helpTopicPath"]));
@@ -354,7 +354,7 @@ namespace Id.TRIZ.Shell.Properties {
         
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("<help><topics><topic name=\"root\"><page name=\"Contents\" url=\"index.htm\" /></topic><topic name=\"process\"><page name=\"The editor\" url=\"editor.htm\" /></topic><topic name=\"ribbon\"><page name=\"The ribbon\" url=\"ribbon.htm\" /></topic><topic name=\"question\"><page name=\"The wizard\" url=\"wizard.htm\" /></topic><topic name=\"wzsaq\"><page name=\"The wizard\" url=\"wizard.htm\" /></topic><topic name=\"overview\"><page name=\"Review\" url=\"review.htm\" /></topic><topic name=\"status\"><page name=\"The editor\" url=\"editor.htm\" /></topic><topic name=\"zoom\"><page name=\"The editor\" url=\"editor.htm\" /></topic></topics></help>")]
+        [global::System.Configuration.DefaultSettingValueAttribute("<help><topics><topic name=\"root\"><page name=\"Contents\" url=\"index.htm\" /></topic><topic name=\"process\"><page name=\"The editor\" url=\"editor.htm\" /></topic><topic name=\"ribbon\"><page name=\"The ribbon\" url=\"editor.htm\" /></topic><topic name=\"question\"><page name=\"The wizard\" url=\"wizard.htm\" /></topic><topic name=\"wzsaq\"><page name=\"The wizard\" url=\"wizard.htm\" /></topic><topic name=\"overview\"><page name=\"Review\" url=\"wizard.htm\" /></topic><topic name=\"status\"><page name=\"The editor\" url=\"editor.htm\" /></topic><topic name=\"zoom\"><page name=\"The editor\" url=\"editor.htm\" /></topic></topics></help>")]
         public string helpTopics {
             get {
                 return ((string)(this["helpTopics"]));
@@ -363,7 +363,7 @@ namespace Id.TRIZ.Shell.Properties {
         
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("Shell/help/index.htm")]
+        [global::System.Configuration.DefaultSettingValueAttribute("help/index.htm")]
         public string helpUrl {
             get {
                 return ((string)(this["helpUrl"]));
@@ -372,7 +372,7 @@ namespace Id.TRIZ.Shell.Properties {
         
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("Shell/help/index.htm")]
+        [global::System.Configuration.DefaultSettingValueAttribute("help/index.htm")]
         public string homeUrl {
             get {
                 return ((string)(this["homeUrl"]));
@@ -861,7 +861,7 @@ namespace Id.TRIZ.Shell.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("<topics><topic projectid=\"isqmain\" dgrid=\"2\" ideaid=\"4\" dirid=\"3\" /><topic projectid=\"isqshort\" dgrid=\"2\" ideaid=\"4\" dirid=\"3\" /></topics>")]
+        [global::System.Configuration.DefaultSettingValueAttribute("<topics><topic projectid=\"isqmain\" dgrid=\"2\" ideaid=\"4\" dirid=\"3\" /><topic projectid=\"isqshort\" dgrid=\"1\" ideaid=\"2\" dirid=\"1\" /></topics>")]
         public global::System.Xml.XmlDocument targetISQTopics {
             get {
                 return ((global::System.Xml.XmlDocument)(this["targetISQTopics"]));
@@ -882,7 +882,7 @@ namespace Id.TRIZ.Shell.Properties {
         
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("<projects><project id=\"isqmain\" name=\"Questionnaire project\" ext=\"isq\" productid=\"ISQ\" tabproduct=\"Workbench\" homeurl=\"Shell/help/index.htm\" directions=\"directions.xml\" searchrootfolder=\"Shell/help\" searchindexfolder=\"Shell/index\" searchexcludefolder=\"\" wizard=\"true\" wizardpath=\"Shell/isqwizard.xml\" aipath=\"Shell/prompts.json\" urldiagram=\"Shell/help/diagram.htm\" urldiagramfuncmodeling=\"Shell/help/diagram.htm\" urlIdea=\"Shell/help/idea.htm\"><tools><tool key=\"Principles\" path=\"Shell/help/principles.htm\" img=\"Shell/logo.png\" window=\"off\" /></tools></project><project id=\"isqshort\" name=\"Short project\" ext=\"isqs\" productid=\"ISQ\" tabproduct=\"Workbench\" homeurl=\"Shell/help/index.htm\" directions=\"directions.xml\" searchrootfolder=\"Shell/help\" searchindexfolder=\"Shell/index\" searchexcludefolder=\"\" wizard=\"false\" wizardpath=\"\" aipath=\"Shell/prompts.json\" urldiagram=\"Shell/help/diagram.htm\" urldiagramfuncmodeling=\"Shell/help/diagram.htm\" urlIdea=\"Shell/help/idea.htm\"><tools /></project></projects>")]
+        [global::System.Configuration.DefaultSettingValueAttribute("<projects><project id=\"isqmain\" name=\"Questionnaire project\" ext=\"isq\" productid=\"ISQ\" tabproduct=\"Workbench\" homeurl=\"help/index.htm\" directions=\"directions.xml\" searchrootfolder=\"help\" searchindexfolder=\"Shell/index\" searchexcludefolder=\"\" wizard=\"true\" wizardpath=\"Shell/isqwizard.xml\" aipath=\"Shell/prompts.json\" urldiagram=\"help/objects.htm\" urldiagramfuncmodeling=\"help/objects.htm\" urlIdea=\"help/objects.htm\"><tools><tool key=\"Principles\" path=\"help/principle00.htm\" img=\"Shell/logo.png\" window=\"off\" /></tools></project><project id=\"isqshort\" name=\"Short project\" ext=\"isqs\" productid=\"ISQ\" tabproduct=\"Workbench\" homeurl=\"help/index.htm\" directions=\"directions.xml\" searchrootfolder=\"help\" searchindexfolder=\"Shell/index\" searchexcludefolder=\"\" wizard=\"false\" wizardpath=\"\" aipath=\"Shell/prompts.json\" urldiagram=\"help/objects.htm\" urldiagramfuncmodeling=\"help/objects.htm\" urlIdea=\"help/objects.htm\"><tools /></project></projects>")]
         public string templatesXML {
             get {
                 return ((string)(this["templatesXML"]));
