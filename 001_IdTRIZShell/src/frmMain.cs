@@ -505,7 +505,7 @@ namespace Id.TRIZ.Shell
         private string rootDirPrefix;
         private string arg;
         private Id.Core.FileHandler.FileHandler fileHandler1;
-        private FileDragDropHandler fileDragDrop;
+        private Id.Core.FileHandler.FileDragDropHandler fileDragDrop;
         /// <summary>
         /// Set when a file should be opened as the form is created, instead of waiting for an
         /// explicit open.

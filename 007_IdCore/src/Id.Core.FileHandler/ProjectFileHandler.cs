@@ -1,0 +1,4 @@
+namespace Id.Core.FileHandler
+{
+    public delegate void ProjectFileHandler(object sender, ProjectFileHandlerEventArgs e);
+}

@@ -1,0 +1,4 @@
+namespace Id.Core.FileHandler
+{
+    public delegate void ProjectFileRecentItemHandler(object sender, ProjectFileRecentMenuItemArg e);
+}
