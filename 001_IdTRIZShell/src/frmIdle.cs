@@ -3,13 +3,16 @@ using System.Windows.Forms;
 namespace Id.TRIZ.Shell
 {
     /// <summary>
-    /// Tells the user that the session has been idle for too long.
+    /// Tells the user that the session has been idle for too long: a notice over every window.
     /// </summary>
-    public partial class frmIdle : Form
+    public class frmIdle : frmNotify
     {
         public frmIdle()
+            : base("The session has been idle for too long. Your work has been saved.", "Idle")
         {
-            InitializeComponent();
+            this.Name = "frmIdle";
+            this.StartPosition = FormStartPosition.CenterScreen;
+            this.TopMost = true;
         }
     }
 }

@@ -55,7 +55,7 @@ namespace Id.TRIZ.Shell
 
         #endregion
 
-        private System.Windows.Forms.Label lblStatus;
+        protected System.Windows.Forms.Label lblStatus;
         private System.Windows.Forms.ProgressBar progressBar1;
     }
 }

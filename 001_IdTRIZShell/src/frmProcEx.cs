@@ -4,9 +4,9 @@ namespace Id.TRIZ.Shell
 {
     /// <summary>
     /// The progress screen shown while a project is opened or saved, or a report written: one at
-    /// a time, with the step the shell reports in UpdateForm.
+    /// a time, with the step the shell reports in UpdateForm: the "please wait" window with a status text.
     /// </summary>
-    public partial class frmProcEx : Form
+    public class frmProcEx : frmProc
     {
         #region Fields
 
@@ -18,7 +18,7 @@ namespace Id.TRIZ.Shell
 
         private frmProcEx()
         {
-            InitializeComponent();
+            this.Name = "frmProcEx";
         }
 
         #endregion
