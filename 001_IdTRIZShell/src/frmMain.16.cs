@@ -78,7 +78,7 @@ namespace Id.TRIZ.Shell {
           tf = GetTextFieldById(submitTargetDir.Key, BaseTextField.TextFieldType.Topic.ToString().ToLower());
           BaseTextField.SelectField(GetActiveTextControl(), tf, true);
           if (basicView) {
-            tfp = GetTextFieldById(e.Id, BaseTextField.TextFieldType.Picture.ToString().ToLower(), textControl1);
+            tfp = GetTextFieldById(e.Id, BaseTextField.TextFieldType.Diagram.ToString().ToLower(), textControl1);
             // In basic view, when the diagram's picture field is not in textControl1, the current
             // topic is saved before the target topic becomes current.
             if (tfp == null) {
@@ -619,7 +619,7 @@ namespace Id.TRIZ.Shell {
               // On cut, the diagram is copied before its field is removed.
               CopyDiagram();
             }
-            tf = GetTextFieldById(id, BaseTextField.TextFieldType.Picture.ToString().ToLower());
+            tf = GetTextFieldById(id, BaseTextField.TextFieldType.Diagram.ToString().ToLower());
           }
         }
       }
@@ -654,7 +654,7 @@ namespace Id.TRIZ.Shell {
             if (cut) {
               CopyDiagram();
             }
-            tf = GetTextFieldById(id, BaseTextField.TextFieldType.Picture.ToString().ToLower());
+            tf = GetTextFieldById(id, BaseTextField.TextFieldType.Diagram.ToString().ToLower());
             // Cancel is cleared only when the user confirms. Declining, or having no id or
             // launcher form, leaves the caller's value as it was.
             cancel = false;
@@ -692,7 +692,7 @@ namespace Id.TRIZ.Shell {
             if (cut) {
               CopyDiagram();
             }
-            tf = GetTextFieldById(id, BaseTextField.TextFieldType.Picture.ToString().ToLower(), tx);
+            tf = GetTextFieldById(id, BaseTextField.TextFieldType.Diagram.ToString().ToLower(), tx);
           }
         }
       }
@@ -728,7 +728,7 @@ namespace Id.TRIZ.Shell {
     }
 
     /// <summary>
-    /// Type is compared with the lowercase enum name, for example "topic" or "picture", so callers
+    /// Type is compared with the lowercase enum name, for example "topic" or "diagram", so callers
     /// must pass it in lowercase.
     /// </summary>
     private TextField GetTextFieldById(string id, string type) {
@@ -763,7 +763,7 @@ namespace Id.TRIZ.Shell {
     private TextField GetDiagramFieldById(string id) {
       TextField tf = null;
       foreach (TextField f in GetActiveTextControl().TextFields) {
-        if (diagramField.GetTextFieldAttribValue(f, "type") == BaseTextField.TextFieldType.Picture.ToString().ToLower()) {
+        if (diagramField.GetTextFieldAttribValue(f, "type") == BaseTextField.TextFieldType.Diagram.ToString().ToLower()) {
           if (diagramField.GetTextFieldAttribValue(f, "id") == id) {
             tf = f;
             break;
@@ -776,7 +776,7 @@ namespace Id.TRIZ.Shell {
     private TextField GetDiagramFieldById(string id, TextControl tx) {
       TextField tf = null;
       foreach (TextField f in tx.TextFields) {
-        if (diagramField.GetTextFieldAttribValue(f, "type") == BaseTextField.TextFieldType.Picture.ToString().ToLower()) {
+        if (diagramField.GetTextFieldAttribValue(f, "type") == BaseTextField.TextFieldType.Diagram.ToString().ToLower()) {
           if (diagramField.GetTextFieldAttribValue(f, "id") == id) {
             tf = f;
             break;
@@ -815,7 +815,7 @@ namespace Id.TRIZ.Shell {
     private TextField GetIdeaFieldById(string id) {
       TextField tf = null;
       foreach (TextField f in GetActiveTextControl().TextFields) {
-        if (isqf.GetTextFieldAttribValue(f, "type") == BaseTextField.TextFieldType.IdeaGenerator.ToString().ToLower()) {
+        if (isqf.GetTextFieldAttribValue(f, "type") == BaseTextField.TextFieldType.Idea.ToString().ToLower()) {
           if (isqf.GetTextFieldAttribValue(f, "id") == id) {
             tf = f;
             break;
@@ -828,7 +828,7 @@ namespace Id.TRIZ.Shell {
     private TextField GetIdeaFieldById(string id, TextControl tx) {
       TextField tf = null;
       foreach (TextField f in tx.TextFields) {
-        if (isqf.GetTextFieldAttribValue(f, "type") == BaseTextField.TextFieldType.IdeaGenerator.ToString().ToLower()) {
+        if (isqf.GetTextFieldAttribValue(f, "type") == BaseTextField.TextFieldType.Idea.ToString().ToLower()) {
           if (isqf.GetTextFieldAttribValue(f, "id") == id) {
             tf = f;
             break;

@@ -29,7 +29,7 @@ using System.Security.Cryptography;
 using System.Diagnostics;
 using System.Security.Principal;
 using Id.Core.FileHandler;
-using Id.TRIZ.AI.Chat.DiagramTextField;
+using Id.Core.DiagramTextField;
 using TXTextControl.Windows.Forms;
 using Id.Core.UpdateManager;
 using TriCKS;

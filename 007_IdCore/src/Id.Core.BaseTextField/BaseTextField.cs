@@ -1,3 +1,4 @@
+using System;
 using System.Xml;
 using TXTextControl;
 
@@ -33,6 +34,9 @@ namespace Id.Core.BaseTextField
         #region Fields
 
         protected TextControl textControl;
+
+        // The field of this handler's type that the caret last entered.
+        private TextField enteredField;
 
         #endregion
 
@@ -126,6 +130,81 @@ namespace Id.Core.BaseTextField
             }
             tx.Selection.Start = tf.Start - 1;
             tx.Selection.Length = tf.Length;
+        }
+
+        #endregion
+
+        #region Watching
+
+        /// <summary>
+        /// Makes a handler of one kind of object field watch its control: the caret entering such a field, a click
+        /// and a double click in it call OnFieldEntered, OnFieldClicked and OnFieldDoubleClicked.
+        /// </summary>
+        protected void WatchTextControl()
+        {
+            textControl.InputPositionChanged += new EventHandler(textControl_InputPositionChanged);
+            textControl.Click += new EventHandler(textControl_Click);
+            textControl.DoubleClick += new EventHandler(textControl_DoubleClick);
+        }
+
+        /// <summary>
+        /// True for the fields this handler is for.
+        /// </summary>
+        protected virtual bool IsOwnField(TextField tf)
+        {
+            return false;
+        }
+
+        protected virtual void OnFieldEntered(TextField tf)
+        {
+        }
+
+        protected virtual void OnFieldClicked(TextField tf)
+        {
+        }
+
+        protected virtual void OnFieldDoubleClicked(TextField tf)
+        {
+        }
+
+        /// <summary>
+        /// The field at the caret when it is one of this handler's, otherwise null.
+        /// </summary>
+        private TextField GetOwnField()
+        {
+            TextField tf = textControl.TextFields.GetItem();
+            return tf != null && IsOwnField(tf) ? tf : null;
+        }
+
+        /// <summary>
+        /// Moving the caret within the field entered last enters nothing new.
+        /// </summary>
+        private void textControl_InputPositionChanged(object sender, EventArgs e)
+        {
+            TextField tf = GetOwnField();
+            if (tf != null && tf != enteredField)
+            {
+                OnFieldEntered(tf);
+            }
+            enteredField = tf;
+        }
+
+        private void textControl_Click(object sender, EventArgs e)
+        {
+            TextField tf = GetOwnField();
+            if (tf != null)
+            {
+                OnFieldClicked(tf);
+            }
+        }
+
+        private void textControl_DoubleClick(object sender, EventArgs e)
+        {
+            TextField tf = GetOwnField();
+            if (tf != null)
+            {
+                OnFieldDoubleClicked(tf);
+            }
         }
 
         #endregion
