@@ -229,7 +229,6 @@ namespace Id.Tests
             Timer timer = new Timer { Interval = 200 };
             timer.Tick += (s, e) =>
             {
-                timer.Stop();
                 foreach (Form f in Application.OpenForms)
                 {
                     if (f.Text == "Question")
@@ -239,6 +238,7 @@ namespace Id.Tests
                         {
                             if (c.Text == "No")
                             {
+                                timer.Stop();
                                 ((Button)c).PerformClick();
                                 return;
                             }
