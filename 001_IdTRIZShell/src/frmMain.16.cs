@@ -73,7 +73,7 @@ namespace Id.TRIZ.Shell {
           tf = GetTextFieldById(submitTargetDir.Key, BaseTextField.TextFieldType.Topic.ToString().ToLower());
           BaseTextField.SelectField(GetActiveTextControl(), tf, true);
           if (basicView) {
-            tfp = GetTextFieldById(e.Id, BaseTextField.TextFieldType.Picture.ToString().ToLower(), textControl1);
+            tfp = GetTextFieldById(e.Id, BaseTextField.TextFieldType.Diagram.ToString().ToLower(), textControl1);
             // In basic view, when the diagram's picture field is not in textControl1, the current
             // topic is saved before the target topic becomes current.
             if (tfp == null) {
@@ -614,7 +614,7 @@ namespace Id.TRIZ.Shell {
               // On cut, the diagram is copied before its field is removed.
               CopyDiagram();
             }
-            tf = GetTextFieldById(id, BaseTextField.TextFieldType.Picture.ToString().ToLower());
+            tf = GetTextFieldById(id, BaseTextField.TextFieldType.Diagram.ToString().ToLower());
           }
         }
       }
@@ -649,7 +649,7 @@ namespace Id.TRIZ.Shell {
             if (cut) {
               CopyDiagram();
             }
-            tf = GetTextFieldById(id, BaseTextField.TextFieldType.Picture.ToString().ToLower());
+            tf = GetTextFieldById(id, BaseTextField.TextFieldType.Diagram.ToString().ToLower());
             // Cancel is cleared only when the user confirms. Declining, or having no id or
             // launcher form, leaves the caller's value as it was.
             cancel = false;
@@ -687,7 +687,7 @@ namespace Id.TRIZ.Shell {
             if (cut) {
               CopyDiagram();
             }
-            tf = GetTextFieldById(id, BaseTextField.TextFieldType.Picture.ToString().ToLower(), tx);
+            tf = GetTextFieldById(id, BaseTextField.TextFieldType.Diagram.ToString().ToLower(), tx);
           }
         }
       }
@@ -723,7 +723,7 @@ namespace Id.TRIZ.Shell {
     }
 
     /// <summary>
-    /// Type is compared with the lowercase enum name, for example "topic" or "picture", so callers
+    /// Type is compared with the lowercase enum name, for example "topic" or "diagram", so callers
     /// must pass it in lowercase.
     /// </summary>
     private TextField GetTextFieldById(string id, string type) {
@@ -758,7 +758,7 @@ namespace Id.TRIZ.Shell {
     private TextField GetDiagramFieldById(string id) {
       TextField tf = null;
       foreach (TextField f in GetActiveTextControl().TextFields) {
-        if (diagramField.GetTextFieldAttribValue(f, "type") == BaseTextField.TextFieldType.Picture.ToString().ToLower()) {
+        if (diagramField.GetTextFieldAttribValue(f, "type") == BaseTextField.TextFieldType.Diagram.ToString().ToLower()) {
           if (diagramField.GetTextFieldAttribValue(f, "id") == id) {
             tf = f;
             break;
@@ -771,7 +771,7 @@ namespace Id.TRIZ.Shell {
     private TextField GetDiagramFieldById(string id, TextControl tx) {
       TextField tf = null;
       foreach (TextField f in tx.TextFields) {
-        if (diagramField.GetTextFieldAttribValue(f, "type") == BaseTextField.TextFieldType.Picture.ToString().ToLower()) {
+        if (diagramField.GetTextFieldAttribValue(f, "type") == BaseTextField.TextFieldType.Diagram.ToString().ToLower()) {
           if (diagramField.GetTextFieldAttribValue(f, "id") == id) {
             tf = f;
             break;
@@ -810,7 +810,7 @@ namespace Id.TRIZ.Shell {
     private TextField GetIdeaFieldById(string id) {
       TextField tf = null;
       foreach (TextField f in GetActiveTextControl().TextFields) {
-        if (isqf.GetTextFieldAttribValue(f, "type") == BaseTextField.TextFieldType.IdeaGenerator.ToString().ToLower()) {
+        if (isqf.GetTextFieldAttribValue(f, "type") == BaseTextField.TextFieldType.Idea.ToString().ToLower()) {
           if (isqf.GetTextFieldAttribValue(f, "id") == id) {
             tf = f;
             break;
@@ -823,7 +823,7 @@ namespace Id.TRIZ.Shell {
     private TextField GetIdeaFieldById(string id, TextControl tx) {
       TextField tf = null;
       foreach (TextField f in tx.TextFields) {
-        if (isqf.GetTextFieldAttribValue(f, "type") == BaseTextField.TextFieldType.IdeaGenerator.ToString().ToLower()) {
+        if (isqf.GetTextFieldAttribValue(f, "type") == BaseTextField.TextFieldType.Idea.ToString().ToLower()) {
           if (isqf.GetTextFieldAttribValue(f, "id") == id) {
             tf = f;
             break;

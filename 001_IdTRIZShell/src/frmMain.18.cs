@@ -34,6 +34,7 @@ using Id.Core.ColorPicker;
 using Keyoti.RapidSpell;
 
 using System.Security.Cryptography;
+using Id.TRIZ.Searcher;
 using Microsoft.Win32;
 
 
