@@ -899,5 +899,41 @@ namespace Id.TRIZ.Shell
             }
             return res;
         }
+
+        /// <summary>
+        /// Fills templatesPF from the diagram templates XML: root &lt;templates&gt;, each child one
+        /// template with attributes id (the template index) and name, its inner XML the
+        /// parameters a diagram made from it starts with. Empty or unreadable XML leaves no
+        /// templates.
+        /// </summary>
+        private void LoadTemplatesPF(string xml)
+        {
+            templatesPF.Clear();
+            if (string.IsNullOrEmpty(xml))
+                return;
+            XmlDocument doc = new XmlDocument();
+            doc.XmlResolver = null;
+            try
+            {
+                doc.LoadXml(xml);
+                foreach (XmlNode node in doc.SelectNodes("/templates/*"))
+                {
+                    templatesPF[GetXmlAttribute(node, "id")] = new TemplatePF(GetXmlAttribute(node, "name"), node.InnerXml);
+                }
+            }
+            catch (Exception)
+            {
+                templatesPF.Clear();
+            }
+        }
+
+        /// <summary>
+        /// The parameters of the template with that index, "" when there is none.
+        /// </summary>
+        private void UpdateTempltesPF(string index, out string parameters)
+        {
+            TemplatePF template;
+            parameters = templatesPF.TryGetValue(index, out template) ? template.Parameters : string.Empty;
+        }
     }
 } //namespace Id.TRIZ.Shell

@@ -24,7 +24,7 @@ namespace Id.TRIZ.Shell
 
         /// <summary>
         /// Starts counting idle seconds; after that many without keyboard or mouse input the
-        /// program closes, saving without asking (see frmMain_FormClosing).
+        /// program closes, saving without asking (see frmMain_FormClosing), and says so.
         /// </summary>
         private void InitIdle(int seconds)
         {
@@ -45,6 +45,9 @@ namespace Id.TRIZ.Shell
                 IdleTimer.Stop();
                 idle = true;
                 Close();
+                // The work is saved by now; the notice stays until the user has seen it.
+                IdleForm = new frmIdle();
+                IdleForm.ShowDialog();
             }
         }
 
