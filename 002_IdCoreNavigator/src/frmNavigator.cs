@@ -8,7 +8,6 @@ using Id.Core.HelpContext;
 namespace Id.Core.Navigator
 {
     public delegate void NavigatorButtonsEvenHandler(object sender, TreeViewEventArgs e);
-    public delegate void NavigatorEvenHandler(object sender, NavigatorHandlerEventArgs e);
 
     public partial class frmNavigator : FormHelpContextEx
     {
