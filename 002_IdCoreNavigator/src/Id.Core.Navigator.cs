@@ -260,8 +260,8 @@ namespace Id.Core.Navigator
                     Form f = new Form();
                     f.TopMost = true;
                     DialogResult result = MessageBox.Show(f,
-                        Id.Core.Navigator.Properties.Resources.topicMsgDelete,
-                        Id.Core.Navigator.Properties.Resources.topicMsgCaptionDelete + tf.Text,
+                        Id.Core.Navigator.Properties.Resources.topicMsgUpdate,
+                        Id.Core.Navigator.Properties.Resources.topicMsgCaptionUpdate + tf.Text,
                         MessageBoxButtons.YesNo,
                         MessageBoxIcon.Question);
                     if (result == DialogResult.Yes)
@@ -448,6 +448,7 @@ namespace Id.Core.Navigator
                         // the tree started the move.
                         p.Select(); source = "treeView";
                         Navigate();
+                        source = String.Empty;
                     }
                 }
             } // if p != null
@@ -804,7 +805,7 @@ namespace Id.Core.Navigator
             TreeNode ntarg = null;
             foreach (TreeNode n in fNav.treeView1.Nodes)
             {
-                ntarg = FromNum(num, n);
+                ntarg = n.Tag.Equals(num) ? n : FromNum(num, n);
                 if (ntarg != null)
                 {
                     fNav.treeView1.SelectedNode = ntarg;
@@ -836,15 +837,11 @@ namespace Id.Core.Navigator
             TreeNode ntarg = null;
             foreach (TreeNode n in fNav.treeView1.Nodes)
             {
-                // FromId skips the node it starts from, so a root node can match only here, and
-                // only when it is the tree's TopNode.
-                if (n == fNav.treeView1.TopNode)
+                // FromId skips the node it starts from, so a root node is matched here.
+                if (n.Name.Equals(id))
                 {
-                    if (n.Name.Equals(id))
-                    {
-                        ntarg = n;
-                        break;
-                    }
+                    ntarg = n;
+                    break;
                 }
 
                 ntarg = FromId(id, n);

@@ -185,8 +185,8 @@ namespace Id.Core.Navigator
         }
 
         /// <summary>
-        /// Reuses the existing tree nodes. The new XML must hold the same ids under the same
-        /// parents as the loaded one, because nodes are found by key and never added.
+        /// Rebuilds the nodes from the new XML, so topics added or removed show, and applies the
+        /// collapse setting again.
         /// </summary>
         internal void UpdateTreeView(string xmlContent)
         {
@@ -194,7 +194,8 @@ namespace Id.Core.Navigator
             xml.XmlResolver = null;
             xml.LoadXml(xmlContent);
 
-            this.UpdateBaseNodes();
+            this.populateBaseNodes();
+            this.InitTreeView();
         }
 
         private void InitStripNav()
@@ -350,8 +351,8 @@ namespace Id.Core.Navigator
         }
 
         /// <summary>
-        /// Applies the stored settings to the tree. In collapsed mode it needs topNode to be set,
-        /// since it expands the selected node after selecting topNode.
+        /// Applies the stored settings to the tree. In collapsed mode it selects and expands
+        /// topNode, if there is one.
         /// </summary>
         private void InitTreeView()
         {
@@ -361,7 +362,10 @@ namespace Id.Core.Navigator
             {
                 treeView1.CollapseAll();
                 treeView1.SelectedNode = this.topNode;
-                treeView1.SelectedNode.Expand();
+                if (this.topNode != null)
+                {
+                    treeView1.SelectedNode.Expand();
+                }
                 this.collapsed = true;
             }
             else

@@ -16,7 +16,6 @@ namespace Id.Core.Navigator
 
         private TextControl textControl;
         private string topicText;
-        private string mode;
 
         #endregion
 
@@ -27,7 +26,6 @@ namespace Id.Core.Navigator
             InitializeComponent();
             this.textControl = textControl;
             this.topicText = text;
-            this.mode = mode;
             txtTopic.Text = text;
             this.Text = mode == "update" ? "Rename topic" : "Topic";
         }

@@ -45,9 +45,12 @@ namespace TXTextControl
             get { return length; }
         }
 
+        /// <summary>
+        /// The paragraph's text with its closing break ("\r\n"), which the last paragraph has not.
+        /// </summary>
         public string Text
         {
-            get { return owner.Text.Substring(start, length); }
+            get { return owner.Text.Substring(start, length) + (start + length < owner.TextLength ? "\r\n" : ""); }
         }
 
         public int StartLine

@@ -439,6 +439,14 @@ namespace TXTextControl
             new FindReplaceDialogForm(this, true).Show(FindForm());
         }
 
+        /// <summary>
+        /// Deletes the selected text.
+        /// </summary>
+        public new void Clear()
+        {
+            Selection.Text = string.Empty;
+        }
+
         public new void SelectAll()
         {
             Select(0, TextLength);
