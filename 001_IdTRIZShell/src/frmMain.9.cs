@@ -479,7 +479,7 @@ namespace Id.TRIZ.Shell
 
             // Only floating licenses get an idle timeout. A blank server value falls back to
             // IdleTimeout_Min, and minutes are turned into seconds.
-            if (lic1.ServiceFloating)
+            if (lic1 != null && lic1.ServiceFloating)
             {
                 SleepMode(true);
                 sessiontimeout = lic1.GetSessionTimeOut() != "" ? Convert.ToInt32(lic1.GetSessionTimeOut()) : Id.TRIZ.Shell.Properties.Settings.Default.IdleTimeout_Min;

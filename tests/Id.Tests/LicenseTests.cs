@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
@@ -18,7 +19,8 @@ namespace Id.Tests
         {
             AllowedLicenseArg result = null;
             lic.Continue += (s, e) => result = e;
-            lic.LoadLicenseFile(source, RegPath, web);
+            List<string> seen = DialogAnswer.Run(() => lic.LoadLicenseFile(source, RegPath, web), "Licence", "OK");
+            Assert.Equal(new[] { "top-most Licence" }, seen);
             return result;
         }
 

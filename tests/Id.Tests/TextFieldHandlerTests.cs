@@ -225,30 +225,12 @@ namespace Id.Tests
         [Fact]
         public void TopMostMessageBox_ShowsOverEveryWindow_AndReturnsTheAnswer()
         {
-            bool topMost = false;
-            Timer timer = new Timer { Interval = 200 };
-            timer.Tick += (s, e) =>
+            DialogResult answer = DialogResult.None;
+            List<string> seen = DialogAnswer.Run(() =>
             {
-                foreach (Form f in Application.OpenForms)
-                {
-                    if (f.Text == "Question")
-                    {
-                        topMost = f.TopMost;
-                        foreach (Control c in f.Controls)
-                        {
-                            if (c.Text == "No")
-                            {
-                                timer.Stop();
-                                ((Button)c).PerformClick();
-                                return;
-                            }
-                        }
-                    }
-                }
-            };
-            timer.Start();
-            DialogResult answer = TopMostMessageBox.Show("Delete?", "Question", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
-            Assert.True(topMost);
+                answer = TopMostMessageBox.Show("Delete?", "Question", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+            }, "Question", "No");
+            Assert.Equal(new[] { "top-most Question" }, seen);
             Assert.Equal(DialogResult.No, answer);
         }
     }

@@ -483,7 +483,7 @@ namespace Id.TRIZ.Shell.Properties {
         
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("HKLM\\SOFTWARE\\IdTRIZShell\\@License")]
         public string licReg {
             get {
                 return ((string)(this["licReg"]));

@@ -9,6 +9,7 @@ using System.Text;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using Id.Core.HelpContext;
+using Id.Core.IdObjects;
 
 namespace Id.Core.LicenseCrypt
 {
@@ -153,6 +154,7 @@ namespace Id.Core.LicenseCrypt
             if (license == null)
             {
                 host = null;
+                TopMostMessageBox.Show(reason, "Licence", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
             else if (ServiceFloating)
             {
