@@ -463,6 +463,9 @@ namespace Id.TRIZ.Shell
 
             InitNavigator();
             InitLicense();
+            // A refused licence has closed (and disposed) the window: the start goes no further.
+            if (IsDisposed)
+                return;
 
             rootDirPrefix = Path.GetDirectoryName(Application.ExecutablePath);
             // searchUrl and homePage hold paths relative to the executable folder and are made
@@ -479,7 +482,7 @@ namespace Id.TRIZ.Shell
 
             // Only floating licenses get an idle timeout. A blank server value falls back to
             // IdleTimeout_Min, and minutes are turned into seconds.
-            if (lic1 != null && lic1.ServiceFloating)
+            if (lic1.ServiceFloating)
             {
                 SleepMode(true);
                 sessiontimeout = lic1.GetSessionTimeOut() != "" ? Convert.ToInt32(lic1.GetSessionTimeOut()) : Id.TRIZ.Shell.Properties.Settings.Default.IdleTimeout_Min;

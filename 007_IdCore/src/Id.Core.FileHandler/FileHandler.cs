@@ -111,12 +111,12 @@ namespace Id.Core.FileHandler
 
         #region Methods
         /// <summary>
-        /// Sets the dirty flag as the host sees it; canUndo is the control's undo state at that
-        /// moment and does not change the flag.
+        /// Sets the dirty flag as the host sees it, given the control's undo state at that moment:
+        /// a document with nothing to undo (as right after a load) has no changes to save.
         /// </summary>
         public void setDocumentDirty(bool dirty, bool canUndo)
         {
-            documentDirty = dirty;
+            documentDirty = dirty && canUndo;
         }
 
         /// <summary>
