@@ -463,6 +463,9 @@ namespace Id.TRIZ.Shell
 
             InitNavigator();
             InitLicense();
+            // A refused licence has closed (and disposed) the window: the start goes no further.
+            if (IsDisposed)
+                return;
 
             rootDirPrefix = Path.GetDirectoryName(Application.ExecutablePath);
             // searchUrl and homePage hold paths relative to the executable folder and are made
