@@ -1,7 +1,5 @@
 using System.Collections.Generic;
-using System.Reflection;
 using System.Windows.Forms;
-using Id.Core.LicenseCrypt;
 using Id.TRIZ.Shell;
 using Xunit;
 
@@ -13,29 +11,19 @@ namespace Id.Tests
     /// </summary>
     public class ShellStartTests
     {
-        private static object Field(frmMain form, string name)
-        {
-            return typeof(frmMain).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-        }
-
         [Fact]
         public void BehindTheLicence_LoadBuildsTheWindowAndStartsANewProject()
         {
-            frmMain form = new frmMain(new string[0]);
-            // A manager that is already there makes InitLicense build nothing: the test begins behind the check.
-            typeof(frmMain).GetField("lic1", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, new LicenseCryptManager("", ""));
+            frmMain form = ShellHost.Start();
 
-            List<string> seen = DialogAnswer.Run(() => form.Show(), "Start", "Create");
-
-            Assert.Equal(new[] { "Start" }, seen);
             Assert.False(form.IsDisposed);
-            Assert.NotEmpty(((Ribbon)Field(form, "ribbon1")).Tabs);
-            TXTextControl.TextControl editor = (TXTextControl.TextControl)Field(form, "textControl1");
+            Assert.NotEmpty(ShellHost.Field<Ribbon>(form, "ribbon1").Tabs);
+            TXTextControl.TextControl editor = ShellHost.Field<TXTextControl.TextControl>(form, "textControl1");
             Assert.NotEqual("", editor.Text.Trim());
-            Assert.Equal("", ((Id.Core.FileHandler.FileHandler)Field(form, "fileHandler1")).DocumentFileName);
+            Assert.Equal("", ShellHost.Field<Id.Core.FileHandler.FileHandler>(form, "fileHandler1").DocumentFileName);
             foreach (string module in new[] { "nav", "launcher", "ideas", "fieldFormatter", "rfBuilder" })
             {
-                Assert.NotNull(Field(form, module));
+                Assert.NotNull(ShellHost.Field<object>(form, module));
             }
             form.Close();
             Assert.True(form.IsDisposed);
