@@ -1,5 +1,6 @@
 // Stand-in for TX Text Control's TXTextControl.InputFormat (own code, written from the program's calls): the
-// character and paragraph formatting at the caret of a TextControl; it tells bindings when the caret moves.
+// character and paragraph formatting at the caret of a TextControl (font size in twips); it tells bindings
+// when the caret moves.
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -13,7 +14,6 @@ namespace TXTextControl
         private static readonly string[] Names = { "Bold", "Italic", "Underline", "Strikeout", "Subscript", "Superscript",
             "LeftAligned", "Centered", "RightAligned", "Justified", "BulletedList", "StructuredList", "FontFamily", "FontSize" };
         private TextControl owner;
-        private bool? structuredList = false;
         private char? bulletCharacter;
         private NumberFormat structuredListFormat = NumberFormat.ArabicNumbers;
         private bool justified;
@@ -23,6 +23,22 @@ namespace TXTextControl
         #region Events
 
         public event PropertyChangedEventHandler PropertyChanged;
+
+        // Mono's bindings follow a source only through its <Property>Changed events.
+        public event EventHandler BoldChanged;
+        public event EventHandler ItalicChanged;
+        public event EventHandler UnderlineChanged;
+        public event EventHandler StrikeoutChanged;
+        public event EventHandler SubscriptChanged;
+        public event EventHandler SuperscriptChanged;
+        public event EventHandler LeftAlignedChanged;
+        public event EventHandler CenteredChanged;
+        public event EventHandler RightAlignedChanged;
+        public event EventHandler JustifiedChanged;
+        public event EventHandler BulletedListChanged;
+        public event EventHandler StructuredListChanged;
+        public event EventHandler FontFamilyChanged;
+        public event EventHandler FontSizeChanged;
 
         #endregion
 
@@ -113,7 +129,7 @@ namespace TXTextControl
                 owner.SelectionBullet = value == true;
                 if (value == true)
                 {
-                    structuredList = false;
+                    owner.SelectionNumbered = false;
                 }
                 Changed();
             }
@@ -121,10 +137,10 @@ namespace TXTextControl
 
         public bool? StructuredList
         {
-            get { return structuredList; }
+            get { return owner.SelectionNumbered; }
             set
             {
-                structuredList = value;
+                owner.SelectionNumbered = value == true;
                 if (value == true)
                 {
                     owner.SelectionBullet = false;
@@ -136,13 +152,21 @@ namespace TXTextControl
         public char? BulletCharacter
         {
             get { return owner.SelectionBullet ? (bulletCharacter ?? '\u2022') : (char?)null; }
-            set { bulletCharacter = value; }
+            set
+            {
+                bulletCharacter = value;
+                BulletedList = value != null;
+            }
         }
 
         public NumberFormat StructuredListFormat
         {
             get { return structuredListFormat; }
-            set { structuredListFormat = value; }
+            set
+            {
+                structuredListFormat = value;
+                StructuredList = true;
+            }
         }
 
         public string FontFamily
@@ -159,16 +183,16 @@ namespace TXTextControl
         }
 
         /// <summary>
-        /// The font size in points.
+        /// The font size in twips.
         /// </summary>
         public int FontSize
         {
-            get { return owner.Selection.FontSize / 20; }
+            get { return owner.Selection.FontSize; }
             set
             {
                 if (value > 0 && value != FontSize)
                 {
-                    owner.Selection.FontSize = value * 20;
+                    owner.Selection.FontSize = value;
                     Changed();
                 }
             }
@@ -206,6 +230,28 @@ namespace TXTextControl
                 {
                     PropertyChanged(this, new PropertyChangedEventArgs(name));
                 }
+            }
+            Raise(BoldChanged);
+            Raise(ItalicChanged);
+            Raise(UnderlineChanged);
+            Raise(StrikeoutChanged);
+            Raise(SubscriptChanged);
+            Raise(SuperscriptChanged);
+            Raise(LeftAlignedChanged);
+            Raise(CenteredChanged);
+            Raise(RightAlignedChanged);
+            Raise(JustifiedChanged);
+            Raise(BulletedListChanged);
+            Raise(StructuredListChanged);
+            Raise(FontFamilyChanged);
+            Raise(FontSizeChanged);
+        }
+
+        private void Raise(EventHandler handler)
+        {
+            if (handler != null)
+            {
+                handler(this, EventArgs.Empty);
             }
         }
 

@@ -226,11 +226,13 @@ namespace TXTextControl
         {
             Font f = CurrentFont;
             owner.SelectionFont = new Font(f, on ? f.Style | style : f.Style & ~style);
+            owner.InputFormat.Refresh();
         }
 
         private void SetFont(string name, float size)
         {
             owner.SelectionFont = new Font(name, size, CurrentFont.Style);
+            owner.InputFormat.Refresh();
         }
 
         #endregion

@@ -15,6 +15,7 @@ namespace TXTextControl
     {
         #region Fields
 
+        private const string OwnFormat = "TXTextControlFormat";
         private Selection selection;
         private InputFormat inputFormat;
         private ParagraphCollection paragraphs;
@@ -45,6 +46,7 @@ namespace TXTextControl
         private Stack<string> undoStack = new Stack<string>();
         private Stack<string> redoStack = new Stack<string>();
         internal List<StyleRun> styleRuns = new List<StyleRun>();
+        private List<ParagraphMark> marks = new List<ParagraphMark>();
 
         #endregion
 
@@ -98,6 +100,30 @@ namespace TXTextControl
         public InputFormat InputFormat
         {
             get { return inputFormat; }
+        }
+
+        /// <summary>
+        /// The left indent in pixels of the paragraphs of the selection, kept here: Mono's RichTextBox drops it.
+        /// </summary>
+        public new int SelectionIndent
+        {
+            get { return Mark(SelectionStart).Indent; }
+            set { MarkSelection(m => m.Indent = value); }
+        }
+
+        /// <summary>
+        /// Whether the paragraphs of the selection are bulleted, kept here: Mono's RichTextBox drops it.
+        /// </summary>
+        public new bool SelectionBullet
+        {
+            get { return Mark(SelectionStart).Bullet; }
+            set { MarkSelection(m => m.Bullet = value); }
+        }
+
+        internal bool SelectionNumbered
+        {
+            get { return Mark(SelectionStart).Numbered; }
+            set { MarkSelection(m => m.Numbered = value); }
         }
 
         public InputPosition InputPosition
@@ -319,6 +345,7 @@ namespace TXTextControl
             {
                 textFields.items.Clear();
                 styleRuns.Clear();
+                marks.Clear();
                 images.items.Clear();
                 tables.items.Clear();
                 base.Clear();
@@ -447,6 +474,19 @@ namespace TXTextControl
             Selection.Text = string.Empty;
         }
 
+        /// <summary>
+        /// Mono raises SelectionChanged before it sets the length of a new selection: the formats of the selection
+        /// are told again once it stands.
+        /// </summary>
+        public new void Select(int start, int length)
+        {
+            base.Select(start, length);
+            if (!editing)
+            {
+                inputFormat.Refresh();
+            }
+        }
+
         public new void SelectAll()
         {
             Select(0, TextLength);
@@ -481,7 +521,9 @@ namespace TXTextControl
             if (SelectionLength > 0)
             {
                 DataObject data = new DataObject();
-                data.SetData(DataFormats.Rtf, SaveRange(SelectionStart, SelectionLength, StringStreamType.RichTextFormat));
+                string rtf = SaveRange(SelectionStart, SelectionLength, StringStreamType.RichTextFormat);
+                data.SetData(OwnFormat, rtf);
+                data.SetData(DataFormats.Rtf, rtf);
                 data.SetData(DataFormats.UnicodeText, SelectedText);
                 Clipboard.SetDataObject(data, true);
             }
@@ -518,11 +560,17 @@ namespace TXTextControl
         }
 
         /// <summary>
-        /// The formats the clipboard holds that the control can paste, richest first.
+        /// The formats the clipboard holds that the control can paste, richest first; what a text control
+        /// copied is its own format alone.
         /// </summary>
         public ClipboardFormat[] GetClipboardFormats()
         {
             List<ClipboardFormat> formats = new List<ClipboardFormat>();
+            if (Clipboard.ContainsData(OwnFormat))
+            {
+                formats.Add(ClipboardFormat.TXTextControlFormat);
+                return formats.ToArray();
+            }
             if (Clipboard.ContainsData(DataFormats.Rtf))
             {
                 formats.Add(ClipboardFormat.RichTextFormat);
@@ -748,6 +796,7 @@ namespace TXTextControl
         /// </summary>
         private void ApplyEdit(int start, int removed, int inserted)
         {
+            MoveMarks(start, removed, inserted);
             int end = start + removed;
             int delta = inserted - removed;
             foreach (TextField f in new List<TextField>(textFields.items))
@@ -801,6 +850,60 @@ namespace TXTextControl
                 }
                 r.Start = rs;
                 r.Length = re - rs;
+            }
+        }
+
+        /// <summary>
+        /// Paragraphs whose breaks were removed go with their marks; a new paragraph takes the mark of the one
+        /// it was split from.
+        /// </summary>
+        private void MoveMarks(int start, int removed, int inserted)
+        {
+            int paragraph = Breaks(lastText, 0, start);
+            if (paragraph >= marks.Count)
+            {
+                return;
+            }
+            marks.RemoveRange(paragraph + 1, Math.Min(Breaks(lastText, start, removed), marks.Count - paragraph - 1));
+            for (int i = Breaks(base.Text, start, inserted); i > 0; i--)
+            {
+                marks.Insert(paragraph + 1, marks[paragraph].Copy());
+            }
+        }
+
+        private static int Breaks(string text, int start, int length)
+        {
+            int count = 0;
+            for (int i = start; i < Math.Min(start + length, text.Length); i++)
+            {
+                if (text[i] == '\n')
+                {
+                    count++;
+                }
+            }
+            return count;
+        }
+
+        private ParagraphMark Mark(int position)
+        {
+            return MarkOf(Breaks(base.Text, 0, position));
+        }
+
+        private ParagraphMark MarkOf(int paragraph)
+        {
+            while (marks.Count <= paragraph)
+            {
+                marks.Add(new ParagraphMark());
+            }
+            return marks[paragraph];
+        }
+
+        private void MarkSelection(Action<ParagraphMark> change)
+        {
+            int last = Breaks(base.Text, 0, SelectionStart + Math.Max(SelectionLength - 1, 0));
+            for (int paragraph = Breaks(base.Text, 0, SelectionStart); paragraph <= last; paragraph++)
+            {
+                change(MarkOf(paragraph));
             }
         }
 

@@ -55,7 +55,12 @@ namespace TXTextControl
         /// </summary>
         public void Remove(TextField textField, bool keepText)
         {
-            if (textField == null || !items.Contains(textField))
+            if (textField != null && !items.Contains(textField))
+            {
+                // A field taken before the document was loaded again is the one at its place with its ID.
+                textField = items.Find(f => f.start == textField.start && f.ID == textField.ID);
+            }
+            if (textField == null)
             {
                 return;
             }

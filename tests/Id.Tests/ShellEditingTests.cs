@@ -1,0 +1,255 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using Id.Core.FileHandler;
+using Id.TRIZ.Shell;
+using TXTextControl;
+using Xunit;
+
+namespace Id.Tests
+{
+    /// <summary>
+    /// Editing in the main window: the Home tab's character and paragraph formatting, bullets and numbering, the
+    /// format painter, the floating format bar, the clipboard (paste special, diagrams), undo/redo and find/replace.
+    /// One window serves the class; each test writes its own paragraph at the end of the document.
+    /// </summary>
+    public class ShellEditingTests : IClassFixture<ShellEditingTests.Shell>
+    {
+        public class Shell : IDisposable
+        {
+            public readonly frmMain Form = ShellHost.Start();
+
+            public void Dispose()
+            {
+                ShellHost.Field<FileHandler>(Form, "fileHandler1").setDocumentDirty(false, false);
+                Form.Close();
+            }
+        }
+
+        private readonly frmMain form;
+        private readonly TextControl tx;
+
+        public ShellEditingTests(Shell shell)
+        {
+            form = shell.Form;
+            tx = ShellHost.Field<TextControl>(form, "textControl1");
+        }
+
+        /// <summary>
+        /// Writes a new paragraph at the end and gives its start.
+        /// </summary>
+        private int Write(string text)
+        {
+            tx.Select(tx.TextLength, 0);
+            tx.Selection.Text = "\n" + text;
+            return tx.TextLength - text.Length;
+        }
+
+        private void Click(string handler)
+        {
+            ShellHost.Call(form, handler, null, EventArgs.Empty);
+        }
+
+        private T Item<T>(string name)
+        {
+            return ShellHost.Field<T>(form, name);
+        }
+
+        [Fact]
+        public void HomeTab_FormatsTheSelection_AndItsButtonsFollowTheCaret()
+        {
+            int p = Write("bold plain");
+            tx.Select(p, 4);
+            Click("ribBtnFontBold_Click");
+            Click("ribParCenter_Click");
+            Click("ribBtnIndentRight_Click");
+            Item<RibbonComboBox>("ribCmbFontSize").TextBoxText = "20";
+
+            Assert.True(tx.Selection.Bold);
+            Assert.Equal(400, tx.Selection.FontSize);
+            Assert.Equal(270, tx.Selection.ParagraphFormat.LeftIndent);
+            RibbonButton bold = Item<RibbonButton>("ribBtnFontBold");
+            tx.Select(p + 7, 0);
+            Assert.False(bold.Checked);
+            Assert.True(Item<RibbonButton>("ribParCenter").Checked);
+            tx.Select(p + 2, 0);
+            Assert.True(bold.Checked);
+            Assert.Equal("20", Item<RibbonComboBox>("ribCmbFontSize").TextBoxText);
+
+            // A click on the checked button takes the format off again.
+            tx.Select(p, 4);
+            Click("ribBtnFontBold_Click");
+            Assert.False(tx.Selection.Bold);
+            Assert.False(bold.Checked);
+        }
+
+        [Fact]
+        public void BulletsAndNumbering_AreChosenFromTheMenus_ToggledByTheButtons_AndSetInTheDialog()
+        {
+            int p = Write("item");
+            tx.Select(p + 1, 0);
+            ShellHost.Call(form, "ribBtn_2_Click", Item<RibbonButton>("ribBtn_2"), EventArgs.Empty);
+            Assert.Equal('\u02d7', tx.InputFormat.BulletCharacter);
+            Assert.True(Item<RibbonButton>("ribBtnBulletList").Checked);
+            Click("ribBtnBulletList_Click");
+            Assert.Null(tx.InputFormat.BulletCharacter);
+            Click("ribBtnBulletList_Click");
+            Assert.Equal('\u02d7', tx.InputFormat.BulletCharacter);
+
+            ShellHost.Call(form, "ribBtnNum_3_Click", Item<RibbonButton>("ribBtnNum_3"), EventArgs.Empty);
+            Assert.Equal(ListType.Numbered, tx.Selection.ListFormat.Type);
+            Assert.Equal(NumberFormat.RomanNumbers, tx.InputFormat.StructuredListFormat);
+            Assert.True(Item<RibbonButton>("ribBtnNumberList").Checked);
+            Assert.False(Item<RibbonButton>("ribBtnBulletList").Checked);
+            // Another paragraph is no list.
+            tx.Select(0, 0);
+            Assert.False(Item<RibbonButton>("ribBtnNumberList").Checked);
+            tx.Select(p + 1, 0);
+            Click("ribBtnNumberList_Click");
+            Assert.Equal(ListType.NotList, tx.Selection.ListFormat.Type);
+
+            DialogAnswer.Run(() => Click("ribBtnFormatDialog_Click"), "Bullets and Numbering", "OK");
+            Assert.True(Item<FileHandler>("fileHandler1").DocumentDirty);
+        }
+
+        [Fact]
+        public void FormatPainter_CopiesTheFormat_AndPaintsItOnTheNextSelection()
+        {
+            int p = Write("source target");
+            tx.Select(p, 6);
+            tx.Selection.Italic = true;
+            tx.Selection.FontSize = 360;
+            Click("ribBtnPaint_Click");
+            Assert.True(Item<RibbonButton>("ribBtnPaint").Checked);
+
+            tx.Select(p + 7, 6);
+            ShellHost.Call(form, "textControl1_MouseUp", tx, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+
+            Assert.True(tx.Selection.Italic);
+            Assert.Equal(360, tx.Selection.FontSize);
+            Assert.False(Item<RibbonButton>("ribBtnPaint").Checked);
+        }
+
+        [Fact]
+        public void FormatBar_ShowsNearANewSelection_FormatsIt_AndHidesFarAway()
+        {
+            int p = Write("floating bar");
+            tx.Select(p, 8);
+            tx.Selection.Bold = false;
+            ShellHost.Call(form, "textControl1_MouseUp", tx, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+            System.Drawing.Point at = Item<System.Drawing.Point>("curSelection");
+            frmPopUp bar = Item<frmPopUp>("formPopUp");
+
+            ShellHost.Call(form, "textControl1_MouseMove", tx, new MouseEventArgs(MouseButtons.None, 0, at.X + 40, at.Y, 0));
+            Assert.True(bar.Visible);
+            Assert.Equal(0.6, bar.Opacity, 1);
+            bar.btnBold.PerformClick();
+            Assert.True(tx.Selection.Bold);
+            Assert.True(bar.btnBold.Checked);
+            ComboBox fonts = bar.cmbFontName.ComboBox;
+            fonts.SelectedIndex = fonts.Items.Count - 1;
+            Assert.Equal(((System.Drawing.Font)fonts.SelectedItem).Name, tx.Selection.FontName);
+
+            ShellHost.Call(form, "textControl1_MouseMove", tx, new MouseEventArgs(MouseButtons.None, 0, at.X + 155, at.Y, 0));
+            Assert.False(bar.Visible);
+        }
+
+        [Fact]
+        public void Clipboard_CopyPasteKeepsTheFormat_DropsProtectedFields_AndCutRemoves()
+        {
+            int p = Write("bold ");
+            tx.Select(p, 4);
+            tx.Selection.Bold = true;
+            tx.Select(tx.TextLength, 0);
+            tx.TextFields.Add(new TextField("LOCKED") { Editable = false });
+            int fields = tx.TextFields.Count;
+            tx.Select(p, tx.TextLength - p);
+            Click("ribBtnCopy_Click");
+
+            tx.Select(tx.TextLength, 0);
+            Click("ribBtnPaste_Click");
+            Assert.EndsWith("bold LOCKEDbold LOCKED", tx.Text);
+            Assert.Equal(fields, tx.TextFields.Count);
+            tx.Select(tx.TextLength - 10, 0);
+            Assert.True(tx.Selection.Bold);
+
+            tx.Select(p, 5);
+            Click("ribBtnCut_Click");
+            Assert.EndsWith("\nLOCKEDbold LOCKED", tx.Text);
+
+            // Inside a field nothing is pasted.
+            tx.Select(tx.TextLength - 14, 0);
+            string before = tx.Text;
+            string product = Item<string>("idProductName");
+            Assert.Contains("top-most " + product, DialogAnswer.Run(() => Click("ribBtnPaste_Click"), product, "OK"));
+            Assert.Equal(before, tx.Text);
+        }
+
+        [Fact]
+        public void PasteSpecial_PastesInTheChosenFormat_AndACopiedDiagramAsANewDiagram()
+        {
+            Clipboard.SetText("plain words");
+            int p = Write("");
+            DialogAnswer.Run(() => Click("ribBtnPasteSpecial_Click"), "Paste Special", "OK");
+            Assert.Equal("plain words", tx.Text.Substring(p));
+
+            ShellHost.Call(form, "NewDiagram", "Heat", "");
+            Id.Core.DiagramTextField.DiagramTextField diagrams = Item<Id.Core.DiagramTextField.DiagramTextField>("diagramField");
+            TextField diagram = tx.TextFields.Cast<TextField>().Single(f => diagrams.GetPfName(f) == "Heat");
+            tx.Select(diagram.Start + 1, 0);
+            Click("copyToolStripMenuItem_Click");
+            Write("");
+            DialogAnswer.Run(() => Click("ribBtnPasteSpecial_Click"), "Paste Special", "OK");
+            Assert.Single(tx.TextFields.Cast<TextField>(), f => diagrams.GetPfName(f) == "Heat_copy");
+        }
+
+        [Fact]
+        public void UndoRedo_AndFindReplace_WorkOnTheDocument()
+        {
+            int p = Write("alpha beta alpha");
+            string typed = tx.Text;
+            tx.Select(p, 5);
+            tx.Selection.Text = "gamma";
+            Click("ribBtnQuickUndo_Click");
+            Assert.Equal(typed, tx.Text);
+            Click("ribBtnQuickRedo_Click");
+            Assert.EndsWith("gamma beta alpha", tx.Text);
+
+            tx.Select(p, 0);
+            Click("ribBtnReplace_Click");
+            Form replace = Application.OpenForms.Cast<Form>().Single(f => f.Text == "Replace");
+            TextBox[] boxes = replace.Controls.OfType<TextBox>().ToArray();
+            boxes[0].Text = "alpha";
+            boxes[1].Text = "delta";
+            replace.Controls.OfType<Button>().Single(b => b.Text == "Replace All").PerformClick();
+            replace.Close();
+            Assert.EndsWith("gamma beta delta", tx.Text);
+
+            tx.Select(p, 0);
+            Click("ribBtnFind_Click");
+            Form find = Application.OpenForms.Cast<Form>().Single(f => f.Text == "Find");
+            find.Controls.OfType<TextBox>().First().Text = "beta";
+            find.Controls.OfType<Button>().Single(b => b.Text == "Find Next").PerformClick();
+            find.Close();
+            Assert.Equal(p + 6, tx.Selection.Start);
+            Assert.Equal("beta", tx.Selection.Text);
+        }
+
+        [Fact]
+        public void EditingButtons_FollowTheSelection()
+        {
+            int p = Write("some text");
+            tx.Select(p, 0);
+            form.EnableToolbarButtons();
+            Assert.False(Item<RibbonButton>("ribBtnCut").Enabled);
+            Assert.False(Item<RibbonButton>("ribBtnStyles").Enabled);
+            Assert.True(Item<RibbonButton>("ribBtnQuickUndo").Enabled);
+
+            tx.Select(p, 4);
+            form.EnableToolbarButtons();
+            Assert.True(Item<RibbonButton>("ribBtnCut").Enabled);
+            Assert.True(Item<RibbonButton>("ribBtnCopy").Enabled);
+            Assert.True(Item<RibbonButton>("ribBtnStyles").Enabled);
+        }
+    }
+}
