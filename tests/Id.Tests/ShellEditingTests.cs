@@ -251,5 +251,18 @@ namespace Id.Tests
             Assert.True(Item<RibbonButton>("ribBtnCopy").Enabled);
             Assert.True(Item<RibbonButton>("ribBtnStyles").Enabled);
         }
+
+        [Fact]
+        public void TableAndZoom_FromTheRibbonAndTheSlider()
+        {
+            Write("");
+            int tables = tx.Tables.Count;
+            Assert.Empty(DialogAnswer.Run(() => Click("ribBtnTable_Click"), "Insert table", "OK"));
+            Assert.Equal(tables + 1, tx.Tables.Count);
+
+            Item<TrackBar>("trackBar1").Value = 150;
+            Assert.Equal(150, tx.ZoomFactor);
+            Item<TrackBar>("trackBar1").Value = 100;
+        }
     }
 }

@@ -156,7 +156,18 @@ namespace TXTextControl
 
         private Font CurrentFont
         {
-            get { return owner.SelectionFont ?? owner.Font; }
+            get
+            {
+                // Mono's SelectionFont fails on a selection just behind loaded table rows.
+                try
+                {
+                    return owner.SelectionFont ?? owner.Font;
+                }
+                catch (NullReferenceException)
+                {
+                    return owner.Font;
+                }
+            }
         }
 
         #endregion
