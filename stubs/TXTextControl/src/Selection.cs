@@ -156,7 +156,18 @@ namespace TXTextControl
 
         private Font CurrentFont
         {
-            get { return owner.SelectionFont ?? owner.Font; }
+            get
+            {
+                // Mono's SelectionFont fails on a selection just behind loaded table rows.
+                try
+                {
+                    return owner.SelectionFont ?? owner.Font;
+                }
+                catch (NullReferenceException)
+                {
+                    return owner.Font;
+                }
+            }
         }
 
         #endregion
@@ -226,11 +237,13 @@ namespace TXTextControl
         {
             Font f = CurrentFont;
             owner.SelectionFont = new Font(f, on ? f.Style | style : f.Style & ~style);
+            owner.InputFormat.Refresh();
         }
 
         private void SetFont(string name, float size)
         {
             owner.SelectionFont = new Font(name, size, CurrentFont.Style);
+            owner.InputFormat.Refresh();
         }
 
         #endregion
