@@ -322,6 +322,7 @@ namespace Id.TRIZ.Shell {
 
     #region Navigator Handlers
     private void nav_NavigatorTopicChanged(object sender, EventArgs e) {
+      RefreshNavigatorList();
       nav.RefreshHeadingTree();
       if (nav.Visible) {
         nav.ShowNavigator(nav.HeadingsXML, this);
@@ -332,8 +333,8 @@ namespace Id.TRIZ.Shell {
       try {
         if (e.Paragraph != null) {
           if (basicView) {
-            // In basic view the topic combo box follows the heading by paragraph number.
-            toolStripTopics.ComboBox.SelectedValue = e.Paragraph.Number;
+            // In basic view the topic combo box follows the heading by its topic id.
+            toolStripTopics.ComboBox.SelectedValue = e.Id;
           }
 
           if (textControl1.TextFields.GetItem() == null) {

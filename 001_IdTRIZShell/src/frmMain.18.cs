@@ -948,9 +948,9 @@ namespace Id.TRIZ.Shell
 
                     if (this.textControl1.Visible)
                     {
-                        // In the full editor, the selected value is used as a paragraph index, and
-                        // that paragraph is selected.
-                        this.textControl1.Paragraphs[Convert.ToInt32(this.toolStripTopics.ComboBox.SelectedValue)].Select();
+                        // In the full editor, the heading paragraph of the selected topic id is
+                        // selected.
+                        this.nav.HeadingsEx[this.toolStripTopics.ComboBox.SelectedValue.ToString()].Select();
                     }
                 }
                 // The counter label is 1-based. Exceptions from the lookups above are ignored.

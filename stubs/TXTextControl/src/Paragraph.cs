@@ -88,6 +88,14 @@ namespace TXTextControl
             owner.Select(start, length);
         }
 
+        /// <summary>
+        /// The paragraph's text without its break, as a list of paragraphs shows it.
+        /// </summary>
+        public override string ToString()
+        {
+            return owner.Text.Substring(start, length);
+        }
+
         #endregion
     }
 }

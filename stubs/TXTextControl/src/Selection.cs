@@ -193,6 +193,10 @@ namespace TXTextControl
                 owner.InsertRtf(start, rtf, textLength);
             });
             owner.AddExtras(fields, runs, pictures, grids, start);
+            if (textLength < 0)
+            {
+                owner.AddParagraphStyles(RtfExtras.ParagraphStyles(rtf), start, owner.TextLength - rest);
+            }
             owner.Select(start + owner.TextLength - rest, 0);
         }
 

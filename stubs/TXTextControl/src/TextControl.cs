@@ -339,6 +339,10 @@ namespace TXTextControl
                         base.Rtf = rtf;
                         // The RTF's last paragraph mark ends the document; it makes no empty paragraph.
                         TrimEnd(length >= 0 ? length : base.Text.EndsWith("\n") ? TextLength - 1 : TextLength);
+                        if (length < 0)
+                        {
+                            AddParagraphStyles(RtfExtras.ParagraphStyles(rtf), 0, TextLength);
+                        }
                     }
                     else
                     {
@@ -924,6 +928,28 @@ namespace TXTextControl
         }
 
         /// <summary>
+        /// Gives the paragraphs from the 0-based position up to limit the style names in order (RTF from other
+        /// programs, whose styles the RichTextBox drops).
+        /// </summary>
+        internal void AddParagraphStyles(List<string> names, int position, int limit)
+        {
+            foreach (string name in names)
+            {
+                int end = base.Text.IndexOf('\n', position);
+                int next = end < 0 || end >= limit ? limit : end + 1;
+                if (name != "Normal" && next > position)
+                {
+                    styleRuns.Add(new StyleRun(position, next - position, name, true));
+                }
+                if (next >= limit)
+                {
+                    break;
+                }
+                position = next;
+            }
+        }
+
+        /// <summary>
         /// The range [start, start + length) in the given format; RTF carries the fields and styles inside it.
         /// </summary>
         internal string SaveRange(int start, int length, StringStreamType type)
@@ -1016,6 +1042,11 @@ namespace TXTextControl
         /// </summary>
         internal void InsertRtf(int position, string rtf, int length)
         {
+            // RTF without text (length 0) inserts nothing; Mono's RichTextBox fails on it.
+            if (length == 0)
+            {
+                return;
+            }
             string tail = null;
             int tailLength = TextLength - position;
             if (tailLength > 0)

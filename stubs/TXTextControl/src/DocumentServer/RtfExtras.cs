@@ -120,6 +120,97 @@ namespace TXTextControl.DocumentServer
         }
 
         /// <summary>
+        /// The paragraph style names of RTF from other programs, one per paragraph in order: the \sN in force at
+        /// each \par (\pard sets 0), named by the RTF's stylesheet. Empty when the RTF has no stylesheet.
+        /// </summary>
+        public static List<string> ParagraphStyles(string rtf)
+        {
+            List<string> names = new List<string>();
+            int sheet = rtf.IndexOf(@"{\stylesheet");
+            if (sheet < 0)
+            {
+                return names;
+            }
+            int sheetEnd = MatchBrace(rtf, sheet);
+            Dictionary<int, string> styles = new Dictionary<int, string>();
+            int pos = sheet + 1;
+            while ((pos = rtf.IndexOf('{', pos)) >= 0 && pos < sheetEnd)
+            {
+                int close = MatchBrace(rtf, pos);
+                int number = 0;
+                StringBuilder name = new StringBuilder();
+                for (int i = pos + 1; i < close; i++)
+                {
+                    string word;
+                    int value;
+                    i = ControlWord(rtf, i, name, out word, out value);
+                    if (word == "s")
+                    {
+                        number = value;
+                    }
+                }
+                styles[number] = name.ToString().Trim().TrimEnd(';');
+                pos = close + 1;
+            }
+            int current = 0;
+            for (int i = sheetEnd + 1; i < rtf.Length; i++)
+            {
+                if (rtf[i] == '{' && string.CompareOrdinal(rtf, i + 1, @"\*", 0, 2) == 0)
+                {
+                    i = MatchBrace(rtf, i);
+                    continue;
+                }
+                string word;
+                int value;
+                i = ControlWord(rtf, i, null, out word, out value);
+                if (word == "pard" || word == "s")
+                {
+                    current = word == "s" ? value : 0;
+                }
+                else if (word == "par")
+                {
+                    names.Add(styles.ContainsKey(current) ? styles[current] : "Normal");
+                }
+            }
+            names.Add(styles.ContainsKey(current) ? styles[current] : "Normal");
+            return names;
+        }
+
+        /// <summary>
+        /// Reads the control word at i (its name and number, -1 without one) and returns the index of its last
+        /// character; any other character is added to text.
+        /// </summary>
+        private static int ControlWord(string rtf, int i, StringBuilder text, out string word, out int value)
+        {
+            word = null;
+            value = -1;
+            if (rtf[i] != '\\' || i + 1 >= rtf.Length || !char.IsLetter(rtf[i + 1]))
+            {
+                if (text != null && rtf[i] != '{' && rtf[i] != '}')
+                {
+                    text.Append(rtf[i]);
+                }
+                return rtf[i] == '\\' ? i + 1 : i;
+            }
+            int end = i + 1;
+            while (end < rtf.Length && char.IsLetter(rtf[end]))
+            {
+                end++;
+            }
+            word = rtf.Substring(i + 1, end - i - 1);
+            int digits = end;
+            while (digits < rtf.Length && (char.IsDigit(rtf[digits]) || (digits == end && rtf[digits] == '-')))
+            {
+                digits++;
+            }
+            if (digits > end)
+            {
+                value = int.Parse(rtf.Substring(end, digits - end), CultureInfo.InvariantCulture);
+            }
+            return digits < rtf.Length && rtf[digits] == ' ' ? digits : digits - 1;
+        }
+
+        /// <summary>
         /// The RichTextBox writes a character above 127 as \' and its code in hex of any length, which no reader
         /// can split from the text after it. The n-th such escape is the n-th such character of text, so each is
         /// rewritten as \uN?.
