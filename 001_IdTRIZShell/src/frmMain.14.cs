@@ -753,9 +753,8 @@ namespace Id.TRIZ.Shell
                     fn.ShowDialog(f);
                 }
 
-                // This stops the updater field. A manager built through InitUpdateManager(ref)
-                // that raises this event is not the one stopped here.
-                updater.Stop();
+                // The updater that raised the event is the one stopped.
+                ((Updater)sender).Stop();
             }
         }
 

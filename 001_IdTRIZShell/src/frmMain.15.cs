@@ -890,7 +890,7 @@ namespace Id.TRIZ.Shell
             // The user's auto-download choice is kept from the updater form before the updater
             // stops.
             this.downloadAuto = ((Updater)sender).Auto;
-            this.updater.Stop();
+            ((Updater)sender).Stop();
         }
         #endregion
 
