@@ -1005,6 +1005,7 @@ namespace Id.TRIZ.Shell
             {
                 RefreshNavigatorList();
                 LoadWizardConfig();
+                ShowISQTopic();
             }
         }
 

@@ -684,6 +684,16 @@ namespace TXTextControl
         }
 
         /// <summary>
+        /// Mono's RichTextBox counts a selected paragraph break twice here; the selected text counts it once, as
+        /// Text and SelectionStart do.
+        /// </summary>
+        public override int SelectionLength
+        {
+            get { return SelectedText.Length; }
+            set { base.SelectionLength = value; }
+        }
+
+        /// <summary>
         /// Runs a change of the range [start, start + length) made through the control's own members and moves
         /// the fields and styles after it.
         /// </summary>

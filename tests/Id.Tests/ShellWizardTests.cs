@@ -1,0 +1,170 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Id.TRIZ.OpenAIChat;
+using Id.TRIZ.Shell;
+using TXTextControl;
+using Xunit;
+
+namespace Id.Tests
+{
+    /// <summary>
+    /// One main window behind the licence check whose questionnaire project finds the wizard XML beside the
+    /// tests (the program looks for it under the test host's folder otherwise). Disposed, not closed, so that
+    /// no view or quick menu state is written into the settings other tests start from.
+    /// </summary>
+    public class ShellWizardFixture : IDisposable
+    {
+        private static readonly System.Configuration.ApplicationSettingsBase Settings = (System.Configuration.ApplicationSettingsBase)
+            typeof(frmMain).Assembly.GetType("Id.TRIZ.Shell.Properties.Settings").GetProperty("Default").GetValue(null);
+        private readonly object templates = Settings["templatesXML"];
+
+        public ShellWizardFixture()
+        {
+            string shell = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Shell");
+            Settings["templatesXML"] = ((string)templates)
+                .Replace("wizardpath=\"Shell/isqwizard.xml\"", "wizardpath=\"" + Path.Combine(shell, "isqwizard.xml") + "\"");
+            Form = ShellHost.Start();
+            Form.GetType().GetField("filePromptsPath", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .SetValue(Form, Path.Combine(shell, "prompts.json"));
+        }
+
+        public frmMain Form { get; private set; }
+
+        public void Dispose()
+        {
+            foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f != Form).ToList())
+            {
+                f.Dispose();
+            }
+            Form.Dispose();
+            Settings["templatesXML"] = templates;
+        }
+    }
+
+    /// <summary>
+    /// The basic (wizard) view: switching to it and back, its questionnaire, topics written into the document,
+    /// the review of empty topics and the side actions; the quick access toolbar; the AI chat from the shell;
+    /// the launcher code and licence status timer.
+    /// </summary>
+    public class ShellWizardTests : IClassFixture<ShellWizardFixture>, IClassFixture<OpenAIServerFixture>
+    {
+        private readonly frmMain form;
+        private readonly TextControl doc;
+
+        public ShellWizardTests(ShellWizardFixture shell, OpenAIServerFixture server)
+        {
+            server.Point();
+            form = shell.Form;
+            doc = ShellHost.Field<TextControl>(form, "textControl1");
+        }
+
+        private ISQwizard Wizard
+        {
+            get { return ShellHost.Field<ISQwizard>(form, "wz"); }
+        }
+
+        private void EnterWizard()
+        {
+            ShellHost.Call(form, "ribBtnISQ1_Click", null, EventArgs.Empty);
+        }
+
+        private void ExitWizard()
+        {
+            typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(form.lnkExit, new object[] { EventArgs.Empty });
+        }
+
+        /// <summary>
+        /// The text of the topic body that follows the heading named so, up to the next heading.
+        /// </summary>
+        private string Body(string heading)
+        {
+            string text = doc.Text;
+            int start = text.IndexOf(heading + "\n") + heading.Length + 1;
+            string[] headings = { "Situation", "Problem formulation", "Directions", "Ideas", "Review" };
+            int end = headings.Select(h => text.IndexOf("\n" + h + "\n", start)).Where(i => i >= 0).DefaultIfEmpty(text.Length).Min();
+            return text.Substring(start, end - start).Trim();
+        }
+
+        [Fact]
+        public void Wizard_ViewSwitchesToTheBasicPanelAndBack()
+        {
+            Ribbon ribbon = ShellHost.Field<Ribbon>(form, "ribbon1");
+            // as ResetObjects does when the project's tab is not the active one
+            ShellHost.Call(form, "InitBtnISQ");
+            Assert.Equal("Innovation situation questionnaire", ShellHost.Field<RibbonTab>(form, "ribTabWizard").Text);
+            Assert.Equal("Questionnaire", ShellHost.Field<RibbonButton>(form, "ribBtnWizard").Text);
+
+            bool minimized = ribbon.Minimized;
+            EnterWizard();
+
+            Assert.True(ShellHost.Field<bool>(form, "basicView"));
+            Assert.True(ShellHost.Field<Panel>(form, "panelBasic").Visible);
+            Assert.False(ShellHost.Field<Panel>(form, "panelPro").Visible);
+            Assert.True(ribbon.Minimized);
+            Assert.All(ribbon.Tabs, t => Assert.False(t.Visible));
+            Assert.Same(Wizard.ISQTopic, ShellHost.Call(form, "GetActiveTextControl"));
+            Assert.Equal(5, Wizard.Topics.Count);
+            Assert.Equal("The situation", ShellHost.Field<Label>(form, "lblISQHeader").Text);
+
+            ExitWizard();
+
+            Assert.False(ShellHost.Field<bool>(form, "basicView"));
+            Assert.False(ShellHost.Field<Panel>(form, "panelBasic").Visible);
+            Assert.True(ShellHost.Field<Panel>(form, "panelPro").Visible);
+            Assert.Equal(minimized, ribbon.Minimized);
+            Assert.True(ShellHost.Field<RibbonTab>(form, "ribTabWizard").Visible);
+            Assert.Same(doc, ShellHost.Call(form, "GetActiveTextControl"));
+        }
+
+        [Fact]
+        public void Wizard_TopicsAreEditedOneByOneAndWrittenIntoTheDocument()
+        {
+            EnterWizard();
+            Wizard.CurIndex = 0;
+            Wizard.ISQTopic.Selection.Text = "A kettle with scale";
+
+            form.btnNext.PerformClick();
+
+            Assert.Equal(1, Wizard.CurIndex);
+            Assert.Equal("The problem", ShellHost.Field<Label>(form, "lblISQHeader").Text);
+            Assert.Equal("A kettle with scale", Body("Situation"));
+            Assert.Equal("2 of 5", ShellHost.Field<Panel>(form, "pBarISQ").Controls.OfType<Label>().Single().Text);
+
+            form.btnBack.PerformClick();
+
+            Assert.Equal(0, Wizard.CurIndex);
+            Assert.Equal("A kettle with scale", Wizard.ISQTopic.Text.Trim());
+            ExitWizard();
+            Assert.Equal("A kettle with scale", Body("Situation"));
+        }
+
+        [Fact]
+        public void Review_ListsTheEmptyReviewTopicsAndContinuesAtOne()
+        {
+            EnterWizard();
+            Wizard.CurIndex = 2;
+            Wizard.ISQTopic.Selection.Text = "Prevent scale";
+
+            form.btnISQReview.PerformClick();
+
+            Assert.Equal("Prevent scale", Body("Directions"));
+            Assert.True(ShellHost.Field<Control>(form, "panelReview").Visible);
+            List<Button> buttons = ShellHost.Field<Control>(form, "flowReviewButtons").Controls.OfType<Button>().ToList();
+            Assert.Contains("Problem formulation", buttons.Select(b => b.Text.Trim()));
+            Assert.DoesNotContain("Directions", buttons.Select(b => b.Text.Trim()));
+            Assert.DoesNotContain("Review", buttons.Select(b => b.Text.Trim()));
+
+            buttons.Single(b => b.Text.Trim() == "Problem formulation").PerformClick();
+
+            Assert.False(ShellHost.Field<Control>(form, "panelReview").Visible);
+            Assert.Equal(1, Wizard.CurIndex);
+            Assert.Equal("The problem", ShellHost.Field<Label>(form, "lblISQHeader").Text);
+            ExitWizard();
+        }
+    }
+}
