@@ -911,6 +911,7 @@ namespace Id.TRIZ.Shell
         {
             aiuserid = e.AIUserid;
             airandom = e.AIRandom;
+            aitop = e.AITop;
             aimaxtokens = e.AIMaxtokens;
             aimodel = e.AIModel;
             aieffort = e.AIEffort;

@@ -539,6 +539,10 @@ namespace Id.TRIZ.Shell
 
         private void buttonAI_Click(object sender, EventArgs e)
         {
+            if (chat == null)
+            {
+                InitChat();
+            }
             if (wz.ISQTopic.Selection.Length > 0)
             {
                 string pltxt = wz.ISQTopic.Selection.Text;

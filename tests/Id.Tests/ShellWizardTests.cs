@@ -36,10 +36,6 @@ namespace Id.Tests
 
         public void Dispose()
         {
-            foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f != Form).ToList())
-            {
-                f.Dispose();
-            }
             Form.Dispose();
             Settings["templatesXML"] = templates;
         }
@@ -166,5 +162,101 @@ namespace Id.Tests
             Assert.Equal("The problem", ShellHost.Field<Label>(form, "lblISQHeader").Text);
             ExitWizard();
         }
+        [Fact]
+        public void SideActions_DiagramListNamesTheDocumentsDiagramsAndAIOpensTheChat()
+        {
+            EnterWizard();
+            doc.Selection.Start = doc.TextLength;
+            TextField diagram = new TextField("Pump diagram") { Name = "<isqfield name=\"Pump\" id=\"DGR-1\" type=\"diagram\" />" };
+            doc.TextFields.Add(diagram);
+
+            ShellHost.Call(form, "ButtonListPF_MouseDown", form.btnListPF, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+
+            Assert.Equal(new[] { "Pump" }, ShellHost.Field<ContextMenuStrip>(form, "contextMenu_PF").Items.Cast<ToolStripItem>().Select(i => i.Text));
+            doc.TextFields.Remove(diagram);
+
+            Wizard.ISQTopic.Selection.Text = "Scale in a kettle";
+            Wizard.ISQTopic.SelectAll();
+            form.btnAI.PerformClick();
+
+            frmChatGPT chat = Application.OpenForms.OfType<frmChatGPT>().Single();
+            Assert.Equal("Scale in a kettle", chat.txtQuestion.Text);
+            chat.Close();
+            ExitWizard();
+        }
+
+        [Fact]
+        public void Chat_SendsWithTheProjectsPromptsAndKeepsSavedSettings()
+        {
+            doc.Selection.Start = 0;
+            doc.Selection.Length = 0;
+            // the key LoadAppSettings reads from the registry
+            typeof(frmMain).GetField("apikey", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(form, "key");
+            ShellHost.Call(form, "ribBtnChat_Click", null, EventArgs.Empty);
+            frmChatGPT chat = Application.OpenForms.OfType<frmChatGPT>().Single();
+            chat.txtQuestion.Text = "How to stop the scale?";
+
+            ((Button)chat.Controls.Find("btnSend", true)[0]).PerformClick();
+            DateTime end = DateTime.Now.AddSeconds(30);
+            while (!chat.isReady() && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+
+            string history = chat.webBrowser.DocumentText;
+            Assert.Contains("system: You help an engineer solve a technical problem.", history);
+            Assert.Contains("user: Question<br>How to stop the scale?", history);
+            Assert.Contains("assistant: Give a short answer with concrete ideas.", history);
+            chat.txtTopP.Text = "0.5";
+            chat.Close();
+            Assert.Equal("0.5", ShellHost.Field<string>(form, "aitop"));
+        }
+
+        [Fact]
+        public void QuickMenu_ShowsTheCheckedButtonsAndResetsToTheSetting()
+        {
+            RibbonButton open = ShellHost.Field<RibbonButton>(form, "ribBtnQuickOpen");
+            RibbonButton print = ShellHost.Field<RibbonButton>(form, "ribBtnQuickPrint");
+            string saved = (string)ShellHost.Call(form, "SaveQuickBar");
+
+            ShellHost.Call(form, "ribQuickMenuRibbonCheckAll_Click", null, EventArgs.Empty);
+
+            Assert.True(open.Visible);
+            Assert.True(print.Visible);
+            Assert.Contains("<item value=\"ribQuickMenuOpen\" checked=\"true\" />", (string)ShellHost.Call(form, "SaveQuickBar"));
+
+            ShellHost.Call(form, "LoadQuickBar", "<quickmenu><item value=\"ribQuickMenuOpen\" checked=\"true\" /><item value=\"ribQuickMenuRibbonPrint\" checked=\"false\" /></quickmenu>");
+            ShellHost.Field<RibbonCheckBox>(form, "ribQuickMenuOpen").Checked = false;
+
+            Assert.False(open.Visible);
+            Assert.False(print.Visible);
+
+            ShellHost.Call(form, "LoadQuickBar", saved);
+            Assert.Equal(saved, ShellHost.Call(form, "SaveQuickBar"));
+        }
+
+        [Fact]
+        public void Launcher_FileArgumentOrSeedIsValidAndTheLicenceTimerShowsNoLicence()
+        {
+            string file = Path.GetTempFileName();
+            ShellHost.Call(form, "LauncherCodeInit", (object)new[] { file });
+            Assert.True((bool)ShellHost.Call(form, "LauncherCodeValidation"));
+            File.Delete(file);
+
+            typeof(frmMain).GetField("m_LoadFileOnCreate", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(form, false);
+            string code = (string)ShellHost.Call(form, "Encrypt", ShellHost.Field<int>(form, "licSeed").ToString());
+            ShellHost.Call(form, "LauncherCodeInit", (object)new[] { code });
+            Assert.Equal(ShellHost.Field<int>(form, "licSeed"), ShellHost.Field<int>(form, "argSeed"));
+            Assert.True((bool)ShellHost.Call(form, "LauncherCodeValidation"));
+
+            ShellHost.Call(form, "InitLicStatus", 1);
+            System.Windows.Forms.Timer timer = ShellHost.Field<System.Windows.Forms.Timer>(form, "timerLicStatus");
+            Assert.Equal(60000, timer.Interval);
+            ShellHost.Call(form, "Timer_LicenseStatus", timer, EventArgs.Empty);
+            timer.Stop();
+            Assert.False(ShellHost.Field<StatusStrip>(form, "statusStrip").Items["License"].Visible);
+        }
     }
 }
+
