@@ -13,8 +13,8 @@ namespace Id.Tests
 {
     /// <summary>
     /// One main window behind the licence check whose questionnaire project finds the wizard XML beside the
-    /// tests (the program looks for it under the test host's folder otherwise). Disposed, not closed, so that
-    /// no view or quick menu state is written into the settings other tests start from.
+    /// tests (the program looks for it under the test host's folder otherwise). Closed, then the settings are reset,
+    /// so that no view or quick menu state it saved is what other tests start from.
     /// </summary>
     public class ShellWizardFixture : IDisposable
     {
@@ -36,7 +36,8 @@ namespace Id.Tests
 
         public void Dispose()
         {
-            Form.Dispose();
+            DialogAnswer.Run(() => Form.Close(), ShellHost.Field<string>(Form, "idProductName"), "No");
+            Settings.Reset();
             Settings["templatesXML"] = templates;
         }
     }
