@@ -134,5 +134,41 @@ namespace Id.Tests
             ShellHost.Call(form, "toolStripTopics_SelectedIndexChanged", null, EventArgs.Empty);
             Assert.Equal("Problem", tx.Selection.Text);
         }
+
+        [Fact]
+        public void UpdateAndRemoveTopic_ThroughTheTopicForm()
+        {
+            TextField topic = CreateTopic("Problem");
+            tx.SelectionStart = topic.Start;
+
+            Answer(() => ShellHost.Call(form, "ribBtnObjTopicCustom_Click", null, EventArgs.Empty), "Update topic",
+                f => Find<ComboBox>(f, "cmbStyles").SelectedItem = "Heading 2", "Update");
+            Assert.Equal("Heading 2", tx.Paragraphs.GetItem(topic.Start).FormattingStyle);
+
+            tx.SelectionStart = topic.Start;
+            Answer(() => ShellHost.Call(form, "ribBtnObjTopicCustom_Click", null, EventArgs.Empty), "Update topic",
+                f => Find<Button>(f, "btnRemove").PerformClick(), "Close");
+            Assert.Empty(tx.TextFields);
+            Assert.Contains("Problem", tx.Text);
+            Assert.Equal("Basic", tx.Paragraphs.GetItem(tx.Text.IndexOf("Problem") + 1).FormattingStyle);
+        }
+
+        [Fact]
+        public void RenameAndDeleteTopic_FromTheObjectsTab()
+        {
+            TextField topic = CreateTopic("Problem");
+            tx.SelectionStart = topic.Start;
+
+            DialogAnswer.Run(() => Answer(() => ShellHost.Call(form, "ribBtnObjTopicRename_Click", null, EventArgs.Empty), "Rename topic",
+                f => Find<TextBox>(f, "txtTopic").Text = "Market", "OK"), "Rename topic: Problem", "Yes");
+            Assert.Equal("Market", topic.Text);
+            Assert.Equal("Market", Topics.ComboBox.Text);
+
+            tx.SelectionStart = topic.Start;
+            DialogAnswer.Run(() => ShellHost.Call(form, "ribBtnObjTopicDelete_Click", null, EventArgs.Empty), "Delete topic: Market", "Yes");
+            Assert.Empty(tx.TextFields);
+            Assert.DoesNotContain("Market", tx.Text);
+            Assert.Empty(Topics.Items);
+        }
     }
 }

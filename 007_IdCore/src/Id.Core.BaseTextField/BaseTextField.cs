@@ -38,6 +38,9 @@ namespace Id.Core.BaseTextField
         // The field of this handler's type that the caret last entered.
         private TextField enteredField;
 
+        // True while the listeners of a field entered run.
+        private bool entering;
+
         #endregion
 
         #region Constructor
@@ -181,10 +184,23 @@ namespace Id.Core.BaseTextField
         /// </summary>
         private void textControl_InputPositionChanged(object sender, EventArgs e)
         {
+            // A listener that selects the entered field moves the caret again; that enters nothing new.
+            if (entering)
+            {
+                return;
+            }
             TextField tf = GetOwnField();
             if (tf != null && tf != enteredField)
             {
-                OnFieldEntered(tf);
+                entering = true;
+                try
+                {
+                    OnFieldEntered(tf);
+                }
+                finally
+                {
+                    entering = false;
+                }
             }
             enteredField = tf;
         }

@@ -84,15 +84,16 @@ namespace TXTextControl
         }
 
         /// <summary>
-        /// The field the caret is inside, or null.
+        /// The field the caret is inside, or that holds the whole selection, or null.
         /// </summary>
         public TextField GetItem()
         {
             owner.Sync();
             int pos = owner.SelectionStart;
+            int length = owner.SelectionLength;
             foreach (TextField f in items)
             {
-                if (f.start < pos && pos < f.start + f.length)
+                if ((f.start < pos && pos < f.start + f.length) || (length > 0 && f.start <= pos && pos + length <= f.start + f.length))
                 {
                     return f;
                 }
