@@ -170,5 +170,85 @@ namespace Id.Tests
             Assert.DoesNotContain("Market", tx.Text);
             Assert.Empty(Topics.Items);
         }
+
+        [Fact]
+        public void ObjectsTab_ShowsTheTopicPanelForTheTopicAtTheCaret()
+        {
+            TextField topic = CreateTopic("Problem");
+            RibbonTab objects = ShellHost.Field<RibbonTab>(form, "ribTabObjects");
+
+            tx.SelectionStart = topic.Start;
+            Assert.True(objects.Visible);
+            Assert.Equal("CONTEXT_OBJECT_TOOLS", ShellHost.Field<Ribbon>(form, "ribbon1").ActiveTab.Value);
+            Assert.True(ShellHost.Field<RibbonButton>(form, "ribBtnObjTopicDelete").Enabled);
+
+            // A topic the user did not make (another owner) can be neither restyled nor deleted there.
+            tx.Select(tx.Text.IndexOf("More"), 4);
+            tx.TextFields.Add(new TextField("More") { Name = "<isqfield name=\"More\" id=\"1\" type=\"topic\" owner=\"generator\" />", Editable = false });
+            tx.SelectionStart = tx.Text.IndexOf("More") + 1;
+            Assert.False(ShellHost.Field<RibbonButton>(form, "ribBtnObjTopicCustom").Enabled);
+            Assert.False(ShellHost.Field<RibbonButton>(form, "ribBtnObjTopicDelete").Enabled);
+
+            tx.Select(0, 5);
+            ShellHost.Call(form, "textControl1_MouseUp", tx, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+            Assert.False(objects.Visible);
+        }
+
+        [Fact]
+        public void Keys_ALockedTopicRefusesTypingAndDeleteRemovesIt()
+        {
+            TextField topic = CreateTopic("Problem");
+
+            // At the start of the heading line, just before the locked field.
+            tx.Select(topic.Start - 1, 0);
+            KeyEventArgs typing = new KeyEventArgs(Keys.A);
+            ShellHost.Call(form, "textControl1_KeyDown", tx, typing);
+            KeyEventArgs enter = new KeyEventArgs(Keys.Enter);
+            ShellHost.Call(form, "textControl1_KeyDown", tx, enter);
+            Assert.True(typing.SuppressKeyPress);
+            Assert.False(enter.SuppressKeyPress);
+
+            tx.SelectionStart = topic.Start;
+            DialogAnswer.Run(() => ShellHost.Call(form, "textControl1_KeyDown", tx, new KeyEventArgs(Keys.Delete)), "Delete topic: Problem", "Yes");
+            Assert.Empty(tx.TextFields);
+            Assert.DoesNotContain("Problem", tx.Text);
+        }
+
+        private HypertextLink Link()
+        {
+            foreach (TextField f in tx.TextFields)
+            {
+                return f as HypertextLink;
+            }
+            return null;
+        }
+
+        [Fact]
+        public void Hyperlink_InsertEditOpenAndRemove()
+        {
+            Select("Problem");
+            Answer(() => ShellHost.Call(form, "ribBtnHyperlink_Click", null, EventArgs.Empty), "Hyperlink",
+                f => Find<TextBox>(f, "txtUrl").Text = "https://example.com/a", "OK");
+            Assert.Equal("Problem", Link().Text);
+            Assert.Equal("https://example.com/a", Link().Target);
+
+            string shown = null;
+            Select("Problem");
+            Answer(() => ShellHost.Call(form, "ribBtnHyperlink_Click", null, EventArgs.Empty), "Hyperlink",
+                f => { shown = Find<TextBox>(f, "txtUrl").Text; Find<TextBox>(f, "txtUrl").Text = "/tmp/page.htm"; }, "OK");
+            Assert.Equal("https://example.com/a", shown);
+            Assert.Equal("/tmp/page.htm", Link().Target);
+
+            // A click on a link to a local page opens it in the browser window.
+            tx.SelectionStart = tx.Text.IndexOf("Problem") + 2;
+            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tx, new object[] { EventArgs.Empty });
+            Assert.True(frmBrowser.Instance.Visible);
+            frmBrowser.Instance.Close();
+
+            Select("Problem");
+            Answer(() => ShellHost.Call(form, "ribBtnHyperlink_Click", null, EventArgs.Empty), "Hyperlink", f => { }, "Remove link");
+            Assert.Null(Link());
+            Assert.Contains("Problem", tx.Text);
+        }
     }
 }

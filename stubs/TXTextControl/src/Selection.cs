@@ -39,7 +39,12 @@ namespace TXTextControl
         public int Start
         {
             get { return owner.SelectionStart; }
-            set { owner.Select(Math.Max(0, Math.Min(value, owner.TextLength)), 0); }
+            set
+            {
+                // The selection keeps its length from the new start.
+                int start = Math.Max(0, Math.Min(value, owner.TextLength));
+                owner.Select(start, Math.Min(owner.SelectionLength, owner.TextLength - start));
+            }
         }
 
         public int Length

@@ -1042,7 +1042,15 @@ namespace TXTextControl
         /// </summary>
         internal void InsertRtf(int position, string rtf, int length)
         {
-            // RTF without text (length 0) inserts nothing; Mono's RichTextBox fails on it.
+            // RTF without text inserts nothing; Mono's RichTextBox fails on it.
+            if (length < 0)
+            {
+                using (RichTextBox probe = new RichTextBox())
+                {
+                    probe.Rtf = rtf;
+                    length = probe.TextLength == 0 ? 0 : -1;
+                }
+            }
             if (length == 0)
             {
                 return;
