@@ -250,5 +250,35 @@ namespace Id.Tests
             Assert.Null(Link());
             Assert.Contains("Problem", tx.Text);
         }
+
+        [Fact]
+        public void BasicView_TheTopicListFollowsTheHeadingTheNavigatorReports()
+        {
+            frmMain basic = ShellHost.Start();
+            try
+            {
+                ShellHost.Call(basic, "ribBtnISQ1_Click", null, EventArgs.Empty);
+                // The questionnaire project's topics, with the ids the wizard numbers them by.
+                TextControl doc = ShellHost.Field<TextControl>(basic, "textControl1");
+                doc.Load("Situation\r\ntext\r\nProblem\r\nmore", StringStreamType.PlainText);
+                string[] titles = { "Situation", "Problem" };
+                for (int i = 0; i < 2; i++)
+                {
+                    doc.Select(doc.Text.IndexOf(titles[i]), titles[i].Length);
+                    doc.TextFields.Add(new TextField(titles[i]) { Name = "<isqfield name=\"\" id=\"" + (i + 1) + "\" type=\"topic\" owner=\"generator\" />", Editable = false });
+                    doc.Selection.FormattingStyle = "Heading 1";
+                }
+                ShellHost.Call(basic, "RefreshNavigatorList");
+
+                doc.Select(doc.Text.IndexOf("more"), 0);
+                ShellHost.Call(basic, "thumbnail_ThumbPageSelected", null, EventArgs.Empty);
+
+                Assert.Equal("2", ShellHost.Field<ToolStripComboBox>(basic, "toolStripTopics").ComboBox.SelectedValue);
+            }
+            finally
+            {
+                DialogAnswer.Run(() => basic.Close(), "ISQ", "No");
+            }
+        }
     }
 }
