@@ -134,5 +134,151 @@ namespace Id.Tests
             ShellHost.Call(form, "toolStripTopics_SelectedIndexChanged", null, EventArgs.Empty);
             Assert.Equal("Problem", tx.Selection.Text);
         }
+
+        [Fact]
+        public void UpdateAndRemoveTopic_ThroughTheTopicForm()
+        {
+            TextField topic = CreateTopic("Problem");
+            tx.SelectionStart = topic.Start;
+
+            Answer(() => ShellHost.Call(form, "ribBtnObjTopicCustom_Click", null, EventArgs.Empty), "Update topic",
+                f => Find<ComboBox>(f, "cmbStyles").SelectedItem = "Heading 2", "Update");
+            Assert.Equal("Heading 2", tx.Paragraphs.GetItem(topic.Start).FormattingStyle);
+
+            tx.SelectionStart = topic.Start;
+            Answer(() => ShellHost.Call(form, "ribBtnObjTopicCustom_Click", null, EventArgs.Empty), "Update topic",
+                f => Find<Button>(f, "btnRemove").PerformClick(), "Close");
+            Assert.Empty(tx.TextFields);
+            Assert.Contains("Problem", tx.Text);
+            Assert.Equal("Basic", tx.Paragraphs.GetItem(tx.Text.IndexOf("Problem") + 1).FormattingStyle);
+        }
+
+        [Fact]
+        public void RenameAndDeleteTopic_FromTheObjectsTab()
+        {
+            TextField topic = CreateTopic("Problem");
+            tx.SelectionStart = topic.Start;
+
+            DialogAnswer.Run(() => Answer(() => ShellHost.Call(form, "ribBtnObjTopicRename_Click", null, EventArgs.Empty), "Rename topic",
+                f => Find<TextBox>(f, "txtTopic").Text = "Market", "OK"), "Rename topic: Problem", "Yes");
+            Assert.Equal("Market", topic.Text);
+            Assert.Equal("Market", Topics.ComboBox.Text);
+
+            tx.SelectionStart = topic.Start;
+            DialogAnswer.Run(() => ShellHost.Call(form, "ribBtnObjTopicDelete_Click", null, EventArgs.Empty), "Delete topic: Market", "Yes");
+            Assert.Empty(tx.TextFields);
+            Assert.DoesNotContain("Market", tx.Text);
+            Assert.Empty(Topics.Items);
+        }
+
+        [Fact]
+        public void ObjectsTab_ShowsTheTopicPanelForTheTopicAtTheCaret()
+        {
+            TextField topic = CreateTopic("Problem");
+            RibbonTab objects = ShellHost.Field<RibbonTab>(form, "ribTabObjects");
+
+            tx.SelectionStart = topic.Start;
+            Assert.True(objects.Visible);
+            Assert.Equal("CONTEXT_OBJECT_TOOLS", ShellHost.Field<Ribbon>(form, "ribbon1").ActiveTab.Value);
+            Assert.True(ShellHost.Field<RibbonButton>(form, "ribBtnObjTopicDelete").Enabled);
+
+            // A topic the user did not make (another owner) can be neither restyled nor deleted there.
+            tx.Select(tx.Text.IndexOf("More"), 4);
+            tx.TextFields.Add(new TextField("More") { Name = "<isqfield name=\"More\" id=\"1\" type=\"topic\" owner=\"generator\" />", Editable = false });
+            tx.SelectionStart = tx.Text.IndexOf("More") + 1;
+            Assert.False(ShellHost.Field<RibbonButton>(form, "ribBtnObjTopicCustom").Enabled);
+            Assert.False(ShellHost.Field<RibbonButton>(form, "ribBtnObjTopicDelete").Enabled);
+
+            tx.Select(0, 5);
+            ShellHost.Call(form, "textControl1_MouseUp", tx, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+            Assert.False(objects.Visible);
+        }
+
+        [Fact]
+        public void Keys_ALockedTopicRefusesTypingAndDeleteRemovesIt()
+        {
+            TextField topic = CreateTopic("Problem");
+
+            // At the start of the heading line, just before the locked field.
+            tx.Select(topic.Start - 1, 0);
+            KeyEventArgs typing = new KeyEventArgs(Keys.A);
+            ShellHost.Call(form, "textControl1_KeyDown", tx, typing);
+            KeyEventArgs enter = new KeyEventArgs(Keys.Enter);
+            ShellHost.Call(form, "textControl1_KeyDown", tx, enter);
+            Assert.True(typing.SuppressKeyPress);
+            Assert.False(enter.SuppressKeyPress);
+
+            tx.SelectionStart = topic.Start;
+            DialogAnswer.Run(() => ShellHost.Call(form, "textControl1_KeyDown", tx, new KeyEventArgs(Keys.Delete)), "Delete topic: Problem", "Yes");
+            Assert.Empty(tx.TextFields);
+            Assert.DoesNotContain("Problem", tx.Text);
+        }
+
+        private HypertextLink Link()
+        {
+            foreach (TextField f in tx.TextFields)
+            {
+                return f as HypertextLink;
+            }
+            return null;
+        }
+
+        [Fact]
+        public void Hyperlink_InsertEditOpenAndRemove()
+        {
+            Select("Problem");
+            Answer(() => ShellHost.Call(form, "ribBtnHyperlink_Click", null, EventArgs.Empty), "Hyperlink",
+                f => Find<TextBox>(f, "txtUrl").Text = "https://example.com/a", "OK");
+            Assert.Equal("Problem", Link().Text);
+            Assert.Equal("https://example.com/a", Link().Target);
+
+            string shown = null;
+            Select("Problem");
+            Answer(() => ShellHost.Call(form, "ribBtnHyperlink_Click", null, EventArgs.Empty), "Hyperlink",
+                f => { shown = Find<TextBox>(f, "txtUrl").Text; Find<TextBox>(f, "txtUrl").Text = "/tmp/page.htm"; }, "OK");
+            Assert.Equal("https://example.com/a", shown);
+            Assert.Equal("/tmp/page.htm", Link().Target);
+
+            // A click on a link to a local page opens it in the browser window.
+            tx.SelectionStart = tx.Text.IndexOf("Problem") + 2;
+            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tx, new object[] { EventArgs.Empty });
+            Assert.True(frmBrowser.Instance.Visible);
+            frmBrowser.Instance.Close();
+
+            Select("Problem");
+            Answer(() => ShellHost.Call(form, "ribBtnHyperlink_Click", null, EventArgs.Empty), "Hyperlink", f => { }, "Remove link");
+            Assert.Null(Link());
+            Assert.Contains("Problem", tx.Text);
+        }
+
+        [Fact]
+        public void BasicView_TheTopicListFollowsTheHeadingTheNavigatorReports()
+        {
+            frmMain basic = ShellHost.Start();
+            try
+            {
+                ShellHost.Call(basic, "ribBtnISQ1_Click", null, EventArgs.Empty);
+                // The questionnaire project's topics, with the ids the wizard numbers them by.
+                TextControl doc = ShellHost.Field<TextControl>(basic, "textControl1");
+                doc.Load("Situation\r\ntext\r\nProblem\r\nmore", StringStreamType.PlainText);
+                string[] titles = { "Situation", "Problem" };
+                for (int i = 0; i < 2; i++)
+                {
+                    doc.Select(doc.Text.IndexOf(titles[i]), titles[i].Length);
+                    doc.TextFields.Add(new TextField(titles[i]) { Name = "<isqfield name=\"\" id=\"" + (i + 1) + "\" type=\"topic\" owner=\"generator\" />", Editable = false });
+                    doc.Selection.FormattingStyle = "Heading 1";
+                }
+                ShellHost.Call(basic, "RefreshNavigatorList");
+
+                doc.Select(doc.Text.IndexOf("more"), 0);
+                ShellHost.Call(basic, "thumbnail_ThumbPageSelected", null, EventArgs.Empty);
+
+                Assert.Equal("2", ShellHost.Field<ToolStripComboBox>(basic, "toolStripTopics").ComboBox.SelectedValue);
+            }
+            finally
+            {
+                DialogAnswer.Run(() => basic.Close(), "ISQ", "No");
+            }
+        }
     }
 }
