@@ -84,7 +84,7 @@ namespace TXTextControl
         }
 
         /// <summary>
-        /// The field the caret is inside, or null.
+        /// The field the caret is inside, or the field whose text a selection starts with, or null.
         /// </summary>
         public TextField GetItem()
         {
@@ -92,7 +92,7 @@ namespace TXTextControl
             int pos = owner.SelectionStart;
             foreach (TextField f in items)
             {
-                if (f.start < pos && pos < f.start + f.length)
+                if ((f.start < pos || (f.start == pos && owner.SelectionLength > 0)) && pos < f.start + f.length)
                 {
                     return f;
                 }

@@ -1,0 +1,169 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Id.Core.BaseTextField;
+using Id.TRIZ.PFLauncher;
+using Id.TRIZ.Shell;
+using TXTextControl;
+using Xunit;
+
+namespace Id.Tests
+{
+    /// <summary>The main window, started once for the diagram tests.</summary>
+    public class ShellDiagramFixture : IDisposable
+    {
+        public frmMain Form { get; private set; }
+
+        public ShellDiagramFixture()
+        {
+            Form = ShellHost.Start();
+        }
+
+        /// <summary>Closes the window, not saving the changed document.</summary>
+        public void Dispose()
+        {
+            DialogAnswer.Run(() => Form.Close(), ShellHost.Field<string>(Form, "idProductName"), "No");
+        }
+    }
+
+    /// <summary>
+    /// Problem-formulation diagrams in the document: made through the name dialog, imported from a .prb, opened,
+    /// renamed, deleted and listed; directions submitted from a diagram's window into the document, refined, and
+    /// the contextual object panels for the field at the caret.
+    /// </summary>
+    public class ShellDiagramTests : IClassFixture<ShellDiagramFixture>
+    {
+        private readonly frmMain form;
+        private readonly TextControl editor;
+        private readonly PfLauncher launcher;
+
+        public ShellDiagramTests(ShellDiagramFixture fixture)
+        {
+            form = fixture.Form;
+            editor = ShellHost.Field<TextControl>(form, "textControl1");
+            launcher = ShellHost.Field<PfLauncher>(form, "launcher");
+        }
+
+        /// <summary>Answers the open diagram name dialog with the name.</summary>
+        private static void AnswerNameDialog(string name)
+        {
+            frmEditDiagram dialog = frmEditDiagram.Instance;
+            Assert.True(dialog.Visible);
+            BindingFlags any = BindingFlags.NonPublic | BindingFlags.Instance;
+            ((TextBox)typeof(frmEditDiagram).GetField("txtName", any).GetValue(dialog)).Text = name;
+            ((Button)typeof(frmEditDiagram).GetField("btnOK", any).GetValue(dialog)).PerformClick();
+        }
+
+        private TextField[] Fields(string type)
+        {
+            return editor.TextFields.Cast<TextField>().Where(f => BaseTextField.GetTextFieldAttrValue(f, "type") == type).ToArray();
+        }
+
+        private TextField NewDiagram(string name)
+        {
+            ShellHost.Call(form, "ribBtnDgrNew_Click", null, EventArgs.Empty);
+            AnswerNameDialog(name);
+            return Fields("diagram").Single(f => BaseTextField.GetTextFieldAttrValue(f, "name") == name);
+        }
+
+        [Fact]
+        public void NewDiagram_NameDialogInsertsTheFieldAndOpensItsWindow()
+        {
+            TextField tf = NewDiagram("Hot cup");
+
+            string id = BaseTextField.GetTextFieldAttrValue(tf, "id");
+            Assert.StartsWith("DGR-", id);
+            Assert.Equal("Hot cup", tf.Text);
+            Assert.Contains("Hot cup", editor.Text);
+            Assert.Equal("Hot cup", launcher.GetPfName(id));
+            Assert.True(launcher.GetActiveForm(id).Visible);
+            launcher.Close();
+        }
+
+        private void Caret(TextField tf)
+        {
+            editor.Selection.Start = tf.Start;
+            editor.Selection.Length = 0;
+        }
+
+        [Fact]
+        public void ImportPrb_InsertsTheDiagramNamedAfterTheFileWithItsContent()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "Coffee cup.prb");
+            File.WriteAllText(file, "<?xml version=\"1.0\"?><!--Problem Formulator--><diagram><node id=\"1\" type=\"useful\" text=\"Hold coffee\" />"
+                + "<node id=\"2\" type=\"harmful\" text=\"Burns the hand\" /><link from=\"1\" to=\"2\" type=\"causes\" /></diagram>");
+
+            Assert.True((bool)ShellHost.Call(form, "InsertPf", file));
+
+            TextField tf = Fields("diagram").Single(f => BaseTextField.GetTextFieldAttrValue(f, "name") == "Coffee cup");
+            string id = BaseTextField.GetTextFieldAttrValue(tf, "id");
+            frmPf window = (frmPf)launcher.GetActiveForm(id);
+            Assert.True(window.Visible);
+            Assert.Equal(2, window.lstElements.Items.Count);
+            Assert.Single(window.lstLinks.Items);
+            launcher.Close();
+            File.WriteAllText(file, "not a diagram");
+            Assert.False((bool)ShellHost.Call(form, "InsertPf", file));
+        }
+
+        [Fact]
+        public void OpenRenameAndList_ReachTheDiagramAtTheCaret()
+        {
+            TextField tf = NewDiagram("Kettle");
+            string id = BaseTextField.GetTextFieldAttrValue(tf, "id");
+            launcher.Close();
+
+            Caret(tf);
+            ShellHost.Call(form, "openToolStripMenuItem_Click", null, EventArgs.Empty);
+            Assert.True(launcher.GetActiveForm(id).Visible);
+            launcher.Close();
+
+            Caret(tf);
+            ShellHost.Call(form, "renameToolStripMenuItem_Click", null, EventArgs.Empty);
+            AnswerNameDialog("Electric kettle");
+            Assert.Equal("Electric kettle", BaseTextField.GetTextFieldAttrValue(tf, "name"));
+            Assert.Equal("Electric kettle", tf.Text);
+            Assert.Equal("Electric kettle", launcher.GetPfName(id));
+            Assert.Equal("Electric kettle", launcher.GetActiveForm(id).Text);
+            launcher.Close();
+
+            RibbonButton menu = ShellHost.Field<RibbonButton>(form, "ribBtnDiagram");
+            ShellHost.Call(form, "ribBtnDiagram_MouseEnter", null, null);
+            RibbonButton item = menu.DropDownItems.OfType<RibbonButton>().Single(b => b.Text == "Electric kettle");
+            editor.Selection.Start = 0;
+            ShellHost.Call(form, "ribBtnDiagramItem_Click", item, EventArgs.Empty);
+            Assert.Equal("Electric kettle", editor.Selection.Text);
+            Assert.True(launcher.GetActiveForm(id).Visible);
+            launcher.Close();
+        }
+
+        [Fact]
+        public void DeleteAndCut_AskThenRemoveTheFieldAndTheDiagram()
+        {
+            TextField first = NewDiagram("Toaster");
+            string firstId = BaseTextField.GetTextFieldAttrValue(first, "id");
+            TextField second = NewDiagram("Mixer");
+            string secondId = BaseTextField.GetTextFieldAttrValue(second, "id");
+            launcher.Close();
+            string caption = ShellHost.Field<string>(form, "idProductName");
+
+            Caret(first);
+            DialogAnswer.Run(() => ShellHost.Call(form, "deleteToolStripMenuItem_Click", null, EventArgs.Empty), caption, "No");
+            Assert.True(launcher.ContainsId(firstId));
+            Caret(first);
+            DialogAnswer.Run(() => ShellHost.Call(form, "deleteToolStripMenuItem_Click", null, EventArgs.Empty), caption, "Yes");
+            Assert.False(launcher.ContainsId(firstId));
+            Assert.DoesNotContain(Fields("diagram"), f => BaseTextField.GetTextFieldAttrValue(f, "id") == firstId);
+            Assert.DoesNotContain("Toaster", editor.Text);
+
+            Caret(second);
+            DialogAnswer.Run(() => ShellHost.Call(form, "cutToolStripMenuItem_Click", null, EventArgs.Empty), caption, "Yes");
+            Assert.False(launcher.ContainsId(secondId));
+            Assert.DoesNotContain("Mixer", editor.Text);
+            Id.Core.IdObjects.IdObj.Pf copied = (Id.Core.IdObjects.IdObj.Pf)Clipboard.GetData("DiagramFormat");
+            Assert.Equal(secondId + " Mixer", copied.Id + " " + copied.Title);
+        }
+    }
+}
