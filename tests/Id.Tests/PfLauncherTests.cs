@@ -122,7 +122,7 @@ namespace Id.Tests
                 "Find a way to provide {Hold hot coffee} that does not cause [Cup burns the hand].",
             }, Texts(f));
             PfLauncherEventArgs d = (PfLauncherEventArgs)f.clbDirections.Items[1];
-            Assert.Equal("direction|2|4|1,2|pf|DGR-1", string.Join("|", d.Type, d.DirType, d.DiagramCode, d.NodeList, d.FormulateType, d.Id));
+            Assert.Equal("direction|2||PF=4||1,2|pf|DGR-1", string.Join("|", d.Type, d.DirType, d.DiagramCode, d.NodeList, d.FormulateType, d.Id));
             launcher.Close();
         }
 

@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using Id.Core.BaseTextField;
 using Id.TRIZ.PFLauncher;
+using Id.TRIZ.RefineBuilder;
 using Id.TRIZ.Shell;
 using TXTextControl;
 using Xunit;
@@ -16,9 +17,16 @@ namespace Id.Tests
     {
         public frmMain Form { get; private set; }
 
+        /// <summary>
+        /// Under the test host Application.StartupPath is the host's folder: the directions and refines files the
+        /// window took from it are pointed at the program's folder, this one.
+        /// </summary>
         public ShellDiagramFixture()
         {
             Form = ShellHost.Start();
+            string shell = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Shell");
+            ShellHost.Field<PfLauncher>(Form, "launcher").DirectionsFile = Path.Combine(shell, "directions.xml");
+            ShellHost.Field<RefBuilder>(Form, "rfBuilder").Path = Path.Combine(shell, "refines.xml");
         }
 
         /// <summary>Closes the window, not saving the changed document.</summary>
@@ -164,6 +172,63 @@ namespace Id.Tests
             Assert.DoesNotContain("Mixer", editor.Text);
             Id.Core.IdObjects.IdObj.Pf copied = (Id.Core.IdObjects.IdObj.Pf)Clipboard.GetData("DiagramFormat");
             Assert.Equal(secondId + " Mixer", copied.Id + " " + copied.Title);
+        }
+
+/// <summary>
+        /// A new diagram whose harmful "Cup burns the hand" is caused by the useful "Hold hot coffee": the
+        /// directions formulated for the harmful element are all submitted. Returns the diagram's id.
+        /// </summary>
+        private string SubmitDirections(string name)
+        {
+            string id = BaseTextField.GetTextFieldAttrValue(NewDiagram(name), "id");
+            frmPf window = (frmPf)launcher.GetActiveForm(id);
+            window.txtText.Text = "Hold hot coffee";
+            window.cboType.SelectedIndex = 0;
+            window.btnAdd.PerformClick();
+            window.txtText.Text = "Cup burns the hand";
+            window.cboType.SelectedIndex = 1;
+            window.btnAdd.PerformClick();
+            window.lstElements.SelectedIndex = 0;
+            window.cboLinkTo.SelectedIndex = 1;
+            window.btnLink.PerformClick();
+            window.lstElements.SelectedIndex = 1;
+            window.btnFormulate.PerformClick();
+            for (int i = 0; i < window.clbDirections.Items.Count; i++)
+            {
+                window.clbDirections.SetItemChecked(i, true);
+            }
+            window.btnSubmit.PerformClick();
+            Assert.Empty(window.clbDirections.CheckedItems);
+            launcher.Close();
+            return id;
+        }
+
+        private TextField Direction(string dgrid, string refid)
+        {
+            return Fields("direction").Single(f => BaseTextField.GetTextFieldAttrValue(f, "dgrid") == dgrid
+                && BaseTextField.GetTextFieldAttrValue(f, "refid") == refid);
+        }
+
+        [Fact]
+        public void SubmitDirections_TitleAndDirectionFieldsGoUnderTheDirectionsTopic()
+        {
+            string id = SubmitDirections("Coffee to go");
+
+            string text = editor.Text.Replace("\r\n", "\n");
+            int title = text.IndexOf("Directions formulated from \"Coffee to go\"");
+            Assert.True(title > text.IndexOf("\nDirections\n") && title < text.IndexOf("\nIdeas\n"));
+            string[] expected =
+            {
+                "1|1|2|Find a way to eliminate, reduce or prevent {Cup burns the hand}.",
+                "1|2|2,1|Find a way to prevent {Cup burns the hand} without giving up (Hold hot coffee).",
+                "3||PF=5||2,1|Find a way to obtain {Cup burns the hand} that does not require (Hold hot coffee).",
+            };
+            Assert.Equal(expected, Fields("direction").Where(f => BaseTextField.GetTextFieldAttrValue(f, "dgrid") == id)
+                .Select(f => string.Join("|", new[] { "id", "refid", "nodelist", "name" }.Select(a => BaseTextField.GetTextFieldAttrValue(f, a)))).ToArray());
+            TextField last = Direction(id, "|PF=5|");
+            Assert.Equal("pf", BaseTextField.GetTextFieldAttrValue(last, "formulatetype"));
+            Assert.Equal("Find a way to obtain Cup burns the hand that does not require Hold hot coffee.", last.Text);
+            Assert.True(title < Direction(id, "1").Start && last.Start < text.IndexOf("\nIdeas\n"));
         }
     }
 }

@@ -177,16 +177,18 @@ namespace Id.Core.BaseTextField
         }
 
         /// <summary>
-        /// Moving the caret within the field entered last enters nothing new.
+        /// Moving the caret within the field entered last enters nothing new; the field counts as entered before
+        /// the handler runs, so a handler that selects it does not enter it again.
         /// </summary>
         private void textControl_InputPositionChanged(object sender, EventArgs e)
         {
             TextField tf = GetOwnField();
-            if (tf != null && tf != enteredField)
+            TextField last = enteredField;
+            enteredField = tf;
+            if (tf != null && tf != last)
             {
                 OnFieldEntered(tf);
             }
-            enteredField = tf;
         }
 
         private void textControl_Click(object sender, EventArgs e)
