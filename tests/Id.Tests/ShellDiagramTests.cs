@@ -230,5 +230,93 @@ namespace Id.Tests
             Assert.Equal("Find a way to obtain Cup burns the hand that does not require Hold hot coffee.", last.Text);
             Assert.True(title < Direction(id, "1").Start && last.Start < text.IndexOf("\nIdeas\n"));
         }
+
+        /// <summary>The page of the open refine window.</summary>
+        private static Form RefinePage(out string html)
+        {
+            Form refine = Application.OpenForms["frmRefine"];
+            html = ((Id.Core.LiteBrowser.Editor)refine.GetType().GetField("editor", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(refine)).DocumentText;
+            return refine;
+        }
+
+        [Fact]
+        public void Refine_ListsTheRulesOfTheDirectionsCodeAndInsertsTheCheckedOnes()
+        {
+            string id = SubmitDirections("Tea mug");
+            string html;
+
+            // A code 1, 2 or 3: the rules of the project's tab product, by the code.
+            Caret(Direction(id, "1"));
+            ShellHost.Call(form, "ribBtnObjRef_Click", null, EventArgs.Empty);
+            RefinePage(out html);
+            Assert.Contains("<DATA id='1' text='Find a way to make {Cup burns the hand} harmless' url='' />", html);
+            Assert.Contains("<DATA id='2' text='Find a way to use {Cup burns the hand} for something useful' url='' />", html);
+
+            // A PF signature: the rules of the formulate type, by the direction type.
+            Caret(Direction(id, "|PF=5|"));
+            ShellHost.Call(form, "ribBtnObjRef_Click", null, EventArgs.Empty);
+            Form refine = RefinePage(out html);
+            Assert.Contains("<DATA id='1' text='Find a way to obtain {Cup burns the hand} in advance' url='' />", html);
+            Assert.Contains("<DATA id='2' text='Find a way to detect (Hold hot coffee) before it is needed' url='' />", html);
+
+            // The page submits the checked one: it goes into the document as a refine direction.
+            object page = refine.GetType().GetField("docHandler").GetValue(refine);
+            string island = html.Substring(html.IndexOf("<XMLDATA>"), html.IndexOf("</XMLDATA>") + 10 - html.IndexOf("<XMLDATA>"));
+            page.GetType().GetMethod("SubmitChecked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(page, new object[] { island, new System.Collections.Generic.List<string> { "2" } });
+            refine.Close();
+            TextField refined = Fields("direction").Single(f => BaseTextField.GetTextFieldAttrValue(f, "name") == "Find a way to detect (Hold hot coffee) before it is needed");
+            Assert.Equal("Find a way to detect Hold hot coffee before it is needed", refined.Text);
+            Assert.True(refined.Start > Direction(id, "|PF=5|").Start);
+        }
+
+        [Fact]
+        public void ObjectsTab_ShowsThePanelOfTheFieldClickedIn()
+        {
+            string id = SubmitDirections("Teapot");
+            RibbonTab objects = ShellHost.Field<RibbonTab>(form, "ribTabObjects");
+            Ribbon ribbon = ShellHost.Field<Ribbon>(form, "ribbon1");
+            Func<string, RibbonButton> button = name => ShellHost.Field<RibbonButton>(form, name);
+            Action<int> click = pos =>
+            {
+                editor.Selection.Start = pos;
+                ShellHost.Call(form, "textControl1_MouseUp", editor, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+            };
+
+            click(Fields("diagram").Single(f => BaseTextField.GetTextFieldAttrValue(f, "id") == id).Start);
+            Assert.True(objects.Visible);
+            Assert.Equal("CONTEXT_OBJECT_TOOLS", ribbon.ActiveTab.Value);
+            Assert.True(button("ribBtnObjDiagram").Enabled && button("ribPanObjDgrDelete").Enabled);
+            Assert.False(button("ribBtnObjTopic").Enabled);
+
+            click(Direction(id, "|PF=5|").Start);
+            Assert.True(objects.Visible);
+            Assert.True(button("ribBtnObjRef").Enabled);
+            Assert.False(button("ribBtnObjDiagram").Enabled || button("ribPanObjDgrDelete").Enabled);
+
+            click(0);
+            Assert.False(objects.Visible);
+            Assert.Equal("HOME", ribbon.ActiveTab.Value);
+        }
+
+        [Fact]
+        public void SourceAndCopyText_LeadFromTheDocumentToTheDiagram()
+        {
+            string id = SubmitDirections("Thermos");
+            frmPf window = (frmPf)launcher.GetActiveForm(id);
+
+            Caret(Direction(id, "1"));
+            ShellHost.Call(form, "ContextMenu_Text_Opening", null, new System.ComponentModel.CancelEventArgs());
+            ShellHost.Call(form, "ContextMenu_Text_Source_Click", null, EventArgs.Empty);
+            Assert.True(window.Visible);
+
+            editor.Selection.Start = editor.Text.Length;
+            editor.Selection.Text = "Keep the tea hot";
+            editor.Selection.Start = editor.Text.Length - 16;
+            editor.Selection.Length = 16;
+            ShellHost.Call(form, "ContextMenu_Text_CopyToDiagram_Click", null, EventArgs.Empty);
+            Assert.Equal("Keep the tea hot (useful)", window.lstElements.Items.Cast<System.Collections.Generic.KeyValuePair<System.Xml.XmlElement, string>>().Last().Value);
+            Assert.Equal(System.Drawing.Color.Yellow.ToArgb(), editor.Selection.TextBackColor.ToArgb());
+            launcher.Close();
+        }
     }
 }
