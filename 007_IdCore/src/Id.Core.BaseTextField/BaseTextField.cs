@@ -180,7 +180,8 @@ namespace Id.Core.BaseTextField
         }
 
         /// <summary>
-        /// Moving the caret within the field entered last enters nothing new.
+        /// Moving the caret within the field entered last enters nothing new; the field counts as entered before
+        /// the handler runs, so a handler that selects it does not enter it again.
         /// </summary>
         private void textControl_InputPositionChanged(object sender, EventArgs e)
         {
@@ -190,7 +191,9 @@ namespace Id.Core.BaseTextField
                 return;
             }
             TextField tf = GetOwnField();
-            if (tf != null && tf != enteredField)
+            TextField last = enteredField;
+            enteredField = tf;
+            if (tf != null && tf != last)
             {
                 entering = true;
                 try
@@ -202,7 +205,6 @@ namespace Id.Core.BaseTextField
                     entering = false;
                 }
             }
-            enteredField = tf;
         }
 
         private void textControl_Click(object sender, EventArgs e)

@@ -89,7 +89,8 @@ namespace TXTextControl
         }
 
         /// <summary>
-        /// The field the caret is inside, or that holds the whole selection, or null.
+        /// The field the caret is inside, or the field whose text a selection starts in (so also one that holds
+        /// the whole selection), or null.
         /// </summary>
         public TextField GetItem()
         {
@@ -98,7 +99,7 @@ namespace TXTextControl
             int length = owner.SelectionLength;
             foreach (TextField f in items)
             {
-                if ((f.start < pos && pos < f.start + f.length) || (length > 0 && f.start <= pos && pos + length <= f.start + f.length))
+                if ((f.start < pos || (f.start == pos && length > 0)) && pos < f.start + f.length)
                 {
                     return f;
                 }

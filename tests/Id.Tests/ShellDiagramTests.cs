@@ -1,0 +1,322 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Id.Core.BaseTextField;
+using Id.TRIZ.PFLauncher;
+using Id.TRIZ.RefineBuilder;
+using Id.TRIZ.Shell;
+using TXTextControl;
+using Xunit;
+
+namespace Id.Tests
+{
+    /// <summary>The main window, started once for the diagram tests.</summary>
+    public class ShellDiagramFixture : IDisposable
+    {
+        public frmMain Form { get; private set; }
+
+        /// <summary>
+        /// Under the test host Application.StartupPath is the host's folder: the directions and refines files the
+        /// window took from it are pointed at the program's folder, this one.
+        /// </summary>
+        public ShellDiagramFixture()
+        {
+            Form = ShellHost.Start();
+            string shell = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Shell");
+            ShellHost.Field<PfLauncher>(Form, "launcher").DirectionsFile = Path.Combine(shell, "directions.xml");
+            ShellHost.Field<RefBuilder>(Form, "rfBuilder").Path = Path.Combine(shell, "refines.xml");
+        }
+
+        /// <summary>Closes the window, not saving the changed document.</summary>
+        public void Dispose()
+        {
+            DialogAnswer.Run(() => Form.Close(), ShellHost.Field<string>(Form, "idProductName"), "No");
+        }
+    }
+
+    /// <summary>
+    /// Problem-formulation diagrams in the document: made through the name dialog, imported from a .prb, opened,
+    /// renamed, deleted and listed; directions submitted from a diagram's window into the document, refined, and
+    /// the contextual object panels for the field at the caret.
+    /// </summary>
+    public class ShellDiagramTests : IClassFixture<ShellDiagramFixture>
+    {
+        private readonly frmMain form;
+        private readonly TextControl editor;
+        private readonly PfLauncher launcher;
+
+        public ShellDiagramTests(ShellDiagramFixture fixture)
+        {
+            form = fixture.Form;
+            editor = ShellHost.Field<TextControl>(form, "textControl1");
+            launcher = ShellHost.Field<PfLauncher>(form, "launcher");
+        }
+
+        /// <summary>Answers the open diagram name dialog with the name.</summary>
+        private static void AnswerNameDialog(string name)
+        {
+            frmEditDiagram dialog = frmEditDiagram.Instance;
+            Assert.True(dialog.Visible);
+            BindingFlags any = BindingFlags.NonPublic | BindingFlags.Instance;
+            ((TextBox)typeof(frmEditDiagram).GetField("txtName", any).GetValue(dialog)).Text = name;
+            ((Button)typeof(frmEditDiagram).GetField("btnOK", any).GetValue(dialog)).PerformClick();
+        }
+
+        private TextField[] Fields(string type)
+        {
+            return editor.TextFields.Cast<TextField>().Where(f => BaseTextField.GetTextFieldAttrValue(f, "type") == type).ToArray();
+        }
+
+        private TextField NewDiagram(string name)
+        {
+            ShellHost.Call(form, "ribBtnDgrNew_Click", null, EventArgs.Empty);
+            AnswerNameDialog(name);
+            return Fields("diagram").Single(f => BaseTextField.GetTextFieldAttrValue(f, "name") == name);
+        }
+
+        [Fact]
+        public void NewDiagram_NameDialogInsertsTheFieldAndOpensItsWindow()
+        {
+            TextField tf = NewDiagram("Hot cup");
+
+            string id = BaseTextField.GetTextFieldAttrValue(tf, "id");
+            Assert.StartsWith("DGR-", id);
+            Assert.Equal("Hot cup", tf.Text);
+            Assert.Contains("Hot cup", editor.Text);
+            Assert.Equal("Hot cup", launcher.GetPfName(id));
+            Assert.True(launcher.GetActiveForm(id).Visible);
+            launcher.Close();
+        }
+
+        private void Caret(TextField tf)
+        {
+            editor.Selection.Start = tf.Start;
+            editor.Selection.Length = 0;
+        }
+
+        [Fact]
+        public void ImportPrb_InsertsTheDiagramNamedAfterTheFileWithItsContent()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "Coffee cup.prb");
+            File.WriteAllText(file, "<?xml version=\"1.0\"?><!--Problem Formulator--><diagram><node id=\"1\" type=\"useful\" text=\"Hold coffee\" />"
+                + "<node id=\"2\" type=\"harmful\" text=\"Burns the hand\" /><link from=\"1\" to=\"2\" type=\"causes\" /></diagram>");
+
+            Assert.True((bool)ShellHost.Call(form, "InsertPf", file));
+
+            TextField tf = Fields("diagram").Single(f => BaseTextField.GetTextFieldAttrValue(f, "name") == "Coffee cup");
+            string id = BaseTextField.GetTextFieldAttrValue(tf, "id");
+            frmPf window = (frmPf)launcher.GetActiveForm(id);
+            Assert.True(window.Visible);
+            Assert.Equal(2, window.lstElements.Items.Count);
+            Assert.Single(window.lstLinks.Items);
+            launcher.Close();
+            File.WriteAllText(file, "not a diagram");
+            Assert.False((bool)ShellHost.Call(form, "InsertPf", file));
+        }
+
+        [Fact]
+        public void OpenRenameAndList_ReachTheDiagramAtTheCaret()
+        {
+            TextField tf = NewDiagram("Kettle");
+            string id = BaseTextField.GetTextFieldAttrValue(tf, "id");
+            launcher.Close();
+
+            Caret(tf);
+            ShellHost.Call(form, "openToolStripMenuItem_Click", null, EventArgs.Empty);
+            Assert.True(launcher.GetActiveForm(id).Visible);
+            launcher.Close();
+
+            Caret(tf);
+            ShellHost.Call(form, "renameToolStripMenuItem_Click", null, EventArgs.Empty);
+            AnswerNameDialog("Electric kettle");
+            Assert.Equal("Electric kettle", BaseTextField.GetTextFieldAttrValue(tf, "name"));
+            Assert.Equal("Electric kettle", tf.Text);
+            Assert.Equal("Electric kettle", launcher.GetPfName(id));
+            Assert.Equal("Electric kettle", launcher.GetActiveForm(id).Text);
+            launcher.Close();
+
+            RibbonButton menu = ShellHost.Field<RibbonButton>(form, "ribBtnDiagram");
+            ShellHost.Call(form, "ribBtnDiagram_MouseEnter", null, null);
+            RibbonButton item = menu.DropDownItems.OfType<RibbonButton>().Single(b => b.Text == "Electric kettle");
+            editor.Selection.Start = 0;
+            ShellHost.Call(form, "ribBtnDiagramItem_Click", item, EventArgs.Empty);
+            Assert.Equal("Electric kettle", editor.Selection.Text);
+            Assert.True(launcher.GetActiveForm(id).Visible);
+            launcher.Close();
+        }
+
+        [Fact]
+        public void DeleteAndCut_AskThenRemoveTheFieldAndTheDiagram()
+        {
+            TextField first = NewDiagram("Toaster");
+            string firstId = BaseTextField.GetTextFieldAttrValue(first, "id");
+            TextField second = NewDiagram("Mixer");
+            string secondId = BaseTextField.GetTextFieldAttrValue(second, "id");
+            launcher.Close();
+            string caption = ShellHost.Field<string>(form, "idProductName");
+
+            Caret(first);
+            DialogAnswer.Run(() => ShellHost.Call(form, "deleteToolStripMenuItem_Click", null, EventArgs.Empty), caption, "No");
+            Assert.True(launcher.ContainsId(firstId));
+            Caret(first);
+            DialogAnswer.Run(() => ShellHost.Call(form, "deleteToolStripMenuItem_Click", null, EventArgs.Empty), caption, "Yes");
+            Assert.False(launcher.ContainsId(firstId));
+            Assert.DoesNotContain(Fields("diagram"), f => BaseTextField.GetTextFieldAttrValue(f, "id") == firstId);
+            Assert.DoesNotContain("Toaster", editor.Text);
+
+            Caret(second);
+            DialogAnswer.Run(() => ShellHost.Call(form, "cutToolStripMenuItem_Click", null, EventArgs.Empty), caption, "Yes");
+            Assert.False(launcher.ContainsId(secondId));
+            Assert.DoesNotContain("Mixer", editor.Text);
+            Id.Core.IdObjects.IdObj.Pf copied = (Id.Core.IdObjects.IdObj.Pf)Clipboard.GetData("DiagramFormat");
+            Assert.Equal(secondId + " Mixer", copied.Id + " " + copied.Title);
+        }
+
+/// <summary>
+        /// A new diagram whose harmful "Cup burns the hand" is caused by the useful "Hold hot coffee": the
+        /// directions formulated for the harmful element are all submitted. Returns the diagram's id.
+        /// </summary>
+        private string SubmitDirections(string name)
+        {
+            string id = BaseTextField.GetTextFieldAttrValue(NewDiagram(name), "id");
+            frmPf window = (frmPf)launcher.GetActiveForm(id);
+            window.txtText.Text = "Hold hot coffee";
+            window.cboType.SelectedIndex = 0;
+            window.btnAdd.PerformClick();
+            window.txtText.Text = "Cup burns the hand";
+            window.cboType.SelectedIndex = 1;
+            window.btnAdd.PerformClick();
+            window.lstElements.SelectedIndex = 0;
+            window.cboLinkTo.SelectedIndex = 1;
+            window.btnLink.PerformClick();
+            window.lstElements.SelectedIndex = 1;
+            window.btnFormulate.PerformClick();
+            for (int i = 0; i < window.clbDirections.Items.Count; i++)
+            {
+                window.clbDirections.SetItemChecked(i, true);
+            }
+            window.btnSubmit.PerformClick();
+            Assert.Empty(window.clbDirections.CheckedItems);
+            launcher.Close();
+            return id;
+        }
+
+        private TextField Direction(string dgrid, string refid)
+        {
+            return Fields("direction").Single(f => BaseTextField.GetTextFieldAttrValue(f, "dgrid") == dgrid
+                && BaseTextField.GetTextFieldAttrValue(f, "refid") == refid);
+        }
+
+        [Fact]
+        public void SubmitDirections_TitleAndDirectionFieldsGoUnderTheDirectionsTopic()
+        {
+            string id = SubmitDirections("Coffee to go");
+
+            string text = editor.Text.Replace("\r\n", "\n");
+            int title = text.IndexOf("Directions formulated from \"Coffee to go\"");
+            Assert.True(title > text.IndexOf("\nDirections\n") && title < text.IndexOf("\nIdeas\n"));
+            string[] expected =
+            {
+                "1|1|2|Find a way to eliminate, reduce or prevent {Cup burns the hand}.",
+                "1|2|2,1|Find a way to prevent {Cup burns the hand} without giving up (Hold hot coffee).",
+                "3||PF=5||2,1|Find a way to obtain {Cup burns the hand} that does not require (Hold hot coffee).",
+            };
+            Assert.Equal(expected, Fields("direction").Where(f => BaseTextField.GetTextFieldAttrValue(f, "dgrid") == id)
+                .Select(f => string.Join("|", new[] { "id", "refid", "nodelist", "name" }.Select(a => BaseTextField.GetTextFieldAttrValue(f, a)))).ToArray());
+            TextField last = Direction(id, "|PF=5|");
+            Assert.Equal("pf", BaseTextField.GetTextFieldAttrValue(last, "formulatetype"));
+            Assert.Equal("Find a way to obtain Cup burns the hand that does not require Hold hot coffee.", last.Text);
+            Assert.True(title < Direction(id, "1").Start && last.Start < text.IndexOf("\nIdeas\n"));
+        }
+
+        /// <summary>The page of the open refine window.</summary>
+        private static Form RefinePage(out string html)
+        {
+            Form refine = Application.OpenForms["frmRefine"];
+            html = ((Id.Core.LiteBrowser.Editor)refine.GetType().GetField("editor", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(refine)).DocumentText;
+            return refine;
+        }
+
+        [Fact]
+        public void Refine_ListsTheRulesOfTheDirectionsCodeAndInsertsTheCheckedOnes()
+        {
+            string id = SubmitDirections("Tea mug");
+            string html;
+
+            // A code 1, 2 or 3: the rules of the project's tab product, by the code.
+            Caret(Direction(id, "1"));
+            ShellHost.Call(form, "ribBtnObjRef_Click", null, EventArgs.Empty);
+            RefinePage(out html);
+            Assert.Contains("<DATA id='1' text='Find a way to make {Cup burns the hand} harmless' url='' />", html);
+            Assert.Contains("<DATA id='2' text='Find a way to use {Cup burns the hand} for something useful' url='' />", html);
+
+            // A PF signature: the rules of the formulate type, by the direction type.
+            Caret(Direction(id, "|PF=5|"));
+            ShellHost.Call(form, "ribBtnObjRef_Click", null, EventArgs.Empty);
+            Form refine = RefinePage(out html);
+            Assert.Contains("<DATA id='1' text='Find a way to obtain {Cup burns the hand} in advance' url='' />", html);
+            Assert.Contains("<DATA id='2' text='Find a way to detect (Hold hot coffee) before it is needed' url='' />", html);
+
+            // The page submits the checked one: it goes into the document as a refine direction.
+            object page = refine.GetType().GetField("docHandler").GetValue(refine);
+            string island = html.Substring(html.IndexOf("<XMLDATA>"), html.IndexOf("</XMLDATA>") + 10 - html.IndexOf("<XMLDATA>"));
+            page.GetType().GetMethod("SubmitChecked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(page, new object[] { island, new System.Collections.Generic.List<string> { "2" } });
+            refine.Close();
+            TextField refined = Fields("direction").Single(f => BaseTextField.GetTextFieldAttrValue(f, "name") == "Find a way to detect (Hold hot coffee) before it is needed");
+            Assert.Equal("Find a way to detect Hold hot coffee before it is needed", refined.Text);
+            Assert.True(refined.Start > Direction(id, "|PF=5|").Start);
+        }
+
+        [Fact]
+        public void ObjectsTab_ShowsThePanelOfTheFieldClickedIn()
+        {
+            string id = SubmitDirections("Teapot");
+            RibbonTab objects = ShellHost.Field<RibbonTab>(form, "ribTabObjects");
+            Ribbon ribbon = ShellHost.Field<Ribbon>(form, "ribbon1");
+            Func<string, RibbonButton> button = name => ShellHost.Field<RibbonButton>(form, name);
+            Action<int> click = pos =>
+            {
+                editor.Selection.Start = pos;
+                ShellHost.Call(form, "textControl1_MouseUp", editor, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+            };
+
+            click(Fields("diagram").Single(f => BaseTextField.GetTextFieldAttrValue(f, "id") == id).Start);
+            Assert.True(objects.Visible);
+            Assert.Equal("CONTEXT_OBJECT_TOOLS", ribbon.ActiveTab.Value);
+            Assert.True(button("ribBtnObjDiagram").Enabled && button("ribPanObjDgrDelete").Enabled);
+            Assert.False(button("ribBtnObjTopic").Enabled);
+
+            click(Direction(id, "|PF=5|").Start);
+            Assert.True(objects.Visible);
+            Assert.True(button("ribBtnObjRef").Enabled);
+            Assert.False(button("ribBtnObjDiagram").Enabled || button("ribPanObjDgrDelete").Enabled);
+
+            click(0);
+            Assert.False(objects.Visible);
+            Assert.Equal("HOME", ribbon.ActiveTab.Value);
+        }
+
+        [Fact]
+        public void SourceAndCopyText_LeadFromTheDocumentToTheDiagram()
+        {
+            string id = SubmitDirections("Thermos");
+            frmPf window = (frmPf)launcher.GetActiveForm(id);
+
+            Caret(Direction(id, "1"));
+            ShellHost.Call(form, "ContextMenu_Text_Opening", null, new System.ComponentModel.CancelEventArgs());
+            ShellHost.Call(form, "ContextMenu_Text_Source_Click", null, EventArgs.Empty);
+            Assert.True(window.Visible);
+
+            editor.Selection.Start = editor.Text.Length;
+            editor.Selection.Text = "Keep the tea hot";
+            editor.Selection.Start = editor.Text.Length - 16;
+            editor.Selection.Length = 16;
+            ShellHost.Call(form, "ContextMenu_Text_CopyToDiagram_Click", null, EventArgs.Empty);
+            Assert.Equal("Keep the tea hot (useful)", window.lstElements.Items.Cast<System.Collections.Generic.KeyValuePair<System.Xml.XmlElement, string>>().Last().Value);
+            Assert.Equal(System.Drawing.Color.Yellow.ToArgb(), editor.Selection.TextBackColor.ToArgb());
+            launcher.Close();
+        }
+    }
+}
