@@ -34,16 +34,19 @@ namespace TXTextControl
         #region Properties
 
         /// <summary>
-        /// 0-based position of the selection; setting it collapses the selection there.
+        /// 0-based position of the selection; setting it moves the selection there with its length.
         /// </summary>
         public int Start
         {
             get { return owner.SelectionStart; }
             set
             {
-                // The selection keeps its length from the new start.
+                // The selection keeps its length from the new start. Mono's Select leaves the selection empty when
+                // the length is the one it had, so the selection is collapsed first.
                 int start = Math.Max(0, Math.Min(value, owner.TextLength));
-                owner.Select(start, Math.Min(owner.SelectionLength, owner.TextLength - start));
+                int length = Math.Min(owner.SelectionLength, owner.TextLength - start);
+                owner.Select(start, 0);
+                owner.Select(start, length);
             }
         }
 
