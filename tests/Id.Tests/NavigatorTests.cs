@@ -119,7 +119,7 @@ namespace Id.Tests
         {
             nav.RefreshHeadingTree();
             nav.ShowNavigator(nav.HeadingsXML, owner);
-            return Application.OpenForms.OfType<frmNavigator>().Single();
+            return Application.OpenForms.OfType<frmNavigator>().Last();
         }
 
         // Answers the dialogs a call opens, in order, from a timer; returns their captions.

@@ -159,10 +159,15 @@ namespace Id.Core.UpdateManager
             form.HelpContextRequested += form_HelpContextRequested;
             foreach (string name in BackForms)
             {
-                if (back == null)
+                // A window closed while it loaded can stay listed, disposed, under Mono.
+                if (back == null || back.IsDisposed)
                 {
                     back = Application.OpenForms[name];
                 }
+            }
+            if (back != null && back.IsDisposed)
+            {
+                back = null;
             }
             form.Show(back);
         }
