@@ -12,6 +12,14 @@ namespace Id.Tests
     {
         public static List<string> Run(Action action, params string[] captionAndButton)
         {
+            return Run(action, f => { }, captionAndButton);
+        }
+
+        /// <summary>
+        /// As Run, and each answered box first gets fill (to set its fields).
+        /// </summary>
+        public static List<string> Run(Action action, Action<Form> fill, params string[] captionAndButton)
+        {
             List<string> seen = new List<string>();
             Timer timer = new Timer { Interval = 100 };
             timer.Tick += (s, e) =>
@@ -23,6 +31,7 @@ namespace Id.Tests
                         if (f.Modal && f.Text == captionAndButton[i])
                         {
                             seen.Add((f.TopMost ? "top-most " : "") + f.Text);
+                            fill(f);
                             foreach (Control c in f.Controls)
                             {
                                 if (c is Button && c.Text == captionAndButton[i + 1])

@@ -54,35 +54,7 @@ namespace Id.Tests
         /// </summary>
         internal static void Answer(Action action, string caption, Action<Form> fill, string button)
         {
-            Timer timer = new Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms)
-                {
-                    if (f.Modal && f.Text == caption)
-                    {
-                        timer.Stop();
-                        fill(f);
-                        foreach (Control c in f.Controls)
-                        {
-                            if (c is Button && c.Text == button)
-                            {
-                                ((Button)c).PerformClick();
-                            }
-                        }
-                        return;
-                    }
-                }
-            };
-            timer.Start();
-            try
-            {
-                action();
-            }
-            finally
-            {
-                timer.Stop();
-            }
+            DialogAnswer.Run(action, fill, caption, button);
         }
 
         internal static T Find<T>(Form f, string name) where T : Control
