@@ -259,7 +259,7 @@ namespace Id.TRIZ.Shell
 
                 // A specific exception code is mapped to a big-file message; msg1 holds that text,
                 // but the box below shows ex.Message.
-                Int32 code = Marshal.GetExceptionCode();
+                Int32 code = ex.HResult;
                 if (code == -532459699)
                 {
                     msg = Resources.msgErrBigFile;

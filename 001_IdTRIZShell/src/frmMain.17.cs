@@ -566,9 +566,9 @@ namespace Id.TRIZ.Shell
         string msgEx = "";
         string resEx = "";
         retRtf = "";
-        // This reads the SEH exception code of the failure and shows it in the caption. For the
+        // This reads the exception code of the failure and shows it in the caption. For the
         // one code tested below, the big-file resource text replaces the exception message.
-        int exd = Marshal.GetExceptionCode();
+        int exd = ex.HResult;
         if (exd == -532459699)
         {
           resEx = Properties.Resources.msgErrBigFile;

@@ -264,7 +264,9 @@ namespace Id.Core.FileHandler
 
         private Project ReadProject(string fileName)
         {
-            using (ZipArchive zip = new ZipArchive(File.OpenRead(fileName), ZipArchiveMode.Read))
+            // A damaged file fails in the archive's constructor: its own using closes the stream.
+            using (FileStream file = File.OpenRead(fileName))
+            using (ZipArchive zip = new ZipArchive(file, ZipArchiveMode.Read))
             {
                 ZipArchiveEntry entry = zip.GetEntry(ZIP_ENTRY);
                 if (entry == null)

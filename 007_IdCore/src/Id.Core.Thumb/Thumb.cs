@@ -47,11 +47,17 @@ namespace Id.Core.Thumb
             int height = (int)(width * textControl.PageSize.Height / textControl.PageSize.Width);
 
             panel.SuspendLayout();
-            foreach (Control c in panel.Controls)
-            {
-                ((PictureBox)c).Image.Dispose();
-            }
+            // The old pictures are disposed with their images: a picture only removed may still be
+            // painted, and would draw a disposed image.
+            Control[] old = new Control[panel.Controls.Count];
+            panel.Controls.CopyTo(old, 0);
             panel.Controls.Clear();
+            foreach (Control c in old)
+            {
+                System.Drawing.Image image = ((PictureBox)c).Image;
+                c.Dispose();
+                image.Dispose();
+            }
             pageStarts.Clear();
 
             int start = 0;
