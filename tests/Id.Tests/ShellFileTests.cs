@@ -99,7 +99,7 @@ namespace Id.Tests
         }
 
         [Fact]
-        public void StartScreen_OpensARecentFileOrCreatesTheChosenProjectType()
+        public void StartScreen_OpensARecentFileOrCreatesTheChosenType_TheRecentMenuOpensAsTheFileType()
         {
             Type(" Recent tea");
             string path = SaveAs("recent");
@@ -127,6 +127,13 @@ namespace Id.Tests
             Assert.Equal("", files.DocumentFileName);
             Assert.Equal(Projects()[1].Attributes["id"].Value, ShellHost.Field<string>(form, "currentTemplateId"));
             Assert.Equal(TemplateText(Projects()[1].Attributes["id"].Value), editor.Text);
+
+            ShellHost.Call(form, "description_Click", recent, EventArgs.Empty);
+
+            Assert.Equal(path, files.DocumentFileName);
+            Assert.Contains("Recent tea", editor.Text);
+            XmlNode project = Projects()[0].Attributes["ext"].Value == Path.GetExtension(path).TrimStart('.') ? Projects()[0] : Projects()[1];
+            Assert.Equal(project.Attributes["id"].Value, ShellHost.Field<string>(form, "currentTemplateId"));
         }
 
         [Fact]
