@@ -160,14 +160,11 @@ namespace Id.Core.UpdateManager
             foreach (string name in BackForms)
             {
                 // A window closed while it loaded can stay listed, disposed, under Mono.
-                if (back == null || back.IsDisposed)
+                Form open = Application.OpenForms[name];
+                if (back == null && open != null && !open.IsDisposed)
                 {
-                    back = Application.OpenForms[name];
+                    back = open;
                 }
-            }
-            if (back != null && back.IsDisposed)
-            {
-                back = null;
             }
             form.Show(back);
         }
