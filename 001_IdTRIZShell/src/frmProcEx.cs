@@ -47,11 +47,14 @@ namespace Id.TRIZ.Shell
             }
         }
 
+        /// <summary>
+        /// Disposes the screen: a close is ignored while a modal window (the image viewer) has disabled it.
+        /// </summary>
         public static void CloseForm()
         {
             if (proc != null)
             {
-                proc.Close();
+                proc.Dispose();
                 proc = null;
             }
         }

@@ -259,17 +259,58 @@ namespace Id.Tests
         }
 
         [Fact]
-        public void F1_OverTheEditor_OpensItsHelpTopic()
+        public void F1_OverTheEditorOrTheRibbon_OrInAToolWindow_OpensItsHelpTopic()
         {
-            Cursor.Position = Editor.PointToScreen(new Point(Editor.Width / 2, Editor.Height / 2));
+            string help = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "help");
+            Assert.Equal(Path.Combine(help, "editor.htm"), F1(Editor, form));
+            Assert.Equal(Path.Combine(help, "editor.htm"), F1(ShellHost.Field<Control>(form, "ribbon1"), form));
 
-            typeof(frmMain).GetMethod("ProcessCmdKey", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(form, new object[] { new Message(), Keys.F1 });
+            // F1 in the idea list's list: the window's topic, which the help map lacks, opens the home page.
+            ShellHost.Call(form, "ribBtnIdeaList_Click", null, EventArgs.Empty);
+            Form list = Application.OpenForms["IdeaListForm"];
+            string url = F1(list, (Control)Member(list, "lvIdeas"));
+            list.Close();
+            Assert.Equal(Path.Combine(help, "index.htm"), url);
+        }
+
+        /// <summary>
+        /// Presses F1 in the control with the mouse over the middle of another; the url of the help window it opens.
+        /// </summary>
+        private static string F1(Control under, Control pressed)
+        {
+            Cursor.Position = under.PointToScreen(new Point(under.Width / 2, under.Height / 2));
+            pressed.GetType().GetMethod("ProcessCmdKey", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(pressed, new object[] { new Message(), Keys.F1 });
 
             Form help = Application.OpenForms["frmHelp"];
             string url = ((Id.Core.LiteBrowser.Editor)Member(help, "editor1")).Url;
             help.Close();
-            Assert.Equal(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "help", "editor.htm"), url);
+            return url;
+        }
+
+        [Fact]
+        public void ImageViewer_WithoutImages_SaysSo_ShowsAPictureWhoseFileIsGone_AndLeavesNoWorkingScreen()
+        {
+            List<string> seen = new List<string>();
+            Action<Form> read = f => seen.Add(f.Text == "Images"
+                ? ((Bitmap)((PictureBox)Member(f, "picImage")).Image).GetPixel(0, 0).Name
+                : (string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
+            string product = ShellHost.Field<string>(form, "idProductName");
+            DialogAnswer.Run(() => ShellHost.Call(form, "ribBtnImageVeiwer_Click", null, EventArgs.Empty), read, product, "OK");
+
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".png");
+            using (Bitmap bmp = new Bitmap(4, 4))
+            {
+                bmp.SetPixel(0, 0, Color.Red);
+                bmp.Save(file, System.Drawing.Imaging.ImageFormat.Png);
+            }
+            ShellHost.Call(form, "InsertImage", new TXTextControl.Image(file, 0));
+            File.Delete(file);
+            DialogAnswer.Run(() => ShellHost.Call(form, "ribBtnImageVeiwer_Click", null, EventArgs.Empty),
+                f => { read(f); f.BeginInvoke((Action)f.Close); }, "Images", "");
+
+            Assert.Equal(new[] { "The document has no images.", "ffff0000" }, seen);
+            Assert.Null(Application.OpenForms["frmProcEx"]);
         }
 
         [Fact]

@@ -25,5 +25,19 @@ namespace Id.Core.HelpContext
             OnHelpContextRequested(this.Name, c != null ? c.Name : this.Name);
             hevent.Handled = true;
         }
+
+        /// <summary>
+        /// F1 anywhere in the window asks for its help, as in the main window: Mono does not pass a
+        /// control's help request up to its form.
+        /// </summary>
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+        {
+            if (keyData == Keys.F1)
+            {
+                OnHelpRequested(new HelpEventArgs(MousePosition));
+                return true;
+            }
+            return base.ProcessCmdKey(ref msg, keyData);
+        }
     }
 }

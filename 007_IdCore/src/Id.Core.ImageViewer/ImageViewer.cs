@@ -78,8 +78,8 @@ namespace Id.Core.ImageViewer
         }
 
         /// <summary>
-        /// Copies the file of every image into the temp folder under its id and lists the images
-        /// in text order. An image that has no file is listed without a picture.
+        /// Writes the picture the document holds of every image into the temp folder under its id
+        /// and lists the images in text order.
         /// </summary>
         private List<MyPic> ExportImages()
         {
@@ -91,11 +91,10 @@ namespace Id.Core.ImageViewer
             {
                 MyPic pic = new MyPic(image.TextPosition);
                 pic.Id = image.ID;
-                pic.FileName = string.Empty;
-                if (File.Exists(image.FileName))
+                pic.FileName = Path.Combine(folder, image.ID + ".png");
+                using (FileStream file = File.Create(pic.FileName))
                 {
-                    pic.FileName = Path.Combine(folder, image.ID + Path.GetExtension(image.FileName));
-                    File.Copy(image.FileName, pic.FileName, true);
+                    image.Save(file, System.Drawing.Imaging.ImageFormat.Png);
                 }
                 pictures.Add(pic);
             }

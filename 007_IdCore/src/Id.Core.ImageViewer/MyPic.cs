@@ -18,7 +18,7 @@ namespace Id.Core.ImageViewer
         public int Id { get; set; }
 
         /// <summary>
-        /// The copy of the image in the viewer's temp folder; empty when the image has no file.
+        /// The copy of the picture the document holds, in the viewer's temp folder.
         /// </summary>
         public string FileName { get; set; }
 

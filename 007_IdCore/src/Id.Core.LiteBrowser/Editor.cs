@@ -227,9 +227,19 @@ namespace Id.Core.LiteBrowser
             OpenBrowser(Url);
         }
 
+        /// <summary>
+        /// A browser that cannot be started is reported, as the shell reports a report it cannot open.
+        /// </summary>
         public void OpenBrowser(string url)
         {
-            Process.Start(url);
+            try
+            {
+                Process.Start(url);
+            }
+            catch (Exception ex)
+            {
+                Id.Core.IdObjects.TopMostMessageBox.Show(ex.Message, btnOpenBrowser.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
         }
 
         private void ApplyZoom()

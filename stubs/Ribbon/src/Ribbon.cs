@@ -208,6 +208,17 @@ namespace System.Windows.Forms
                 Controls.Add(body);
                 body.BringToFront();
             }
+            NameParts(this);
+        }
+
+        /// <summary>The drawn parts take the ribbon's name: the one control they stand for is what the form finds under the cursor.</summary>
+        private void NameParts(Control parent)
+        {
+            foreach (Control part in parent.Controls)
+            {
+                part.Name = Name;
+                NameParts(part);
+            }
         }
 
         private Control NewPanel(RibbonPanel panel)

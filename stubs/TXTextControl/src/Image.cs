@@ -104,5 +104,17 @@ namespace TXTextControl
         }
 
         #endregion
+
+        #region Methods
+
+        /// <summary>
+        /// Writes the picture the document holds to the stream in the given format.
+        /// </summary>
+        public void Save(System.IO.Stream stream, System.Drawing.Imaging.ImageFormat format)
+        {
+            Picture.Save(stream, format);
+        }
+
+        #endregion
     }
 }
