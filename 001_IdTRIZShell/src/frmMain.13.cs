@@ -68,13 +68,13 @@ public partial class frmMain : RibbonForm, IMessageFilter
             if (File.Exists(strIcoPath))
             {
                 frmA.Icon = new Icon(strIcoPath);
-                frmA.picBox1.Image = System.Drawing.Image.FromFile(strIcoPath);
+                frmA.picBox1.Image = System.Drawing.Image.FromStream(new MemoryStream(File.ReadAllBytes(strIcoPath)));
             }
             else
             {
                 if (File.Exists(strImgPath))
                 {
-                    frmA.picBox1.Image = System.Drawing.Image.FromFile(strImgPath);
+                    frmA.picBox1.Image = System.Drawing.Image.FromStream(new MemoryStream(File.ReadAllBytes(strImgPath)));
                 }
                 else
                 {

@@ -235,7 +235,7 @@ namespace Id.TRIZ.Shell
                     RibbonButton rb = new RibbonButton(toolbarItems[i].Key);
                     if (File.Exists(Application.StartupPath + @"\" + toolbarItems[i].ImagePath))
                     {
-                        System.Drawing.Image img = System.Drawing.Image.FromFile(Application.StartupPath + @"\" + toolbarItems[i].ImagePath);
+                        System.Drawing.Image img = System.Drawing.Image.FromStream(new MemoryStream(File.ReadAllBytes(Application.StartupPath + @"\" + toolbarItems[i].ImagePath)));
                         rb.SmallImage = img;
                         rb.MaxSizeMode = RibbonElementSizeMode.Medium;
                     }

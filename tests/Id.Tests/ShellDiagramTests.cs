@@ -5,7 +5,6 @@ using System.Reflection;
 using System.Windows.Forms;
 using Id.Core.BaseTextField;
 using Id.TRIZ.PFLauncher;
-using Id.TRIZ.RefineBuilder;
 using Id.TRIZ.Shell;
 using TXTextControl;
 using Xunit;
@@ -17,16 +16,9 @@ namespace Id.Tests
     {
         public frmMain Form { get; private set; }
 
-        /// <summary>
-        /// Under the test host Application.StartupPath is the host's folder: the directions and refines files the
-        /// window took from it are pointed at the program's folder, this one.
-        /// </summary>
         public ShellDiagramFixture()
         {
             Form = ShellHost.Start();
-            string shell = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Shell");
-            ShellHost.Field<PfLauncher>(Form, "launcher").DirectionsFile = Path.Combine(shell, "directions.xml");
-            ShellHost.Field<RefBuilder>(Form, "rfBuilder").Path = Path.Combine(shell, "refines.xml");
         }
 
         /// <summary>Closes the window, not saving the changed document.</summary>

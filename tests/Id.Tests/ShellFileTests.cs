@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Xml;
@@ -99,7 +100,7 @@ namespace Id.Tests
         }
 
         [Fact]
-        public void StartScreen_OpensARecentFileOrCreatesTheChosenType_TheRecentMenuOpensAsTheFileType()
+        public void StartScreen_OpensARecentFileOrCreatesEachType_TheRecentMenuOpensAsTheFileType()
         {
             Type(" Recent tea");
             string path = SaveAs("recent");
@@ -117,16 +118,21 @@ namespace Id.Tests
             RibbonDescriptionMenuItem recent = (RibbonDescriptionMenuItem)ShellHost.Field<RibbonOrbMenuItem>(form, "ribOrbMenuRecent").DropDownItems[0];
             Assert.Equal(path, recent.Description);
 
-            Answer(() => ShellHost.Call(form, "ShowStartScreen"), "Start", start =>
+            for (int i = 0; i < Projects().Count; i++)
             {
-                Control<ListBox>(start, "lstTemplates").SelectedIndex = 1;
-                Control<Button>(start, "btnNew").PerformClick();
-            });
-            Assert.True((bool)ShellHost.Call(form, "CheckStartMode"));
+                Answer(() => ShellHost.Call(form, "ShowStartScreen"), "Start", start =>
+                {
+                    Control<ListBox>(start, "lstTemplates").SelectedIndex = i;
+                    Control<Button>(start, "btnNew").PerformClick();
+                });
+                Assert.True((bool)ShellHost.Call(form, "CheckStartMode"));
 
-            Assert.Equal("", files.DocumentFileName);
-            Assert.Equal(Projects()[1].Attributes["id"].Value, ShellHost.Field<string>(form, "currentTemplateId"));
-            Assert.Equal(TemplateText(Projects()[1].Attributes["id"].Value), editor.Text);
+                Assert.Equal("", files.DocumentFileName);
+                Assert.Equal(Projects()[i].Attributes["id"].Value, ShellHost.Field<string>(form, "currentTemplateId"));
+                Assert.Equal(TemplateText(Projects()[i].Attributes["id"].Value), editor.Text);
+                RibbonPanel tools = ShellHost.Field<RibbonPanel>(form, "ribPanelAdditionalTools");
+                Assert.Equal(Projects()[i].SelectNodes("tools/*[@img]").Count, tools.Items.OfType<RibbonButton>().Count(t => t.SmallImage != null));
+            }
 
             ShellHost.Call(form, "description_Click", recent, EventArgs.Empty);
 

@@ -1,5 +1,8 @@
 using System;
+using System.IO;
 using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
 using Id.Core.LicenseCrypt;
 using Id.TRIZ.Shell;
 
@@ -13,6 +16,19 @@ namespace Id.Tests
     internal static class ShellHost
     {
         private const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
+
+        /// <summary>
+        /// The program runs from its own folder, this one, where the build puts it with its Shell and help folders:
+        /// Mono takes Application.StartupPath from the host's command line, which now names the program here.
+        /// </summary>
+        [ModuleInitializer]
+        internal static void RunFromTheProgramsFolder()
+        {
+            mono_runtime_set_main_args(1, new[] { Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Id.TRIZ.Shell.exe") });
+        }
+
+        [DllImport("__Internal")]
+        private static extern int mono_runtime_set_main_args(int argc, string[] argv);
 
         public static frmMain Start()
         {
@@ -38,5 +54,13 @@ namespace Id.Tests
             }
             throw new MissingMethodException(method);
         }
+    }
+}
+
+namespace System.Runtime.CompilerServices
+{
+    /// <summary>Marks ShellHost's module initializer (.NET Framework 4.8 lacks the attribute).</summary>
+    internal sealed class ModuleInitializerAttribute : Attribute
+    {
     }
 }

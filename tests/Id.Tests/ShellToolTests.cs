@@ -10,7 +10,6 @@ using Id.Core.HtmlEventHandler;
 using Id.Core.IdObjects;
 using Id.Core.LicenseCrypt;
 using Id.TRIZ.Ideas;
-using Id.TRIZ.Matrix40;
 using Id.TRIZ.Shell;
 using Xunit;
 
@@ -28,8 +27,7 @@ namespace Id.Tests
         private readonly Dictionary<string, object> saved = new Dictionary<string, object>();
 
         /// <summary>
-        /// Under the test host Application.StartupPath is the host's folder: the paths the window took from it at
-        /// its start are pointed at the program's folder, this one; the search index goes to a temp folder.
+        /// The window takes its paths from the program's folder, this one; the search index goes to a temp folder.
         /// </summary>
         public ShellToolFixture()
         {
@@ -50,16 +48,7 @@ namespace Id.Tests
             timer.Start();
             Form.Show();
 
-            string dir = AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar);
-            Set("rootDirPrefix", dir);
-            Set("helpContextPath", Path.Combine(dir, "help"));
-            Set("helpContexHomeUrl", Path.Combine(dir, "help", "index.htm"));
-            Set("searchRootDirs", new[] { Path.Combine(dir, "help") });
             Set("searchIndex", Path.Combine(Path.GetTempPath(), "idsearch" + Guid.NewGuid().ToString("N")));
-            Matrix mtx = new Matrix(Path.Combine(dir, "Shell", "Contradiction Matrix.xml"), Point.Empty);
-            mtx.SelectedOperator += (SelectedOperatorHandler)Delegate.CreateDelegate(typeof(SelectedOperatorHandler), Form,
-                typeof(frmMain).GetMethod("ct_SelectedOperator", BindingFlags.NonPublic | BindingFlags.Instance));
-            Set("mtx", mtx);
             foreach (string field in changed)
             {
                 saved[field] = typeof(frmMain).GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Form);
@@ -273,13 +262,18 @@ namespace Id.Tests
         }
 
         [Fact]
-        public void About_ShowsTheProduct()
+        public void About_ShowsTheProductVersionLicenceAndPicture()
         {
-            string product = System.Diagnostics.FileVersionInfo.GetVersionInfo(typeof(frmMain).Assembly.Location).ProductName;
+            System.Diagnostics.FileVersionInfo version = System.Diagnostics.FileVersionInfo.GetVersionInfo(typeof(frmMain).Assembly.Location);
+            List<object> shown = new List<object>();
 
-            List<string> seen = DialogAnswer.Run(() => ShellHost.Call(form, "About"), "About " + product, "OK");
+            List<string> seen = DialogAnswer.Run(() => ShellHost.Call(form, "About"), about => shown.AddRange(new object[]
+            {
+                ((Label)Member(about, "lblVersion")).Text, ((TextBox)Member(about, "txtLicense")).Text, ((frmAbout)about).picBox1.Image != null
+            }), "About " + version.ProductName, "OK");
 
-            Assert.Equal(new[] { "About " + product }, seen);
+            Assert.Equal(new[] { "About " + version.ProductName }, seen);
+            Assert.Equal(new object[] { "Version " + version.ProductVersion, "No valid licence.", true }, shown);
         }
 
         [Fact]

@@ -12,24 +12,17 @@ using Xunit;
 namespace Id.Tests
 {
     /// <summary>
-    /// One main window behind the licence check whose questionnaire project finds the wizard XML beside the
-    /// tests (the program looks for it under the test host's folder otherwise). Closed, then the settings are reset,
-    /// so that no view or quick menu state it saved is what other tests start from.
+    /// One main window behind the licence check with the questionnaire project and its wizard. Closed, then the
+    /// settings are reset, so that no view or quick menu state it saved is what other tests start from.
     /// </summary>
     public class ShellWizardFixture : IDisposable
     {
         private static readonly System.Configuration.ApplicationSettingsBase Settings = (System.Configuration.ApplicationSettingsBase)
             typeof(frmMain).Assembly.GetType("Id.TRIZ.Shell.Properties.Settings").GetProperty("Default").GetValue(null);
-        private readonly object templates = Settings["templatesXML"];
 
         public ShellWizardFixture()
         {
-            string shell = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Shell");
-            Settings["templatesXML"] = ((string)templates)
-                .Replace("wizardpath=\"Shell/isqwizard.xml\"", "wizardpath=\"" + Path.Combine(shell, "isqwizard.xml") + "\"");
             Form = ShellHost.Start();
-            Form.GetType().GetField("filePromptsPath", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                .SetValue(Form, Path.Combine(shell, "prompts.json"));
         }
 
         public frmMain Form { get; private set; }
@@ -38,7 +31,6 @@ namespace Id.Tests
         {
             DialogAnswer.Run(() => Form.Close(), ShellHost.Field<string>(Form, "idProductName"), "No");
             Settings.Reset();
-            Settings["templatesXML"] = templates;
         }
     }
 
