@@ -10,7 +10,8 @@ namespace Id.Tests
 {
     /// <summary>
     /// Editing in the main window: the Home tab's character and paragraph formatting, bullets and numbering, the
-    /// format painter, the floating format bar, the clipboard (paste special, diagrams), undo/redo and find/replace.
+    /// format painter, the floating format bar, the clipboard (paste special, diagrams), undo/redo and find/replace,
+    /// dropped image files and tables.
     /// One window serves the class; each test writes its own paragraph at the end of the document.
     /// </summary>
     public class ShellEditingTests : IClassFixture<ShellEditingTests.Shell>
@@ -136,8 +137,11 @@ namespace Id.Tests
             int p = Write("floating bar");
             tx.Select(p, 8);
             tx.Selection.Bold = false;
-            ShellHost.Call(form, "textControl1_MouseUp", tx, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+            System.Drawing.Point sel = tx.GetPositionFromCharIndex(p);
+            ShellHost.Call(form, "textControl1_MouseDown", tx, new MouseEventArgs(MouseButtons.Left, 1, sel.X, sel.Y, 0));
+            ShellHost.Call(form, "textControl1_MouseUp", tx, new MouseEventArgs(MouseButtons.Left, 1, sel.X, sel.Y, 0));
             System.Drawing.Point at = Item<System.Drawing.Point>("curSelection");
+            Assert.Equal(sel.Y - SystemInformation.ToolWindowCaptionHeight, at.Y);
             frmPopUp bar = Item<frmPopUp>("formPopUp");
 
             ShellHost.Call(form, "textControl1_MouseMove", tx, new MouseEventArgs(MouseButtons.None, 0, at.X + 40, at.Y, 0));
@@ -188,9 +192,12 @@ namespace Id.Tests
         [Fact]
         public void PasteSpecial_PastesInTheChosenFormat_AndACopiedDiagramAsANewDiagram()
         {
-            Clipboard.SetText("plain words");
+            // HTML that the clipboard does not give as text is not offered.
+            DataObject data = new DataObject(DataFormats.Html, new System.IO.MemoryStream(new byte[] { 60 }));
+            data.SetText("plain words");
+            Clipboard.SetDataObject(data, true);
             int p = Write("");
-            DialogAnswer.Run(() => Click("ribBtnPasteSpecial_Click"), "Paste Special", "OK");
+            Assert.Equal(new[] { "Paste Special" }, DialogAnswer.Run(() => Click("ribBtnPasteSpecial_Click"), "Paste Special", "OK", "", "OK"));
             Assert.Equal("plain words", tx.Text.Substring(p));
 
             ShellHost.Call(form, "NewDiagram", "Heat", "");
@@ -253,12 +260,41 @@ namespace Id.Tests
         }
 
         [Fact]
+        public void DroppedImageFiles_LandAtTheDropPoint_AndTheFirstStaysAnImage()
+        {
+            string png = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid() + ".png");
+            using (System.Drawing.Bitmap bmp = new System.Drawing.Bitmap(4, 4))
+            {
+                bmp.Save(png, System.Drawing.Imaging.ImageFormat.Png);
+            }
+            int p = Write("before after") + 6;
+            int images = tx.Images.Count;
+            for (int i = 1; i <= 2; i++)
+            {
+                Cursor.Position = tx.PointToScreen(tx.GetPositionFromCharIndex(p) + new System.Drawing.Size(1, 2));
+                ShellHost.Call(form, "textControl1_DragDrop", tx, new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { png }), 0, 0, 0, DragDropEffects.All, DragDropEffects.Copy));
+                string text = tx.Text.Substring(p);
+                Assert.Equal(images + i, tx.Images.Count);
+                Assert.Equal(i, text.Count(c => c == '\uFFFC'));
+                Assert.True(text.LastIndexOf('\uFFFC') < text.IndexOf(" after"));
+            }
+            System.IO.File.Delete(png);
+        }
+
+        [Fact]
         public void TableAndZoom_FromTheRibbonAndTheSlider()
         {
-            Write("");
+            int cell = Write("");
             int tables = tx.Tables.Count;
             Assert.Empty(DialogAnswer.Run(() => Click("ribBtnTable_Click"), "Insert table", "OK"));
             Assert.Equal(tables + 1, tx.Tables.Count);
+            // Text typed into the first cell belongs to the table and goes with it.
+            tx.Selection.Start = cell;
+            tx.SelectedText = "cell";
+            tx.Selection.Start = cell;
+            Click("ribBtnDeleteTable_Click");
+            Assert.Equal(tables, tx.Tables.Count);
+            Assert.DoesNotContain("cell", tx.Text);
 
             Item<TrackBar>("trackBar1").Value = 150;
             Assert.Equal(150, tx.ZoomFactor);

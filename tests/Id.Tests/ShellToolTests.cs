@@ -136,11 +136,16 @@ namespace Id.Tests
             Click(list, "tsbNew_Click");
             ((TextBox)Member(list, "txtTitle")).Text = "Use gravity";
             ((ListView)Member(list, "lvIdeas")).Items[0].Checked = true;
+            int heading = Editor.Text.IndexOf("\nIdeas\n");
+            Editor.Selection.Start = heading + 3;
 
             Click(list, "tsmiSubmitEditor_Click");
             list.Close();
 
+            // The idea goes on a line of its own under the heading the caret was in.
             Assert.Contains("Use gravity", LastFieldOfType("idea").Text);
+            Assert.Equal(heading, Editor.Text.IndexOf("\nIdeas\n"));
+            Assert.Equal(heading + 7, LastFieldOfType("idea").Start - 1);
         }
 
         [Fact]

@@ -1,5 +1,5 @@
 // Stand-in for TX Text Control's TXTextControl.InputPosition (own code, written from the program's calls): the
-// caret's place in a TextControl as text position, page, line, column and location.
+// caret's place in a TextControl as text position, page, line, column and location (in twips).
 using System.Drawing;
 
 namespace TXTextControl
@@ -44,7 +44,7 @@ namespace TXTextControl
             this.textPosition = textPosition;
             line = owner.GetLineFromCharIndex(textPosition) + 1;
             column = textPosition - owner.GetFirstCharIndexFromLine(line - 1);
-            location = owner.GetPositionFromCharIndex(textPosition);
+            location = owner.TwipsAt(textPosition);
         }
 
         #endregion
@@ -58,7 +58,7 @@ namespace TXTextControl
         {
             if (byPoint)
             {
-                return owner.GetCharIndexFromPosition(location);
+                return owner.PositionAt(location);
             }
             if (byLine)
             {

@@ -56,8 +56,8 @@ namespace TXTextControl
         {
             get
             {
-                Point p = owner.GetPositionFromCharIndex(start);
-                return new Rectangle(p.X, p.Y, owner.Width, owner.Font.Height);
+                Point p = owner.TwipsAt(start);
+                return new Rectangle(p.X, p.Y, (int)(owner.Width * owner.TwipsPerPixel), (int)(owner.Font.Height * owner.TwipsPerPixel));
             }
         }
 

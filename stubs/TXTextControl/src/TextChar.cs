@@ -1,5 +1,5 @@
 // Stand-in for TX Text Control's TXTextControl.TextChar (own code, written from the program's calls): one
-// character of a TextControl with its bounds.
+// character of a TextControl with its bounds (in twips).
 using System.Drawing;
 
 namespace TXTextControl
@@ -24,8 +24,8 @@ namespace TXTextControl
         {
             get
             {
-                Point p = owner.GetPositionFromCharIndex(position);
-                return new Rectangle(p.X, p.Y, 1, owner.Font.Height);
+                Point p = owner.TwipsAt(position);
+                return new Rectangle(p.X, p.Y, (int)owner.TwipsPerPixel, (int)(owner.Font.Height * owner.TwipsPerPixel));
             }
         }
     }

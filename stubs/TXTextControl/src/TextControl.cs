@@ -235,19 +235,18 @@ namespace TXTextControl
         }
 
         /// <summary>
-        /// The point of the text shown at the top left, in pixels.
+        /// The point of the text shown at the top left, in twips.
         /// </summary>
         public Point ScrollLocation
         {
             get
             {
                 Point p = GetPositionFromCharIndex(0);
-                return new Point(-p.X, -p.Y);
+                return new Point((int)(-p.X * TwipsPerPixel), (int)(-p.Y * TwipsPerPixel));
             }
             set
             {
-                Point p = GetPositionFromCharIndex(0);
-                int index = GetCharIndexFromPosition(new Point(value.X + p.X, value.Y + p.Y));
+                int index = PositionAt(value);
                 int start = SelectionStart;
                 int length = SelectionLength;
                 editing = true;
@@ -445,7 +444,7 @@ namespace TXTextControl
                 {
                     return -1;
                 }
-                if ((options & FindOptions.WholeWord) == 0 || IsWholeWord(all, pos, text.Length))
+                if ((options & FindOptions.WholeWord) == 0 || IsWholeWord(all, pos, text))
                 {
                     Select(pos, text.Length);
                     return pos;
@@ -579,7 +578,7 @@ namespace TXTextControl
             {
                 formats.Add(ClipboardFormat.RichTextFormat);
             }
-            if (Clipboard.ContainsData(DataFormats.Html))
+            if (Clipboard.GetData(DataFormats.Html) is string)
             {
                 formats.Add(ClipboardFormat.HTMLFormat);
             }
@@ -806,7 +805,8 @@ namespace TXTextControl
         /// <summary>
         /// The range [start, start + removed) became inserted characters. Fields and styles after it move; one
         /// the change falls inside grows or shrinks; one the change cuts keeps what is left, and one whose text
-        /// is gone is dropped. Text put in at a field's first or last position stays outside it.
+        /// is gone is dropped. Text put in at a field's first or last position stays outside it; at a table's first
+        /// position it goes into the first cell.
         /// </summary>
         private void ApplyEdit(int start, int removed, int inserted)
         {
@@ -830,6 +830,11 @@ namespace TXTextControl
             {
                 int ts = t.start;
                 int te = t.start + t.length;
+                if (ts == start && removed == 0)
+                {
+                    t.length += inserted;
+                    continue;
+                }
                 if (!Move(ref ts, ref te, start, end, inserted, delta))
                 {
                     tables.items.Remove(t);
@@ -1173,7 +1178,7 @@ namespace TXTextControl
             if (tailLength > 0)
             {
                 Select(position, tailLength);
-                tail = SelectedRtf;
+                tail = RtfExtras.FixUnicode(SelectedRtf, SelectedText);
                 SelectedText = string.Empty;
             }
             Select(TextLength, 0);
@@ -1269,11 +1274,48 @@ namespace TXTextControl
             }
         }
 
-        private static bool IsWholeWord(string text, int pos, int length)
+        /// <summary>
+        /// Whether the match of word at pos is not part of a longer word; only a letter or digit at the word's
+        /// start or end needs a non-letter beside it.
+        /// </summary>
+        private static bool IsWholeWord(string text, int pos, string word)
         {
-            bool before = pos == 0 || !char.IsLetterOrDigit(text[pos - 1]);
-            bool after = pos + length >= text.Length || !char.IsLetterOrDigit(text[pos + length]);
+            bool before = pos == 0 || !char.IsLetterOrDigit(word[0]) || !char.IsLetterOrDigit(text[pos - 1]);
+            bool after = pos + word.Length >= text.Length || !char.IsLetterOrDigit(word[word.Length - 1]) || !char.IsLetterOrDigit(text[pos + word.Length]);
             return before && after;
+        }
+
+        /// <summary>
+        /// Twips per pixel of the screen: TX gives locations in twips.
+        /// </summary>
+        internal float TwipsPerPixel
+        {
+            get
+            {
+                using (Graphics g = CreateGraphics())
+                {
+                    return 1440f / g.DpiX;
+                }
+            }
+        }
+
+        /// <summary>
+        /// The place of the 0-based position in twips from the start of the text.
+        /// </summary>
+        internal Point TwipsAt(int position)
+        {
+            Point p = GetPositionFromCharIndex(position);
+            Point origin = GetPositionFromCharIndex(0);
+            return new Point((int)((p.X - origin.X) * TwipsPerPixel), (int)((p.Y - origin.Y) * TwipsPerPixel));
+        }
+
+        /// <summary>
+        /// The 0-based position at a place in twips from the start of the text.
+        /// </summary>
+        internal int PositionAt(Point twips)
+        {
+            Point origin = GetPositionFromCharIndex(0);
+            return GetCharIndexFromPosition(new Point((int)(twips.X / TwipsPerPixel) + origin.X, (int)(twips.Y / TwipsPerPixel) + origin.Y));
         }
 
         private PrintDocument CreatePrintDocument(string docName)
