@@ -454,6 +454,39 @@ namespace TXTextControl
         }
 
         /// <summary>
+        /// Twips per pixel of the screen: TX gives locations in twips.
+        /// </summary>
+        internal float TwipsPerPixel
+        {
+            get
+            {
+                using (Graphics g = CreateGraphics())
+                {
+                    return 1440f / g.DpiX;
+                }
+            }
+        }
+
+        /// <summary>
+        /// The place of the 0-based position in twips from the start of the text.
+        /// </summary>
+        internal Point TwipsAt(int position)
+        {
+            Point p = GetPositionFromCharIndex(position);
+            Point origin = GetPositionFromCharIndex(0);
+            return new Point((int)((p.X - origin.X) * TwipsPerPixel), (int)((p.Y - origin.Y) * TwipsPerPixel));
+        }
+
+        /// <summary>
+        /// The 0-based position at a place in twips from the start of the text.
+        /// </summary>
+        internal int PositionAt(Point twips)
+        {
+            Point origin = GetPositionFromCharIndex(0);
+            return GetCharIndexFromPosition(new Point((int)(twips.X / TwipsPerPixel) + origin.X, (int)(twips.Y / TwipsPerPixel) + origin.Y));
+        }
+
+        /// <summary>
         /// Opens the find dialog.
         /// </summary>
         public void Find()
@@ -1283,39 +1316,6 @@ namespace TXTextControl
             bool before = pos == 0 || !char.IsLetterOrDigit(word[0]) || !char.IsLetterOrDigit(text[pos - 1]);
             bool after = pos + word.Length >= text.Length || !char.IsLetterOrDigit(word[word.Length - 1]) || !char.IsLetterOrDigit(text[pos + word.Length]);
             return before && after;
-        }
-
-        /// <summary>
-        /// Twips per pixel of the screen: TX gives locations in twips.
-        /// </summary>
-        internal float TwipsPerPixel
-        {
-            get
-            {
-                using (Graphics g = CreateGraphics())
-                {
-                    return 1440f / g.DpiX;
-                }
-            }
-        }
-
-        /// <summary>
-        /// The place of the 0-based position in twips from the start of the text.
-        /// </summary>
-        internal Point TwipsAt(int position)
-        {
-            Point p = GetPositionFromCharIndex(position);
-            Point origin = GetPositionFromCharIndex(0);
-            return new Point((int)((p.X - origin.X) * TwipsPerPixel), (int)((p.Y - origin.Y) * TwipsPerPixel));
-        }
-
-        /// <summary>
-        /// The 0-based position at a place in twips from the start of the text.
-        /// </summary>
-        internal int PositionAt(Point twips)
-        {
-            Point origin = GetPositionFromCharIndex(0);
-            return GetCharIndexFromPosition(new Point((int)(twips.X / TwipsPerPixel) + origin.X, (int)(twips.Y / TwipsPerPixel) + origin.Y));
         }
 
         private PrintDocument CreatePrintDocument(string docName)
