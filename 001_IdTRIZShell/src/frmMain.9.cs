@@ -520,7 +520,9 @@ namespace Id.TRIZ.Shell
                 ShowStart();
             }
             #endregion
-            Show();
+            // Exit on the start screen has closed (and disposed) the window.
+            if (!IsDisposed)
+                Show();
         }
         
         private void frmMain_Shown(object sender, EventArgs e)
