@@ -754,12 +754,14 @@ namespace Id.TRIZ.Shell
         private void ShowThumbInPanel()
         {
             
-            if (!splitContainer2.Panel1Collapsed)
+            // The box's binding to Panel1.Visible neither writes the panel nor collapses it: the box decides.
+            if (ribChkThumb.Checked)
                 ShowThumb(ViewMode.PageView);
             else
             {
                 // The control is hidden while the view mode changes to Normal, then shown again.
                 this.GetActiveTextControl().Visible = false;
+                splitContainer2.Panel1Collapsed = true;
                 ShowThumb(ViewMode.Normal);
                 this.GetActiveTextControl().Visible = true;
             }

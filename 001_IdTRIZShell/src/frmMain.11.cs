@@ -461,7 +461,7 @@ namespace Id.TRIZ.Shell
                         else
                         {
                             // LeftAligned.Value throws if the selection mixes alignments.
-                            AlignTextLeft(this.GetActiveTextControl().InputFormat.LeftAligned.Value);
+                            AlignTextLeft(!this.GetActiveTextControl().InputFormat.LeftAligned.Value);
                         }
                         break;
                     case Keys.T:

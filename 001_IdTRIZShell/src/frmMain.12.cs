@@ -81,9 +81,10 @@ namespace Id.TRIZ.Shell
                         fileHandler1.FileSave(ideas.GetIdeaList(),
                             launcher.GetPfCollection());
                         // An empty file name after FileSave means the user cancelled the save
-                        // dialog. Yes is still returned in that case.
+                        // dialog, which counts as Cancel.
                         if (fileHandler1.DocumentFileName == "")
                         {
+                            saveresult = DialogResult.Cancel;
                             return; // don't continue if user cancelled save 
                         }
                         break;
@@ -177,7 +178,7 @@ namespace Id.TRIZ.Shell
         /// <returns>true if saved or not dirty -- false if cancelled</returns> 
         private bool SaveDialog()
         {
-            // No answers and a clean document both count as success. Only Cancel stops the caller.
+            // No answers and a clean document both count as success. Cancel, and a cancelled Save As, stop the caller.
             bool Success = true;
             if (fileHandler1.DocumentDirty)
             {
@@ -190,7 +191,7 @@ namespace Id.TRIZ.Shell
                     viewer = null;
                     fileHandler1.FileSave(ideas.GetIdeaList(),
                         launcher.GetPfCollection());
-                    Success = true;
+                    Success = fileHandler1.DocumentFileName != "";
                 }
                 else if (result == DialogResult.Cancel)
                 {

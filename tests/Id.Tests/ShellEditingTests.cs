@@ -81,6 +81,10 @@ namespace Id.Tests
             Click("ribBtnFontBold_Click");
             Assert.False(tx.Selection.Bold);
             Assert.False(bold.Checked);
+
+            // Ctrl+L on the centred paragraph aligns it left, as the Left button does.
+            ShellHost.Call(form, "textControl1_KeyDown", tx, new KeyEventArgs(Keys.Control | Keys.L));
+            Assert.True(tx.InputFormat.LeftAligned == true);
         }
 
         [Fact]
@@ -253,7 +257,7 @@ namespace Id.Tests
         }
 
         [Fact]
-        public void TableAndZoom_FromTheRibbonAndTheSlider()
+        public void TableZoomAndThumbnails_FromTheRibbonAndTheSlider()
         {
             Write("");
             int tables = tx.Tables.Count;
@@ -263,6 +267,13 @@ namespace Id.Tests
             Item<TrackBar>("trackBar1").Value = 150;
             Assert.Equal(150, tx.ZoomFactor);
             Item<TrackBar>("trackBar1").Value = 100;
+
+            // The View tab's Thumbnails box shows the thumbnails panel and hides it again.
+            SplitContainer split = Item<SplitContainer>("splitContainer2");
+            Item<RibbonCheckBox>("ribChkThumb").Checked = true;
+            Assert.False(split.Panel1Collapsed);
+            Item<RibbonCheckBox>("ribChkThumb").Checked = false;
+            Assert.True(split.Panel1Collapsed);
         }
     }
 }

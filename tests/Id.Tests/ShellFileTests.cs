@@ -154,6 +154,14 @@ namespace Id.Tests
             Assert.Contains("Unsaved", editor.Text);
             Assert.Equal(before, ShellHost.Field<string>(form, "currentTemplateId"));
 
+            // Yes, then Cancel in the Save As dialog, keeps the document too, for New and for Open.
+            seen = DialogAnswer.Run(() => ShellHost.Call(form, "RibbonNewMenuDropDownItem_Click", item, EventArgs.Empty), "Question", "Yes", "Save As", "Cancel");
+            Assert.Equal(new[] { "top-most Question", "Save As" }, seen);
+            seen = DialogAnswer.Run(() => ShellHost.Call(form, "FileOpen"), "Save the changes to ", "Yes", "Save As", "Cancel", "Open", "Cancel");
+            Assert.Equal(new[] { "top-most Save the changes to ", "Save As" }, seen);
+            Assert.Contains("Unsaved", editor.Text);
+            Assert.Equal(before, ShellHost.Field<string>(form, "currentTemplateId"));
+
             DialogAnswer.Run(() => ShellHost.Call(form, "RibbonNewMenuDropDownItem_Click", item, EventArgs.Empty), "Question", "No");
 
             Assert.Equal(id, ShellHost.Field<string>(form, "currentTemplateId"));
