@@ -85,6 +85,15 @@ namespace Id.Tests
             // Ctrl+L on the centred paragraph aligns it left, as the Left button does.
             ShellHost.Call(form, "textControl1_KeyDown", tx, new KeyEventArgs(Keys.Control | Keys.L));
             Assert.True(tx.InputFormat.LeftAligned == true);
+
+            // The font colour drop-down shows the whole picker, its first row of swatches too.
+            Control picker = Item<Control>("colorPicker1");
+            ToolStripDropDownItem colors = (ToolStripDropDownItem)typeof(RibbonItem)
+                .GetField("view", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(Item<RibbonItem>("ribColorFore"));
+            colors.ShowDropDown();
+            Application.DoEvents();
+            Assert.True(picker.Top >= 0 && picker.Bottom <= picker.Parent.Height, picker.Bounds.ToString());
+            colors.HideDropDown();
         }
 
         [Fact]

@@ -18,7 +18,7 @@ namespace Id.Tests
     /// </summary>
     public class ShellWizardFixture : IDisposable
     {
-        private static readonly System.Configuration.ApplicationSettingsBase Settings = (System.Configuration.ApplicationSettingsBase)
+        internal static readonly System.Configuration.ApplicationSettingsBase Settings = (System.Configuration.ApplicationSettingsBase)
             typeof(frmMain).Assembly.GetType("Id.TRIZ.Shell.Properties.Settings").GetProperty("Default").GetValue(null);
         private readonly object templates = Settings["templatesXML"];
 
@@ -226,6 +226,13 @@ namespace Id.Tests
             Assert.True(open.Visible);
             Assert.True(print.Visible);
             Assert.Contains("<item value=\"ribQuickMenuOpen\" checked=\"true\" />", (string)ShellHost.Call(form, "SaveQuickBar"));
+
+            // Reset gives back the state the window started from; from the shipped setting, Print alone.
+            form.GetType().GetField("ribbonXmlQuickMenu", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .SetValue(form, ShellWizardFixture.Settings.Properties["ribbonQuickMenu"].DefaultValue);
+            ShellHost.Call(form, "ribQuickMenuRibbonReset_Click", null, EventArgs.Empty);
+            Assert.False(open.Visible);
+            Assert.True(print.Visible);
 
             ShellHost.Call(form, "LoadQuickBar", "<quickmenu><item value=\"ribQuickMenuOpen\" checked=\"true\" /><item value=\"ribQuickMenuRibbonPrint\" checked=\"false\" /></quickmenu>");
             ShellHost.Field<RibbonCheckBox>(form, "ribQuickMenuOpen").Checked = false;

@@ -684,7 +684,7 @@ namespace Id.TRIZ.Shell.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("<quickmenu><item value=\"ribQuickMenuOpen\" checked=\"false\" /><item value=\"ribQuickMenuRibbonSave\" checked=\"false\" /><item value=\"ribQuickMenuRibbonPrint\" checked=\"true\" /><item value=\"ribQuickMenuRibbonReport\" checked=\"false\" /><item value=\"ribQuickMenuRibbonUndo\" checked=\"false\" /><item value=\"ribQuickMenuRibbonRedo\" checked=\"false\" /><item value=\"ribQuickMenuRibbonCopy\" checked=\"false\" /><item value=\"ribQuickMenuRibbonCut\" checked=\"false\" /><item value=\"ribQuickMenuRibbonPaste\" checked=\"false\" /><item value=\"ribQuickMenuRibbonDiagram\" checked=\"false\" /><item value=\"ribQuickMenuRibbonIdeas\" checked=\"false\" /><item value=\"ribQuickMenuRibbonTree\" checked=\"false\" /></quickmenu>")]
         public string ribbonQuickMenu {
             get {
                 return ((string)(this["ribbonQuickMenu"]));
