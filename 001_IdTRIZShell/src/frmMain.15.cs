@@ -349,16 +349,17 @@ namespace Id.TRIZ.Shell
                 case "hyperlink":
                     textControl2.Save(out buff, TXTextControl.StringStreamType.RichTextFormat);
                     // If the RTF ends with a final paragraph mark, it is replaced with plain
-                    // formatting so the loaded text does not add an extra empty paragraph; a
-                    // newline is then added by hand. A buffer shorter than 6 characters would
-                    // throw here.
+                    // formatting so the loaded text does not add an extra empty paragraph; a text
+                    // item then gets its newline by hand, a link stays within its line. A buffer
+                    // shorter than 6 characters would throw here.
                     string ptrn = buff.Substring(buff.Length - 6);
 
                     if (ptrn == @"\par }")
                         buff = buff.Replace(ptrn, @"\plain\f1\fs22  }");
 
                     GetActiveTextControl().Selection.Load(buff, TXTextControl.StringStreamType.RichTextFormat);
-                    GetActiveTextControl().Selection.Text = Environment.NewLine;
+                    if (e.Type == "text")
+                        GetActiveTextControl().Selection.Text = Environment.NewLine;
 
                     break;
                 default:

@@ -371,7 +371,6 @@ namespace Id.TRIZ.Shell {
     }
 
     private void fHyper_NewHyperlinkCreated(object sender, SubmitedHyperLinkArgs e) {
-      fieldFormatter.InsertFormattedText("", "text");
       fieldFormatter.InsertFormattedText(e.Text, e.Target, "hyperlink");
     }
 
@@ -620,7 +619,7 @@ namespace Id.TRIZ.Shell {
         }
       }
       if (tf != null) {
-        GetActiveTextControl().Selection.Start = tf.Start;
+        GetActiveTextControl().Selection.Start = tf.Start - 1;
         GetActiveTextControl().Selection.Length = tf.Text.Length;
 
         // The field's full text is selected first, so clearing the selection after the field is
@@ -658,7 +657,7 @@ namespace Id.TRIZ.Shell {
         }
       }
       if (tf != null) {
-        GetActiveTextControl().Selection.Start = tf.Start;
+        GetActiveTextControl().Selection.Start = tf.Start - 1;
         GetActiveTextControl().Selection.Length = tf.Text.Length;
 
         launcher.Remove(id);
@@ -693,7 +692,7 @@ namespace Id.TRIZ.Shell {
         }
       }
       if (tf != null) {
-        tx.Selection.Start = tf.Start;
+        tx.Selection.Start = tf.Start - 1;
         tx.Selection.Length = tf.Text.Length;
 
         launcher.Remove(id);

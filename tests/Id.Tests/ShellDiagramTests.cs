@@ -156,6 +156,7 @@ namespace Id.Tests
             string secondId = BaseTextField.GetTextFieldAttrValue(second, "id");
             launcher.Close();
             string caption = ShellHost.Field<string>(form, "idProductName");
+            string text = editor.Text.Replace("Toaster", "").Replace("Mixer", "");
 
             Caret(first);
             DialogAnswer.Run(() => ShellHost.Call(form, "deleteToolStripMenuItem_Click", null, EventArgs.Empty), caption, "No");
@@ -169,7 +170,7 @@ namespace Id.Tests
             Caret(second);
             DialogAnswer.Run(() => ShellHost.Call(form, "cutToolStripMenuItem_Click", null, EventArgs.Empty), caption, "Yes");
             Assert.False(launcher.ContainsId(secondId));
-            Assert.DoesNotContain("Mixer", editor.Text);
+            Assert.Equal(text, editor.Text);
             Id.Core.IdObjects.IdObj.Pf copied = (Id.Core.IdObjects.IdObj.Pf)Clipboard.GetData("DiagramFormat");
             Assert.Equal(secondId + " Mixer", copied.Id + " " + copied.Title);
         }

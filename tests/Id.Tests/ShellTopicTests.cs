@@ -198,9 +198,12 @@ namespace Id.Tests
         [Fact]
         public void Hyperlink_InsertEditOpenAndRemove()
         {
+            // A link made of one word keeps the text and its paragraphs as they were.
+            string text = tx.Text;
             Select("Problem");
             Answer(() => ShellHost.Call(form, "ribBtnHyperlink_Click", null, EventArgs.Empty), "Hyperlink",
                 f => Find<TextBox>(f, "txtUrl").Text = "https://example.com/a", "OK");
+            Assert.Equal(text, tx.Text);
             Assert.Equal("Problem", Link().Text);
             Assert.Equal("https://example.com/a", Link().Target);
 
