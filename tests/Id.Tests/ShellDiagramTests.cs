@@ -268,6 +268,10 @@ namespace Id.Tests
             TextField refined = Fields("direction").Single(f => BaseTextField.GetTextFieldAttrValue(f, "name") == "Find a way to detect (Hold hot coffee) before it is needed");
             Assert.Equal("Find a way to detect Hold hot coffee before it is needed", refined.Text);
             Assert.True(refined.Start > Direction(id, "|PF=5|").Start);
+            // It stands in a paragraph of its own, without a label, and the line after it (the Ideas heading when the
+            // document holds no other directions) stays a line of its own.
+            Assert.Contains("\n" + refined.Text + "\n", editor.Text);
+            Assert.Contains("\nIdeas\n", editor.Text);
         }
 
         [Fact]
