@@ -371,7 +371,6 @@ namespace Id.TRIZ.Shell {
     }
 
     private void fHyper_NewHyperlinkCreated(object sender, SubmitedHyperLinkArgs e) {
-      fieldFormatter.InsertFormattedText("", "text");
       fieldFormatter.InsertFormattedText(e.Text, e.Target, "hyperlink");
     }
 
@@ -386,10 +385,12 @@ namespace Id.TRIZ.Shell {
     private void rfBuilder_Submited(object sender, SubmitedElementArg e) {
       if (submitedMode) {
         if (GetActiveTextControl().TextFields.GetItem() == null) {
+          // The caret stands at the start of the line after the refined direction: the refine
+          // goes in there, and the break after it keeps the line's own text below.
           GetActiveTextControl().HideSelection = true;
-          GetActiveTextControl().Selection.Text = "\r\n"; //vbcrlf
           fieldFormatter.TypeEx = e.TypeEx;
           fieldFormatter.InsertFormattedText(e.Text, e.Url, e.Type);
+          GetActiveTextControl().Selection.Text = "\r\n"; //vbcrlf
         }
         else {
           NewLinePos();
@@ -620,7 +621,7 @@ namespace Id.TRIZ.Shell {
         }
       }
       if (tf != null) {
-        GetActiveTextControl().Selection.Start = tf.Start;
+        GetActiveTextControl().Selection.Start = tf.Start - 1;
         GetActiveTextControl().Selection.Length = tf.Text.Length;
 
         // The field's full text is selected first, so clearing the selection after the field is
@@ -658,7 +659,7 @@ namespace Id.TRIZ.Shell {
         }
       }
       if (tf != null) {
-        GetActiveTextControl().Selection.Start = tf.Start;
+        GetActiveTextControl().Selection.Start = tf.Start - 1;
         GetActiveTextControl().Selection.Length = tf.Text.Length;
 
         launcher.Remove(id);
@@ -693,7 +694,7 @@ namespace Id.TRIZ.Shell {
         }
       }
       if (tf != null) {
-        tx.Selection.Start = tf.Start;
+        tx.Selection.Start = tf.Start - 1;
         tx.Selection.Length = tf.Text.Length;
 
         launcher.Remove(id);

@@ -148,6 +148,7 @@ namespace Id.Tests
             string secondId = BaseTextField.GetTextFieldAttrValue(second, "id");
             launcher.Close();
             string caption = ShellHost.Field<string>(form, "idProductName");
+            string text = editor.Text.Replace("Toaster", "").Replace("Mixer", "");
 
             Caret(first);
             DialogAnswer.Run(() => ShellHost.Call(form, "deleteToolStripMenuItem_Click", null, EventArgs.Empty), caption, "No");
@@ -161,7 +162,7 @@ namespace Id.Tests
             Caret(second);
             DialogAnswer.Run(() => ShellHost.Call(form, "cutToolStripMenuItem_Click", null, EventArgs.Empty), caption, "Yes");
             Assert.False(launcher.ContainsId(secondId));
-            Assert.DoesNotContain("Mixer", editor.Text);
+            Assert.Equal(text, editor.Text);
             Id.Core.IdObjects.IdObj.Pf copied = (Id.Core.IdObjects.IdObj.Pf)Clipboard.GetData("DiagramFormat");
             Assert.Equal(secondId + " Mixer", copied.Id + " " + copied.Title);
         }
@@ -259,6 +260,10 @@ namespace Id.Tests
             TextField refined = Fields("direction").Single(f => BaseTextField.GetTextFieldAttrValue(f, "name") == "Find a way to detect (Hold hot coffee) before it is needed");
             Assert.Equal("Find a way to detect Hold hot coffee before it is needed", refined.Text);
             Assert.True(refined.Start > Direction(id, "|PF=5|").Start);
+            // It stands in a paragraph of its own, without a label, and the line after it (the Ideas heading when the
+            // document holds no other directions) stays a line of its own.
+            Assert.Contains("\n" + refined.Text + "\n", editor.Text);
+            Assert.Contains("\nIdeas\n", editor.Text);
         }
 
         [Fact]
