@@ -30,8 +30,9 @@ namespace Id.TRIZ.Shell
 
                 if (dlg.ShowDialog() == DialogResult.OK)
                 {
-                    float shortSide = settings.PaperSize.Width / 100f;
-                    float longSide = settings.PaperSize.Height / 100f;
+                    // A printer's own "Custom" entry comes back without a size: the page keeps its size then.
+                    float shortSide = settings.PaperSize.Width > 0 ? settings.PaperSize.Width / 100f : Math.Min(tx.PageSize.Width, tx.PageSize.Height);
+                    float longSide = settings.PaperSize.Height > 0 ? settings.PaperSize.Height / 100f : Math.Max(tx.PageSize.Width, tx.PageSize.Height);
                     tx.PageSize.Width = settings.Landscape ? longSide : shortSide;
                     tx.PageSize.Height = settings.Landscape ? shortSide : longSide;
                     tx.PageMargins.Left = settings.Margins.Left / 100f;

@@ -81,6 +81,12 @@ namespace Id.Tests
             Click("ribBtnFontBold_Click");
             Assert.False(tx.Selection.Bold);
             Assert.False(bold.Checked);
+
+            // A size picked at the caret stays, for what is typed there.
+            tx.Select(p + 10, 0);
+            Item<RibbonComboBox>("ribCmbFontSize").TextBoxText = "16";
+            Assert.Equal("16", Item<RibbonComboBox>("ribCmbFontSize").TextBoxText);
+            Assert.Equal(320, tx.Selection.FontSize);
         }
 
         [Fact]
@@ -119,6 +125,9 @@ namespace Id.Tests
             tx.Select(p, 6);
             tx.Selection.Italic = true;
             tx.Selection.FontSize = 360;
+            tx.Selection.TextBackColor = System.Drawing.Color.Yellow;
+            Click("ribBtnFontSuperScript_Click");
+            Assert.True(Item<RibbonButton>("ribBtnFontSuperScript").Checked);
             Click("ribBtnPaint_Click");
             Assert.True(Item<RibbonButton>("ribBtnPaint").Checked);
 
@@ -127,7 +136,13 @@ namespace Id.Tests
 
             Assert.True(tx.Selection.Italic);
             Assert.Equal(360, tx.Selection.FontSize);
+            Assert.True(tx.InputFormat.Superscript);
+            Assert.Equal(System.Drawing.Color.Yellow, tx.Selection.TextBackColor);
             Assert.False(Item<RibbonButton>("ribBtnPaint").Checked);
+            // The space between keeps its own format.
+            tx.Select(p + 6, 1);
+            Assert.False(tx.InputFormat.Superscript);
+            Assert.NotEqual(System.Drawing.Color.Yellow, tx.Selection.TextBackColor);
         }
 
         [Fact]

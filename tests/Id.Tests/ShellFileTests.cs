@@ -252,9 +252,9 @@ namespace Id.Tests
         }
 
         [Theory]
-        [InlineData("ribExportHtml_Click", "htm", "<html")]
-        [InlineData("ribExportRtf_Click", "doc", @"{\rtf")]
-        public void ExportReport_WritesTheDocumentInTheChosenFormat(string handler, string ext, string start)
+        [InlineData("ribExportHtml_Click", "htm", "<html", "<p> Report tea")]
+        [InlineData("ribExportRtf_Click", "doc", @"{\rtf", @"\b0  Report tea")]
+        public void ExportReport_WritesTheDocumentInTheChosenFormat(string handler, string ext, string start, string line)
         {
             Type(" Report tea");
             string path = Path.Combine(folder, "report." + ext);
@@ -263,7 +263,8 @@ namespace Id.Tests
 
             string report = File.ReadAllText(path);
             Assert.StartsWith(start, report.TrimStart(), StringComparison.OrdinalIgnoreCase);
-            Assert.Contains("Report tea", report);
+            // The line keeps its own font, not the first heading's.
+            Assert.Contains(line, report);
         }
         #endregion
 

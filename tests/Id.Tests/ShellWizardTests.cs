@@ -146,14 +146,20 @@ namespace Id.Tests
             EnterWizard();
             Wizard.CurIndex = 2;
             Wizard.ISQTopic.Selection.Text = "Prevent scale";
+            // The next topic shows its own answer, not this one, and keeps what is typed there.
+            form.btnNext.PerformClick();
+            Assert.Equal("", Wizard.ISQTopic.Text.Trim());
+            Wizard.ISQTopic.Selection.Text = "A filter";
 
             form.btnISQReview.PerformClick();
 
             Assert.Equal("Prevent scale", Body("Directions"));
+            Assert.Equal("A filter", Body("Ideas"));
             Assert.True(ShellHost.Field<Control>(form, "panelReview").Visible);
             List<Button> buttons = ShellHost.Field<Control>(form, "flowReviewButtons").Controls.OfType<Button>().ToList();
             Assert.Contains("Problem formulation", buttons.Select(b => b.Text.Trim()));
             Assert.DoesNotContain("Directions", buttons.Select(b => b.Text.Trim()));
+            Assert.DoesNotContain("Ideas", buttons.Select(b => b.Text.Trim()));
             Assert.DoesNotContain("Review", buttons.Select(b => b.Text.Trim()));
 
             buttons.Single(b => b.Text.Trim() == "Problem formulation").PerformClick();

@@ -1,5 +1,5 @@
 // Stand-in for TX Text Control's TXTextControl.RulerBar (own code, written from the program's calls): a ruler
-// strip drawn with inch marks.
+// strip drawn with inch marks along its length.
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -29,10 +29,19 @@ namespace TXTextControl
         {
             base.OnPaint(e);
             int dpi = (int)e.Graphics.DpiX;
-            for (int x = 0, i = 0; x < Width; x += dpi / 8, i++)
+            bool vertical = Dock == DockStyle.Left || Dock == DockStyle.Right;
+            int depth = vertical ? Width : Height;
+            for (int x = 0, i = 0; x < (vertical ? Height : Width); x += dpi / 8, i++)
             {
-                int h = i % 8 == 0 ? Height / 2 : i % 4 == 0 ? Height / 3 : Height / 5;
-                e.Graphics.DrawLine(SystemPens.ControlText, x, Height - h, x, Height);
+                int h = i % 8 == 0 ? depth / 2 : i % 4 == 0 ? depth / 3 : depth / 5;
+                if (vertical)
+                {
+                    e.Graphics.DrawLine(SystemPens.ControlText, depth - h, x, depth, x);
+                }
+                else
+                {
+                    e.Graphics.DrawLine(SystemPens.ControlText, x, depth - h, x, depth);
+                }
             }
         }
     }

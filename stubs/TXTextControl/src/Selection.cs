@@ -53,7 +53,13 @@ namespace TXTextControl
         public int Length
         {
             get { return Math.Min(owner.SelectionLength, owner.TextLength - owner.SelectionStart); }
-            set { owner.Select(owner.SelectionStart, Math.Max(0, Math.Min(value, owner.TextLength - owner.SelectionStart))); }
+            set
+            {
+                // Collapsed first, as in Start: Mono's Select leaves the selection empty when the length is the one it had.
+                int start = owner.SelectionStart;
+                owner.Select(start, 0);
+                owner.Select(start, Math.Max(0, Math.Min(value, owner.TextLength - start)));
+            }
         }
 
         /// <summary>
@@ -106,7 +112,7 @@ namespace TXTextControl
         public string FontName
         {
             get { return CurrentFont.Name; }
-            set { SetFont(value, CurrentFont.Size); }
+            set { SetFont(f => new Font(value, f.Size, f.Style)); }
         }
 
         /// <summary>
@@ -115,7 +121,7 @@ namespace TXTextControl
         public int FontSize
         {
             get { return (int)Math.Round(CurrentFont.SizeInPoints * 20); }
-            set { SetFont(CurrentFont.Name, value / 20f); }
+            set { SetFont(f => new Font(f.Name, value / 20f, f.Style)); }
         }
 
         public Color ForeColor
@@ -166,10 +172,17 @@ namespace TXTextControl
         {
             get
             {
-                // Mono's SelectionFont fails on a selection just behind loaded table rows.
+                if (owner.CaretFont != null)
+                {
+                    return owner.CaretFont;
+                }
+                // Mono's SelectionFont fails on a selection just behind loaded table rows, and is stale after typing
+                // or a change made on a selection made with the mouse: the font is read from the first selected
+                // character, at the caret from the one before it.
                 try
                 {
-                    return owner.SelectionFont ?? owner.Font;
+                    int start = owner.SelectionStart;
+                    return (owner.SelectionLength > 0 ? owner.FontAt(start) : start > 0 ? owner.FontAt(start - 1) : owner.SelectionFont) ?? owner.Font;
                 }
                 catch (NullReferenceException)
                 {
@@ -232,12 +245,12 @@ namespace TXTextControl
 
         public void GrowFont()
         {
-            SetFont(CurrentFont.Name, CurrentFont.Size + 1);
+            SetFont(f => new Font(f.Name, f.Size + 1, f.Style));
         }
 
         public void ShrinkFont()
         {
-            SetFont(CurrentFont.Name, Math.Max(1, CurrentFont.Size - 1));
+            SetFont(f => new Font(f.Name, Math.Max(1, f.Size - 1), f.Style));
         }
 
         private bool HasStyle(FontStyle style)
@@ -247,14 +260,22 @@ namespace TXTextControl
 
         private void SetStyle(FontStyle style, bool on)
         {
-            Font f = CurrentFont;
-            owner.SelectionFont = new Font(f, on ? f.Style | style : f.Style & ~style);
-            owner.InputFormat.Refresh();
+            SetFont(f => new Font(f, on ? f.Style | style : f.Style & ~style));
         }
 
-        private void SetFont(string name, float size)
+        /// <summary>
+        /// Changes the font run by run, so each run keeps what the change leaves alone; at the caret, the font there.
+        /// </summary>
+        private void SetFont(Func<Font, Font> change)
         {
-            owner.SelectionFont = new Font(name, size, CurrentFont.Style);
+            if (Length > 0)
+            {
+                owner.ChangeFont(Start, Length, change);
+            }
+            else
+            {
+                owner.CaretFont = change(CurrentFont);
+            }
             owner.InputFormat.Refresh();
         }
 

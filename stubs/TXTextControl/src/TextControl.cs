@@ -47,6 +47,10 @@ namespace TXTextControl
         private Stack<string> redoStack = new Stack<string>();
         internal List<StyleRun> styleRuns = new List<StyleRun>();
         private List<ParagraphMark> marks = new List<ParagraphMark>();
+        private List<CharacterMark> characterMarks = new List<CharacterMark>();
+        private Font caretFont;
+        private int caretPosition;
+        private string caretText;
 
         #endregion
 
@@ -120,6 +124,52 @@ namespace TXTextControl
             set { MarkSelection(m => m.Bullet = value); }
         }
 
+        /// <summary>
+        /// The raise (positive) or lowering (negative) of the selected text, kept here: Mono's RichTextBox ignores it.
+        /// </summary>
+        public new int SelectionCharOffset
+        {
+            get { return CharacterMarkAt().Baseline; }
+            set { MarkCharacters(m => m.Baseline = value); }
+        }
+
+        /// <summary>
+        /// The highlight of the selected text, kept here: Mono's RichTextBox keeps one for the whole control.
+        /// </summary>
+        public new Color SelectionBackColor
+        {
+            get
+            {
+                Color color = CharacterMarkAt().BackColor;
+                return color.IsEmpty ? BackColor : color;
+            }
+            set { MarkCharacters(m => m.BackColor = value); }
+        }
+
+        /// <summary>
+        /// The font set at the caret for the text typed there, until the caret moves elsewhere: Mono reads it from the
+        /// character before the caret and drops it when the caret is set again.
+        /// </summary>
+        internal Font CaretFont
+        {
+            get
+            {
+                string text = base.Text;
+                int typed = caretFont == null ? -1 : text.Length - caretText.Length;
+                // The caret may stand before the typed text until the RichTextBox moves it.
+                bool kept = typed >= 0 && SelectionLength == 0 && (SelectionStart == caretPosition + typed || SelectionStart == caretPosition)
+                    && string.CompareOrdinal(text, 0, caretText, 0, caretPosition) == 0
+                    && string.CompareOrdinal(text, caretPosition + typed, caretText, caretPosition, caretText.Length) == 0;
+                return kept ? caretFont : null;
+            }
+            set
+            {
+                caretFont = value;
+                caretPosition = SelectionStart;
+                caretText = base.Text;
+            }
+        }
+
         internal bool SelectionNumbered
         {
             get { return Mark(SelectionStart).Numbered; }
@@ -181,7 +231,15 @@ namespace TXTextControl
         public RulerBar VerticalRulerBar
         {
             get { return verticalRulerBar; }
-            set { verticalRulerBar = value; }
+            set
+            {
+                // The vertical ruler stands at the left of the text, whichever side its marks face.
+                verticalRulerBar = value;
+                if (value != null)
+                {
+                    value.Dock = DockStyle.Left;
+                }
+            }
         }
 
         public ViewMode ViewMode
@@ -346,6 +404,8 @@ namespace TXTextControl
                 textFields.items.Clear();
                 styleRuns.Clear();
                 marks.Clear();
+                characterMarks.Clear();
+                caretFont = null;
                 images.items.Clear();
                 tables.items.Clear();
                 base.Clear();
@@ -752,6 +812,7 @@ namespace TXTextControl
         internal void Edit(int start, int length, Action change)
         {
             Sync();
+            caretFont = null;
             length = Math.Min(length, TextLength - start);
             int oldLength = TextLength;
             editing = true;
@@ -800,6 +861,18 @@ namespace TXTextControl
             }
             ApplyEdit(prefix, lastText.Length - prefix - suffix, now.Length - prefix - suffix);
             lastText = now;
+            // Text typed at the caret takes the font set there.
+            Font font = CaretFont;
+            if (font != null && TextLength > caretText.Length)
+            {
+                Quietly(() =>
+                {
+                    base.Select(caretPosition, 0);
+                    base.Select(caretPosition, TextLength - caretText.Length);
+                    SelectionFont = font;
+                    return font;
+                });
+            }
             AfterChange();
         }
 
@@ -811,6 +884,11 @@ namespace TXTextControl
         private void ApplyEdit(int start, int removed, int inserted)
         {
             MoveMarks(start, removed, inserted);
+            if (start <= characterMarks.Count)
+            {
+                characterMarks.RemoveRange(start, Math.Min(removed, characterMarks.Count - start));
+                characterMarks.InsertRange(start, new CharacterMark[inserted]);
+            }
             int end = start + removed;
             int delta = inserted - removed;
             foreach (TextField f in new List<TextField>(textFields.items))
@@ -896,6 +974,104 @@ namespace TXTextControl
                 }
             }
             return count;
+        }
+
+        /// <summary>
+        /// The marks of the selected characters, else of the character before the caret.
+        /// </summary>
+        private CharacterMark CharacterMarkAt()
+        {
+            int position = SelectionLength > 0 ? SelectionStart : SelectionStart - 1;
+            return position >= 0 && position < characterMarks.Count && characterMarks[position] != null ? characterMarks[position] : new CharacterMark();
+        }
+
+        private void MarkCharacters(Action<CharacterMark> change)
+        {
+            while (characterMarks.Count < TextLength)
+            {
+                characterMarks.Add(null);
+            }
+            for (int i = SelectionStart; i < SelectionStart + SelectionLength; i++)
+            {
+                characterMarks[i] = characterMarks[i] == null ? new CharacterMark() : characterMarks[i].Copy();
+                change(characterMarks[i]);
+            }
+        }
+
+        /// <summary>
+        /// The font of the character at the 0-based position, read from a selection of it: Mono's SelectionFont is
+        /// stale after a change made on a selection made with the mouse.
+        /// </summary>
+        internal Font FontAt(int position)
+        {
+            return Quietly(() => CharacterFont(position));
+        }
+
+        /// <summary>
+        /// Changes the font of [start, start + length) run by run, so each run of one font keeps what the change
+        /// leaves alone.
+        /// </summary>
+        internal void ChangeFont(int start, int length, Func<Font, Font> change)
+        {
+            Quietly(() =>
+            {
+                int from = start;
+                Font font = CharacterFont(start);
+                for (int i = start + 1; i <= start + length; i++)
+                {
+                    Font next = i < start + length ? CharacterFont(i) : null;
+                    if (!font.Equals(next))
+                    {
+                        base.Select(from, 0);
+                        base.Select(from, i - from);
+                        SelectionFont = change(font);
+                        from = i;
+                        font = next;
+                    }
+                }
+                return font;
+            });
+        }
+
+        private Font CharacterFont(int position)
+        {
+            // Mono's Select leaves the selection empty when the length is the one it had. A character behind an
+            // empty run reads as mixed; the caret after it reads its font then.
+            base.Select(position, 0);
+            base.Select(position, 1);
+            try
+            {
+                if (SelectionFont == null)
+                {
+                    base.Select(position + 1, 0);
+                }
+                return SelectionFont ?? Font;
+            }
+            catch (NullReferenceException)
+            {
+                return Font;
+            }
+        }
+
+        /// <summary>
+        /// Runs a read or change through other selections without telling anyone, and restores the selection.
+        /// </summary>
+        private T Quietly<T>(Func<T> action)
+        {
+            int start = SelectionStart;
+            int length = SelectionLength;
+            editing = true;
+            try
+            {
+                T value = action();
+                base.Select(start, 0);
+                base.Select(start, length);
+                return value;
+            }
+            finally
+            {
+                editing = false;
+            }
         }
 
         private ParagraphMark Mark(int position)
