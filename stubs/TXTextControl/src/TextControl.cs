@@ -156,8 +156,7 @@ namespace TXTextControl
             {
                 string text = base.Text;
                 int typed = caretFont == null ? -1 : text.Length - caretText.Length;
-                // The caret may stand before the typed text until the RichTextBox moves it.
-                bool kept = typed >= 0 && SelectionLength == 0 && (SelectionStart == caretPosition + typed || SelectionStart == caretPosition)
+                bool kept = typed >= 0 && SelectionLength == 0 && SelectionStart == caretPosition + typed
                     && string.CompareOrdinal(text, 0, caretText, 0, caretPosition) == 0
                     && string.CompareOrdinal(text, caretPosition + typed, caretText, caretPosition, caretText.Length) == 0;
                 return kept ? caretFont : null;
@@ -1000,7 +999,7 @@ namespace TXTextControl
 
         /// <summary>
         /// The font of the character at the 0-based position, read from a selection of it: Mono's SelectionFont is
-        /// stale after a change made on a selection made with the mouse.
+        /// stale after typing or a change made on a selection made with the mouse.
         /// </summary>
         internal Font FontAt(int position)
         {
@@ -1035,16 +1034,11 @@ namespace TXTextControl
 
         private Font CharacterFont(int position)
         {
-            // Mono's Select leaves the selection empty when the length is the one it had. A character behind an
-            // empty run reads as mixed; the caret after it reads its font then.
+            // Mono's Select leaves the selection empty when the length is the one it had.
             base.Select(position, 0);
             base.Select(position, 1);
             try
             {
-                if (SelectionFont == null)
-                {
-                    base.Select(position + 1, 0);
-                }
                 return SelectionFont ?? Font;
             }
             catch (NullReferenceException)
