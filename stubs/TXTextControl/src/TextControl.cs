@@ -304,21 +304,14 @@ namespace TXTextControl
             set
             {
                 int index = PositionAt(value);
-                int start = SelectionStart;
-                int length = SelectionLength;
-                editing = true;
-                try
+                Quietly(() =>
                 {
                     Select(TextLength, 0);
                     ScrollToCaret();
                     Select(index, 0);
                     ScrollToCaret();
-                    Select(start, length);
-                }
-                finally
-                {
-                    editing = false;
-                }
+                    return index;
+                });
             }
         }
 
@@ -1290,19 +1283,11 @@ namespace TXTextControl
             }
             else
             {
-                int selStart = SelectionStart;
-                int selLength = SelectionLength;
-                editing = true;
-                try
+                rtf = Quietly(() =>
                 {
                     Select(start, length);
-                    rtf = SelectedRtf;
-                    Select(selStart, selLength);
-                }
-                finally
-                {
-                    editing = false;
-                }
+                    return SelectedRtf;
+                });
             }
             List<TextField> fields = new List<TextField>();
             foreach (TextField f in textFields.items)
