@@ -106,11 +106,7 @@ namespace Id.Tests
             string path = SaveAs("recent");
             DialogAnswer.Run(() => ShellHost.Call(form, "FileNew"), "Question", "No");
 
-            Answer(() => ShellHost.Call(form, "ShowStartScreen"), "Start", start =>
-            {
-                Control<ListBox>(start, "lstRecent").SelectedIndex = 0;
-                Control<Button>(start, "btnOpen").PerformClick();
-            });
+            DialogAnswer.Run(() => ShellHost.Call(form, "ShowStartScreen"), start => Control<ListBox>(start, "lstRecent").SelectedIndex = 0, "Start", "Open");
             Assert.True((bool)ShellHost.Call(form, "CheckStartMode"));
 
             Assert.Equal(path, files.DocumentFileName);
@@ -120,11 +116,7 @@ namespace Id.Tests
 
             for (int i = 0; i < Projects().Count; i++)
             {
-                Answer(() => ShellHost.Call(form, "ShowStartScreen"), "Start", start =>
-                {
-                    Control<ListBox>(start, "lstTemplates").SelectedIndex = i;
-                    Control<Button>(start, "btnNew").PerformClick();
-                });
+                DialogAnswer.Run(() => ShellHost.Call(form, "ShowStartScreen"), start => Control<ListBox>(start, "lstTemplates").SelectedIndex = i, "Start", "Create");
                 Assert.True((bool)ShellHost.Call(form, "CheckStartMode"));
 
                 Assert.Equal("", files.DocumentFileName);
@@ -332,42 +324,12 @@ namespace Id.Tests
         }
 
         /// <summary>
-        /// Runs action; the modal form captioned caption that opens meanwhile gets answer once.
-        /// </summary>
-        private static void Answer(Action action, string caption, Action<Form> answer)
-        {
-            Timer timer = new Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms)
-                {
-                    if (f.Modal && f.Text == caption)
-                    {
-                        timer.Stop();
-                        answer(f);
-                        return;
-                    }
-                }
-            };
-            timer.Start();
-            try
-            {
-                action();
-            }
-            finally
-            {
-                timer.Stop();
-            }
-        }
-
-        /// <summary>
         /// Runs action; the file dialog captioned caption gets path as its file name and its Save or Open click.
         /// </summary>
         private static void AnswerFile(Action action, string caption, string path)
         {
-            Answer(action, caption, dialog =>
+            DialogAnswer.Run(action, dialog =>
             {
-                Button ok = null;
                 foreach (Control c in dialog.Controls)
                 {
                     ComboBox box = c as ComboBox;
@@ -375,10 +337,8 @@ namespace Id.Tests
                     {
                         box.Text = path;
                     }
-                    ok = (c is Button && (c.Text == "Save" || c.Text == "Open")) ? (Button)c : ok;
                 }
-                ok.PerformClick();
-            });
+            }, caption, "Save", caption, "Open");
         }
         #endregion
     }
