@@ -139,16 +139,39 @@ namespace Id.Tests
             launcher.Close();
         }
 
+        /// <summary>A key pressed in the editor, handed on as the message loop does: command keys, then the key message.</summary>
+        private void Press(Keys key)
+        {
+            Message m = Message.Create(editor.Handle, 0x100, (IntPtr)(int)key, IntPtr.Zero);
+            if (!editor.PreProcessMessage(ref m))
+            {
+                typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(editor, new object[] { m });
+            }
+        }
+
         [Fact]
-        public void DeleteAndCut_AskThenRemoveTheFieldAndTheDiagram()
+        public void DeleteAndCut_AskThenRemoveTheFieldAndTheDiagram_CtrlVPastesItBack()
         {
             TextField first = NewDiagram("Toaster");
             string firstId = BaseTextField.GetTextFieldAttrValue(first, "id");
             TextField second = NewDiagram("Mixer");
             string secondId = BaseTextField.GetTextFieldAttrValue(second, "id");
+            TextField third = NewDiagram("Blender");
+            string thirdId = BaseTextField.GetTextFieldAttrValue(third, "id");
             launcher.Close();
             string caption = ShellHost.Field<string>(form, "idProductName");
-            string text = editor.Text.Replace("Toaster", "").Replace("Mixer", "");
+            string before = editor.Text;
+            string text = before.Replace("Toaster", "").Replace("Mixer", "").Replace("Blender", "");
+
+            // The Delete key asks too; answered No, the locked field stays whole.
+            Caret(third);
+            DialogAnswer.Run(() => Press(Keys.Delete), caption, "No");
+            Assert.True(launcher.ContainsId(thirdId));
+            Assert.Equal(before, editor.Text);
+            Caret(third);
+            DialogAnswer.Run(() => Press(Keys.Delete), caption, "Yes");
+            Assert.False(launcher.ContainsId(thirdId));
+            Assert.DoesNotContain("Blender", editor.Text);
 
             Caret(first);
             DialogAnswer.Run(() => ShellHost.Call(form, "deleteToolStripMenuItem_Click", null, EventArgs.Empty), caption, "No");
@@ -165,6 +188,13 @@ namespace Id.Tests
             Assert.Equal(text, editor.Text);
             Id.Core.IdObjects.IdObj.Pf copied = (Id.Core.IdObjects.IdObj.Pf)Clipboard.GetData("DiagramFormat");
             Assert.Equal(secondId + " Mixer", copied.Id + " " + copied.Title);
+
+            // Ctrl+V pastes the cut diagram as a new one, with its content.
+            editor.Select(editor.TextLength, 0);
+            Press(Keys.Control | Keys.V);
+            string pasted = BaseTextField.GetTextFieldAttrValue(Fields("diagram").Single(f => BaseTextField.GetTextFieldAttrValue(f, "name") == "Mixer"), "id");
+            Assert.Equal(copied.XmlContent, launcher.GetPfContent(pasted));
+            launcher.Close();
         }
 
 /// <summary>

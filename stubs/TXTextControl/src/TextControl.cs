@@ -1563,18 +1563,37 @@ namespace TXTextControl
                         Cut();
                     }
                     return true;
+            }
+            return base.ProcessCmdKey(ref msg, keyData);
+        }
+
+        /// <summary>
+        /// The program's KeyDown sees Ctrl+V, Delete and Backspace first; what it leaves unhandled the control
+        /// does, refusing a change to a field that is not editable.
+        /// </summary>
+        protected override void OnKeyDown(KeyEventArgs e)
+        {
+            base.OnKeyDown(e);
+            if (e.Handled)
+            {
+                return;
+            }
+            switch (e.KeyData)
+            {
                 case Keys.Control | Keys.V:
                     if (!IsProtected(SelectionStart, SelectionLength))
                     {
                         Paste();
                     }
-                    return true;
+                    e.Handled = true;
+                    break;
                 case Keys.Delete:
-                    return IsProtected(SelectionStart, Math.Max(SelectionLength, 1)) || base.ProcessCmdKey(ref msg, keyData);
+                    e.Handled = IsProtected(SelectionStart, Math.Max(SelectionLength, 1));
+                    break;
                 case Keys.Back:
-                    return IsProtected(SelectionLength > 0 ? SelectionStart : SelectionStart - 1, Math.Max(SelectionLength, 1)) || base.ProcessCmdKey(ref msg, keyData);
+                    e.Handled = IsProtected(SelectionLength > 0 ? SelectionStart : SelectionStart - 1, Math.Max(SelectionLength, 1));
+                    break;
             }
-            return base.ProcessCmdKey(ref msg, keyData);
         }
 
         /// <summary>
