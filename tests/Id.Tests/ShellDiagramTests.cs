@@ -150,7 +150,7 @@ namespace Id.Tests
         }
 
         [Fact]
-        public void DeleteAndCut_AskThenRemoveTheFieldAndTheDiagram_CtrlVPastesItBack()
+        public void DeleteAndCut_AskThenRemoveTheFieldAndTheDiagram_CtrlXAndCtrlVMoveIt()
         {
             TextField first = NewDiagram("Toaster");
             string firstId = BaseTextField.GetTextFieldAttrValue(first, "id");
@@ -183,7 +183,7 @@ namespace Id.Tests
             Assert.DoesNotContain("Toaster", editor.Text);
 
             Caret(second);
-            DialogAnswer.Run(() => ShellHost.Call(form, "cutToolStripMenuItem_Click", null, EventArgs.Empty), caption, "Yes");
+            DialogAnswer.Run(() => Press(Keys.Control | Keys.X), caption, "Yes");
             Assert.False(launcher.ContainsId(secondId));
             Assert.Equal(text, editor.Text);
             Id.Core.IdObjects.IdObj.Pf copied = (Id.Core.IdObjects.IdObj.Pf)Clipboard.GetData("DiagramFormat");

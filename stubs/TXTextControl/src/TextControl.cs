@@ -1554,22 +1554,13 @@ namespace TXTextControl
                 case Keys.Control | Keys.Y:
                     Redo();
                     return true;
-                case Keys.Control | Keys.C:
-                    Copy();
-                    return true;
-                case Keys.Control | Keys.X:
-                    if (!IsProtected(SelectionStart, SelectionLength))
-                    {
-                        Cut();
-                    }
-                    return true;
             }
             return base.ProcessCmdKey(ref msg, keyData);
         }
 
         /// <summary>
-        /// The program's KeyDown sees Ctrl+V, Delete and Backspace first; what it leaves unhandled the control
-        /// does, refusing a change to a field that is not editable.
+        /// The program's KeyDown sees Ctrl+C, Ctrl+X, Ctrl+V, Delete and Backspace first; what it leaves unhandled
+        /// the control does, refusing a change to a field that is not editable.
         /// </summary>
         protected override void OnKeyDown(KeyEventArgs e)
         {
@@ -1580,6 +1571,17 @@ namespace TXTextControl
             }
             switch (e.KeyData)
             {
+                case Keys.Control | Keys.C:
+                    Copy();
+                    e.Handled = true;
+                    break;
+                case Keys.Control | Keys.X:
+                    if (!IsProtected(SelectionStart, SelectionLength))
+                    {
+                        Cut();
+                    }
+                    e.Handled = true;
+                    break;
                 case Keys.Control | Keys.V:
                     if (!IsProtected(SelectionStart, SelectionLength))
                     {
