@@ -56,6 +56,9 @@ namespace Id.TRIZ.Shell
             splash = new SplashForm(p[0], p[1]);
             splash.Show();
             splash.Refresh();
+            // Mono paints only when the pending messages are handled, and the main window is built
+            // before the message loop runs.
+            Application.DoEvents();
         }
 
         public static void CloseForm()
