@@ -926,7 +926,12 @@ namespace Id.TRIZ.Shell
                 Opacity = 100;
             }
             else
+            {
+                // Mono raises no FormClosed for a window that exits while it loads: the settings
+                // changed on the start screen are saved here.
+                SaveAppSettings();
                 Application.Exit();
+            }
         }
         #endregion
 

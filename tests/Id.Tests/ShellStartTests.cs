@@ -1,5 +1,9 @@
 using System.Collections.Generic;
+using System.Collections.Specialized;
+using System.Configuration;
+using System.Reflection;
 using System.Windows.Forms;
+using Id.Core.LicenseCrypt;
 using Id.TRIZ.Shell;
 using Xunit;
 
@@ -7,7 +11,8 @@ namespace Id.Tests
 {
     /// <summary>
     /// The start of the program: behind the licence check the window builds its ribbon, editor, file handler and
-    /// modules and a new project opens from the start screen; through the licence check it closes.
+    /// modules and a new project opens from the start screen, whose Exit ends the start; through the licence check
+    /// it closes.
     /// </summary>
     public class ShellStartTests
     {
@@ -27,6 +32,37 @@ namespace Id.Tests
             }
             form.Close();
             Assert.True(form.IsDisposed);
+        }
+
+        /// <summary>
+        /// Exit on the start screen ends the start; the list size and the cleared list set there are saved.
+        /// </summary>
+        [Fact]
+        public void BehindTheLicence_ExitOnTheStartScreenEndsTheStart_AndSavesItsSettings()
+        {
+            ApplicationSettingsBase settings = ShellWizardFixture.Settings;
+            settings["MRUFiles"] = new StringCollection { "/tmp/old.isq" };
+            settings.Save();
+            frmMain form = new frmMain(new string[0]);
+            typeof(frmMain).GetField("lic1", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, new LicenseCryptManager("", ""));
+            try
+            {
+                List<string> seen = DialogAnswer.Run(() => form.Show(), start =>
+                {
+                    ((NumericUpDown)start.GetType().GetField("numMaxFiles", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(start)).Value = 5;
+                    start.GetType().GetMethod("lnkClearRecent_LinkClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(start, new object[] { null, null });
+                }, "Start", "Exit");
+                settings.Reload();
+
+                Assert.Equal(new[] { "Start" }, seen);
+                Assert.True(form.IsDisposed);
+                Assert.Equal(5, settings["MRUMaxFiles"]);
+                Assert.Empty((StringCollection)settings["MRUFiles"]);
+            }
+            finally
+            {
+                settings.Reset();
+            }
         }
 
         [Fact]
