@@ -322,8 +322,14 @@ namespace Id.Tests
             Assert.Equal(new object[] { "Version " + version.ProductVersion, "No valid licence.", true }, shown);
         }
 
-        [Fact]
-        public void CheckForUpdates_OffersTheNewerVersion_WithoutLicenceNothingIsDownloaded()
+        /// <summary>
+        /// The check asked for (start screen, About) and the automatic one after the start: each offers the newer
+        /// version and, without a licence, tells so once.
+        /// </summary>
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void CheckForUpdates_OffersTheNewerVersion_WithoutLicenceTheNoticeShowsOnceAndNothingIsDownloaded(bool asked)
         {
             string dir = Path.Combine(Path.GetTempPath(), "idupd" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
@@ -334,13 +340,16 @@ namespace Id.Tests
             typeof(frmMain).GetField("downloadXml", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, xml);
             typeof(frmMain).GetField("downloadAuto", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, true);
 
-            List<string> seen = DialogAnswer.Run(() => ShellHost.Call(form, "CheckUpdate_Click", null, EventArgs.Empty), "Licence status", "OK");
+            List<string> seen = DialogAnswer.Run(() =>
+            {
+                ShellHost.Call(form, asked ? "CheckUpdate_Click" : "StartAutoChekUpdate", asked ? new object[] { null, EventArgs.Empty } : new object[0]);
+                Application.DoEvents();
+            }, "Licence status", "OK");
             Form update = Application.OpenForms["frmUpdate"];
             string offered = ((Label)Member(update, "lblOffered")).Text;
-            Application.DoEvents();
             update.Close();
 
-            Assert.Contains("Licence status", seen);
+            Assert.Equal(new[] { "Licence status" }, seen);
             Assert.Equal("Version 99.0.0.0 is available.", offered);
             // Automatic download is on, but the licence refused the update before it started.
             Assert.False(File.Exists(Path.Combine(Path.GetTempPath(), Path.GetFileName(setup))));

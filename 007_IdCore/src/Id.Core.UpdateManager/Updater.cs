@@ -150,7 +150,6 @@ namespace Id.Core.UpdateManager
         {
             Form back = null;
 
-            stopped = false;
             offered = v != null && v.Version > version ? v : null;
             form = new frmUpdate(this, url, version, offered);
             form.Shown += form_Shown;
@@ -171,6 +170,12 @@ namespace Id.Core.UpdateManager
 
         private void form_Shown(object sender, EventArgs e)
         {
+            // A stopped updater (the check asked for, whose caller asks the licence itself) shows
+            // its window quietly: no UpdateManagerFormShown, no download.
+            if (stopped)
+            {
+                return;
+            }
             if (UpdateManagerFormShown != null)
             {
                 UpdateManagerFormShown(this, EventArgs.Empty);
