@@ -117,6 +117,17 @@ namespace Id.Tests
             return field;
         }
 
+        /// <summary>
+        /// Checks the idea of that title alone in the idea list (other tests leave their ideas there).
+        /// </summary>
+        private static void CheckOnly(Form list, string title)
+        {
+            foreach (ListViewItem item in ((ListView)Member(list, "lvIdeas")).Items)
+            {
+                item.Checked = ((IdObj.Idea)item.Tag).Title == title;
+            }
+        }
+
         [Fact]
         public void IdeaList_NewIdeaSubmittedToTheDocument_IsAnIdeaField()
         {
@@ -124,7 +135,7 @@ namespace Id.Tests
             Form list = Application.OpenForms["IdeaListForm"];
             Click(list, "tsbNew_Click");
             ((TextBox)Member(list, "txtTitle")).Text = "Use gravity";
-            ((ListView)Member(list, "lvIdeas")).Items[0].Checked = true;
+            CheckOnly(list, "Use gravity");
             int heading = Editor.Text.IndexOf("\nIdeas\n");
             Editor.Selection.Start = heading + 3;
 
@@ -135,6 +146,41 @@ namespace Id.Tests
             Assert.Contains("Use gravity", LastFieldOfType("idea").Text);
             Assert.Equal(heading, Editor.Text.IndexOf("\nIdeas\n"));
             Assert.Equal(heading + 7, LastFieldOfType("idea").Start - 1);
+        }
+
+        [Fact]
+        public void IdeaList_IdeaSubmittedWhileAnotherIsSelected_GoesAboveIt_AndLeavesItsFont()
+        {
+            // In a new document the first idea goes to the end, into the template's last paragraph, and stays
+            // selected as the submit leaves it; the second one goes above it.
+            DialogAnswer.Run(() => form.FileNew(), "Question", "No");
+            ShellHost.Call(form, "ribBtnIdeaList_Click", null, EventArgs.Empty);
+            Form list = Application.OpenForms["IdeaListForm"];
+            Editor.Selection.Start = Editor.TextLength;
+            foreach (string title in new[] { "Use a magnetic clamp", "Cool the ring" })
+            {
+                Click(list, "tsbNew_Click");
+                ((TextBox)Member(list, "txtTitle")).Text = title;
+                CheckOnly(list, title);
+                Click(list, "tsmiSubmitEditor_Click");
+            }
+            list.Close();
+            try
+            {
+                int older = Editor.Text.IndexOf("Use a magnetic clamp\n");
+                Assert.True(Editor.Text.IndexOf("Cool the ring") < older);
+                // Every letter of the older idea's title keeps its 11 pt bold.
+                for (int i = Editor.Text.LastIndexOf('\n', older) + 1; i < older + 20; i++)
+                {
+                    Editor.Select(i, 1);
+                    Assert.Equal(220, Editor.Selection.FontSize);
+                    Assert.True(Editor.Selection.Bold);
+                }
+            }
+            finally
+            {
+                DialogAnswer.Run(() => form.FileNew(), "Question", "No");
+            }
         }
 
         [Fact]

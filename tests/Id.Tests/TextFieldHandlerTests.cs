@@ -201,7 +201,8 @@ namespace Id.Tests
             Assert.Equal("Heavy car", doc.Editor.Selection.Text);
             Assert.Equal("Heavy car", doc.Diagram.GetPfName(diagram));
             Assert.Equal("dgr.htm", doc.Diagram.GetPfUrl(diagram));
-            Assert.Equal(new[] { "DiagramHandled " + id + " Heavy car" }, doc.Log.ToArray());
+            // Selecting the diagram puts the caret in it: it is entered, then handled.
+            Assert.Equal(new[] { "DiagramEntered " + id + " Heavy car dgr.htm diagram", "DiagramHandled " + id + " Heavy car" }, doc.Log.ToArray());
             Assert.Contains("Start\nProblem\nHeavy car\n", doc.Editor.Text);
 
             // The formatter hands over a copy of the field: the editor's field with its id is selected.

@@ -563,13 +563,29 @@ namespace TXTextControl
         }
 
         /// <summary>
-        /// Mono raises SelectionChanged before it sets the length of a new selection: the formats of the selection
-        /// are told again once it stands.
+        /// Mono raises SelectionChanged before it sets the length of a new selection, with the old length: the
+        /// selection's formats and position are told once it stands (the bindings would write a format over text
+        /// that was never selected).
         /// </summary>
         public new void Select(int start, int length)
         {
-            base.Select(start, length);
-            if (!editing)
+            int oldStart = SelectionStart;
+            int oldLength = SelectionLength;
+            bool quiet = editing;
+            editing = true;
+            try
+            {
+                base.Select(start, length);
+            }
+            finally
+            {
+                editing = quiet;
+            }
+            if (SelectionStart != oldStart || SelectionLength != oldLength)
+            {
+                OnSelectionChanged(EventArgs.Empty);
+            }
+            else if (!editing)
             {
                 inputFormat.Refresh();
             }
@@ -1039,17 +1055,20 @@ namespace TXTextControl
 
         /// <summary>
         /// Changes the font of [start, start + length) run by run, so each run of one font keeps what the change
-        /// leaves alone.
+        /// leaves alone. Mono's change of text that ends with a paragraph mark reaches the first character of the
+        /// next paragraph too: that character gets its font back.
         /// </summary>
         internal void ChangeFont(int start, int length, Func<Font, Font> change)
         {
+            int end = start + length;
             Quietly(() =>
             {
+                Font after = end < TextLength && base.Text[end - 1] == '\n' && base.Text[end] != '\n' ? CharacterFont(end) : null;
                 int from = start;
                 Font font = CharacterFont(start);
-                for (int i = start + 1; i <= start + length; i++)
+                for (int i = start + 1; i <= end; i++)
                 {
-                    Font next = i < start + length ? CharacterFont(i) : null;
+                    Font next = i < end ? CharacterFont(i) : null;
                     if (!font.Equals(next))
                     {
                         base.Select(from, 0);
@@ -1058,6 +1077,12 @@ namespace TXTextControl
                         from = i;
                         font = next;
                     }
+                }
+                if (after != null)
+                {
+                    base.Select(end, 0);
+                    base.Select(end, 1);
+                    SelectionFont = after;
                 }
                 return font;
             });
