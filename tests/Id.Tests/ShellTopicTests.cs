@@ -214,6 +214,12 @@ namespace Id.Tests
             Assert.Equal("https://example.com/a", shown);
             Assert.Equal("/tmp/page.htm", Link().Target);
 
+            // With the caret in the link and nothing selected, the dialog opens on the link's address.
+            tx.Select(tx.Text.IndexOf("Problem") + 2, 0);
+            Answer(() => ShellHost.Call(form, "ribBtnHyperlink_Click", null, EventArgs.Empty), "Hyperlink",
+                f => shown = Find<TextBox>(f, "txtUrl").Text, "Cancel");
+            Assert.Equal("/tmp/page.htm", shown);
+
             // A click on a link to a local page opens it in the browser window.
             tx.SelectionStart = tx.Text.IndexOf("Problem") + 2;
             typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tx, new object[] { EventArgs.Empty });

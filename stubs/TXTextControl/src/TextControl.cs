@@ -1317,11 +1317,16 @@ namespace TXTextControl
             List<TextField> fields = new List<TextField>();
             foreach (TextField f in textFields.items)
             {
-                if (f.start >= start && f.start + f.length <= start + length)
+                // A field goes with a range that holds it whole; a link also with a range that holds a part of it or
+                // the caret in it, cut to the range: the program reads the address of the link at the selection there.
+                int fs = Math.Max(f.start, start);
+                int fe = Math.Min(f.start + f.length, start + length);
+                if (f.start >= start && f.start + f.length <= start + length
+                    || f is HypertextLink && (fe > fs || f.start <= start && start < f.start + f.length))
                 {
                     TextField copy = f is HypertextLink ? new HypertextLink(string.Empty, ((HypertextLink)f).Target) : new TextField();
-                    copy.start = f.start - start;
-                    copy.length = f.length;
+                    copy.start = fs - start;
+                    copy.length = fe - fs;
                     copy.ID = f.ID;
                     copy.Name = f.Name;
                     copy.Editable = f.Editable;
