@@ -385,12 +385,10 @@ namespace Id.TRIZ.Shell {
     private void rfBuilder_Submited(object sender, SubmitedElementArg e) {
       if (submitedMode) {
         if (GetActiveTextControl().TextFields.GetItem() == null) {
-          // The caret stands at the start of the line after the refined direction: the refine
-          // goes in there, and the break after it keeps the line's own text below.
           GetActiveTextControl().HideSelection = true;
+          GetActiveTextControl().Selection.Text = "\r\n"; //vbcrlf
           fieldFormatter.TypeEx = e.TypeEx;
           fieldFormatter.InsertFormattedText(e.Text, e.Url, e.Type);
-          GetActiveTextControl().Selection.Text = "\r\n"; //vbcrlf
         }
         else {
           NewLinePos();

@@ -789,8 +789,10 @@ namespace Id.TRIZ.Shell
                     }
                 }
 
-                // Two line breaks end the topic body, so the next heading keeps its own paragraph.
-                InsertNewLine(2, this.wz.ISQTopic);
+                // Two line breaks end the topic body, so the next heading keeps its own paragraph. A box
+                // that ends in an empty paragraph (an answer read back from the document) holds the first
+                // of them already; a second would be added at each save.
+                InsertNewLine(ipar != null && ipar.Text == "" ? 1 : 2, this.wz.ISQTopic);
 
                 this.wz.ISQTopic.Save(out topic, StringStreamType.RichTextFormat);
                 this.textControl1.Selection.Load(topic, StringStreamType.RichTextFormat);

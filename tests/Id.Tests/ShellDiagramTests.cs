@@ -61,6 +61,16 @@ namespace Id.Tests
             return editor.TextFields.Cast<TextField>().Where(f => BaseTextField.GetTextFieldAttrValue(f, "type") == type).ToArray();
         }
 
+        /// <summary>Writes the line under the topic's heading, once.</summary>
+        private void TopicLine(string topic, string line)
+        {
+            if (!editor.Text.Contains("\n" + line + "\n"))
+            {
+                editor.Select(editor.Text.IndexOf(topic + "\n") + topic.Length + 1, 0);
+                editor.Selection.Text = line + "\r\n";
+            }
+        }
+
         private TextField NewDiagram(string name)
         {
             ShellHost.Call(form, "ribBtnDgrNew_Click", null, EventArgs.Empty);
@@ -71,12 +81,15 @@ namespace Id.Tests
         [Fact]
         public void NewDiagram_NameDialogInsertsTheFieldAndOpensItsWindow()
         {
+            TopicLine("Problem formulation", "The rotor noise disturbs us.");
             TextField tf = NewDiagram("Hot cup");
 
             string id = BaseTextField.GetTextFieldAttrValue(tf, "id");
             Assert.StartsWith("DGR-", id);
             Assert.Equal("Hot cup", tf.Text);
-            Assert.Contains("Hot cup", editor.Text);
+            // A paragraph of its own, under the topic's heading; the topic's line stays whole.
+            Assert.Contains("Problem formulation\n\nHot cup\n", editor.Text);
+            Assert.Contains("\nThe rotor noise disturbs us.\n", editor.Text);
             Assert.Equal("Hot cup", launcher.GetPfName(id));
             Assert.True(launcher.GetActiveForm(id).Visible);
             launcher.Close();
@@ -205,6 +218,7 @@ namespace Id.Tests
         [Fact]
         public void SubmitDirections_TitleAndDirectionFieldsGoUnderTheDirectionsTopic()
         {
+            TopicLine("Directions", "Make the rotors quieter.");
             string id = SubmitDirections("Coffee to go");
 
             string text = editor.Text.Replace("\r\n", "\n");
@@ -222,6 +236,9 @@ namespace Id.Tests
             Assert.Equal("pf", BaseTextField.GetTextFieldAttrValue(last, "formulatetype"));
             Assert.Equal("Find a way to obtain Cup burns the hand that does not require Hold hot coffee.", last.Text);
             Assert.True(title < Direction(id, "1").Start && last.Start < text.IndexOf("\nIdeas\n"));
+            // Each in a paragraph of its own; the topic's line stays whole after them.
+            Assert.Contains("\n" + last.Text + "\n", text);
+            Assert.Contains("\nMake the rotors quieter.\n", text);
         }
 
         /// <summary>The page of the open refine window.</summary>

@@ -200,14 +200,15 @@ namespace Id.Tests
 
             tx.Select(tx.TextLength, 0);
             Click("ribBtnPaste_Click");
-            Assert.EndsWith("bold LOCKEDbold LOCKED", tx.Text);
+            // Locked fields are dropped in a scratch document, whose last paragraph mark comes along.
+            Assert.EndsWith("bold LOCKEDbold LOCKED\n", tx.Text);
             Assert.Equal(fields, tx.TextFields.Count);
             tx.Select(tx.TextLength - 10, 0);
             Assert.True(tx.Selection.Bold);
 
             tx.Select(p, 5);
             Click("ribBtnCut_Click");
-            Assert.EndsWith("\nLOCKEDbold LOCKED", tx.Text);
+            Assert.EndsWith("\nLOCKEDbold LOCKED\n", tx.Text);
 
             // Inside a field nothing is pasted.
             tx.Select(tx.TextLength - 14, 0);

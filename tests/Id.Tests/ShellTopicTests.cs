@@ -213,6 +213,7 @@ namespace Id.Tests
                 f => { shown = Find<TextBox>(f, "txtUrl").Text; Find<TextBox>(f, "txtUrl").Text = "/tmp/page.htm"; }, "OK");
             Assert.Equal("https://example.com/a", shown);
             Assert.Equal("/tmp/page.htm", Link().Target);
+            Assert.Equal(text, tx.Text);
 
             // A click on a link to a local page opens it in the browser window.
             tx.SelectionStart = tx.Text.IndexOf("Problem") + 2;
@@ -223,7 +224,22 @@ namespace Id.Tests
             Select("Problem");
             Answer(() => ShellHost.Call(form, "ribBtnHyperlink_Click", null, EventArgs.Empty), "Hyperlink", f => { }, "Remove link");
             Assert.Null(Link());
-            Assert.Contains("Problem", tx.Text);
+            Assert.Equal(text, tx.Text);
+
+            // Inside a line, a link's new text and its removal keep the words around it.
+            tx.Load("The drone is loud at night.", StringStreamType.PlainText);
+            Select("loud");
+            Answer(() => ShellHost.Call(form, "ribBtnHyperlink_Click", null, EventArgs.Empty), "Hyperlink",
+                f => Find<TextBox>(f, "txtUrl").Text = "https://example.com/b", "OK");
+            Select("loud");
+            Answer(() => ShellHost.Call(form, "ribBtnHyperlink_Click", null, EventArgs.Empty), "Hyperlink",
+                f => Find<TextBox>(f, "txtText").Text = "noisy", "OK");
+            Assert.Equal("noisy", Link().Text);
+            Assert.Equal("The drone is noisy at night.", tx.Text);
+            Select("noisy");
+            Answer(() => ShellHost.Call(form, "ribBtnHyperlink_Click", null, EventArgs.Empty), "Hyperlink", f => { }, "Remove link");
+            Assert.Null(Link());
+            Assert.Equal("The drone is noisy at night.", tx.Text);
         }
 
         [Fact]

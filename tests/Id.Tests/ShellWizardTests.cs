@@ -128,8 +128,15 @@ namespace Id.Tests
 
             Assert.Equal(0, Wizard.CurIndex);
             Assert.Equal("A kettle with scale", Wizard.ISQTopic.Text.Trim());
+            // Edited and saved again, the answer keeps the breaks after it.
+            string saved = doc.Text;
+            Wizard.ISQTopic.Selection.Start = Wizard.ISQTopic.Text.TrimEnd().Length;
+            Wizard.ISQTopic.Selection.Text = " and lime";
+            form.btnNext.PerformClick();
+            Assert.Equal(saved.Replace("A kettle with scale\n", "A kettle with scale and lime\n"), doc.Text);
+            form.btnBack.PerformClick();
             ExitWizard();
-            Assert.Equal("A kettle with scale", Body("Situation"));
+            Assert.Equal("A kettle with scale and lime", Body("Situation"));
         }
 
         [Fact]

@@ -205,7 +205,7 @@ namespace Id.Tests
             TextControl other = new TextControl();
             other.Load(rtf, StringStreamType.RichTextFormat);
 
-            Assert.Equal("New Intro\nDiagram:\nLight car\nendOutro", other.Text);
+            Assert.Equal("New Intro\nDiagram:\nLight car\nend\nOutro", other.Text);
             Assert.Equal(editor.Text, other.Text);
             Assert.Equal(20, OnlyField(editor).Start);
             TextField field = OnlyField(other);

@@ -202,7 +202,7 @@ namespace Id.Tests
             Assert.Equal("Heavy car", doc.Diagram.GetPfName(diagram));
             Assert.Equal("dgr.htm", doc.Diagram.GetPfUrl(diagram));
             Assert.Equal(new[] { "DiagramHandled " + id + " Heavy car" }, doc.Log.ToArray());
-            Assert.Contains("Start\nProblem\nHeavy car\n", doc.Editor.Text);
+            Assert.Contains("Start\nProblem\n\nHeavy car\n", doc.Editor.Text);
 
             // The formatter hands over a copy of the field: the editor's field with its id is selected.
             TextField copy = new TextField("Heavy car") { Name = diagram.Name };

@@ -218,6 +218,16 @@ namespace TXTextControl
                 return;
             }
             int length = Length;
+            if (length > 0 && rtf.TrimEnd().EndsWith(@"\ }") && !TextControl.HasText(rtf))
+            {
+                // The escaped space "\ " alone (Mono's reader drops it) puts back the selection's first character,
+                // the one the program widens a link's selection over to the left: the rest of the selection goes,
+                // and the caret stays before that character, which the program then steps over.
+                owner.Select(start + 1, length - 1);
+                owner.Edit(start + 1, length - 1, () => owner.SelectedText = string.Empty);
+                owner.Select(start, 0);
+                return;
+            }
             int rest = owner.TextLength - length;
             owner.Edit(start, length, () =>
             {

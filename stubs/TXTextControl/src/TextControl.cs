@@ -446,6 +446,12 @@ namespace TXTextControl
         {
             Sync();
             text = SaveRange(0, TextLength, type);
+            if (type != StringStreamType.PlainText && type != StringStreamType.HTMLFormat)
+            {
+                // The document's RTF ends in its last paragraph's mark: loaded over a selection, it brings that
+                // paragraph along; loaded as a document, it ends the document.
+                text = text.Substring(0, text.Length - 1) + @"\par }";
+            }
         }
 
         public void Save(string fileName, StreamType type)
@@ -1314,7 +1320,9 @@ namespace TXTextControl
                     runs.Add(new StyleRun(rs - start, re - rs, r.Name, r.Paragraph));
                 }
             }
-            rtf = RtfExtras.FixUnicode(rtf, base.Text.Substring(start, length));
+            // The range's RTF holds its own paragraph marks only, not the one the RichTextBox may add after them.
+            string text = base.Text.Substring(start, length);
+            rtf = RtfExtras.WithoutEndMark(RtfExtras.FixUnicode(rtf, text), text.Split('\n').Length - 1);
             List<Image> pictures = new List<Image>();
             foreach (Image i in images.items)
             {
@@ -1344,18 +1352,15 @@ namespace TXTextControl
         /// <summary>
         /// Puts RTF in at the 0-based position. The RichTextBox inserts paragraphs correctly only at the end of
         /// its text, so the text after the position is taken out and put back after the new text. RTF that knows
-        /// its text length (saved by this control) comes in without the paragraph mark the writer adds at its end.
+        /// its text length (saved by this control) comes in with that text, and with the paragraph mark that ends a
+        /// saved document when it holds one more mark than the text's paragraph breaks.
         /// </summary>
         internal void InsertRtf(int position, string rtf, int length)
         {
             // RTF without text inserts nothing; Mono's RichTextBox fails on it.
-            if (length < 0)
+            if (length < 0 && !HasText(rtf))
             {
-                using (RichTextBox probe = new RichTextBox())
-                {
-                    probe.Rtf = rtf;
-                    length = probe.TextLength == 0 ? 0 : -1;
-                }
+                length = 0;
             }
             if (length == 0)
             {
@@ -1373,7 +1378,14 @@ namespace TXTextControl
             SelectedRtf = rtf;
             if (length >= 0)
             {
+                bool mark = RtfExtras.Paragraphs(rtf) > base.Text.Substring(position, Math.Min(length, TextLength - position)).Split('\n').Length - 1;
                 TrimEnd(position + length);
+                if (mark)
+                {
+                    // Typed, not kept from the RTF: Mono writes the line ending its RTF reader makes as no mark.
+                    Select(TextLength, 0);
+                    SelectedText = "\n";
+                }
             }
             if (tail != null)
             {
@@ -1381,6 +1393,18 @@ namespace TXTextControl
                 Select(middle, 0);
                 SelectedRtf = tail;
                 TrimEnd(middle + tailLength);
+            }
+        }
+
+        /// <summary>
+        /// Whether the RichTextBox reads any text from rtf.
+        /// </summary>
+        internal static bool HasText(string rtf)
+        {
+            using (RichTextBox probe = new RichTextBox())
+            {
+                probe.Rtf = rtf;
+                return probe.TextLength > 0;
             }
         }
 
@@ -1506,6 +1530,18 @@ namespace TXTextControl
             if (!editing)
             {
                 Sync();
+            }
+        }
+
+        /// <summary>
+        /// Scrolling that a load or an edit makes is not reported: Mono raises it while its document is emptied, and
+        /// a handler that reads the selection then fails (an undo in a long document lost its text).
+        /// </summary>
+        protected override void OnVScroll(EventArgs e)
+        {
+            if (!editing)
+            {
+                base.OnVScroll(e);
             }
         }
 

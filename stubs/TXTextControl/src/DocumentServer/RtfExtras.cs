@@ -177,6 +177,45 @@ namespace TXTextControl.DocumentServer
         }
 
         /// <summary>
+        /// The number of paragraph marks (\par) in rtf, outside ignorable groups.
+        /// </summary>
+        public static int Paragraphs(string rtf)
+        {
+            int count = 0;
+            for (int i = 0; i < rtf.Length; i++)
+            {
+                if (rtf[i] == '{' && string.CompareOrdinal(rtf, i + 1, @"\*", 0, 2) == 0)
+                {
+                    i = MatchBrace(rtf, i);
+                    continue;
+                }
+                string word;
+                int value;
+                i = ControlWord(rtf, i, null, out word, out value);
+                if (word == "par")
+                {
+                    count++;
+                }
+            }
+            return count;
+        }
+
+        /// <summary>
+        /// rtf without the paragraph mark the RichTextBox may write after the last of its text's newlines, ending
+        /// in its closing brace.
+        /// </summary>
+        public static string WithoutEndMark(string rtf, int newlines)
+        {
+            string body = rtf.TrimEnd();
+            body = body.Substring(0, body.Length - 1).TrimEnd('\r', '\n');
+            if (body.EndsWith(@"\par") && Paragraphs(rtf) > newlines)
+            {
+                body = body.Substring(0, body.Length - 4);
+            }
+            return body + "}";
+        }
+
+        /// <summary>
         /// Reads the control word at i (its name and number, -1 without one) and returns the index of its last
         /// character; any other character is added to text.
         /// </summary>
