@@ -203,7 +203,7 @@ namespace Id.Tests
             Assert.Equal("dgr.htm", doc.Diagram.GetPfUrl(diagram));
             // Selecting the diagram puts the caret in it: it is entered, then handled.
             Assert.Equal(new[] { "DiagramEntered " + id + " Heavy car dgr.htm diagram", "DiagramHandled " + id + " Heavy car" }, doc.Log.ToArray());
-            Assert.Contains("Start\nProblem\nHeavy car\n", doc.Editor.Text);
+            Assert.Contains("Start\nProblem\n\nHeavy car\n", doc.Editor.Text);
 
             // The formatter hands over a copy of the field: the editor's field with its id is selected.
             TextField copy = new TextField("Heavy car") { Name = diagram.Name };
