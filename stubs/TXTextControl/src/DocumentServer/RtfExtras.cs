@@ -1,6 +1,7 @@
 // Part of the stand-in for TX Text Control (own code): writes the control's text fields and formatting styles
 // images and tables into an ignorable RTF destination group {\*\txextras ...} and reads them back, so they survive Save and Load.
 // RTF without that group (from other programs) loads as plain formatted text.
+using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Text;
@@ -153,16 +154,8 @@ namespace TXTextControl.DocumentServer
                 pos = close + 1;
             }
             int current = 0;
-            for (int i = sheetEnd + 1; i < rtf.Length; i++)
+            ControlWords(rtf, sheetEnd + 1, (word, value) =>
             {
-                if (rtf[i] == '{' && string.CompareOrdinal(rtf, i + 1, @"\*", 0, 2) == 0)
-                {
-                    i = MatchBrace(rtf, i);
-                    continue;
-                }
-                string word;
-                int value;
-                i = ControlWord(rtf, i, null, out word, out value);
                 if (word == "pard" || word == "s")
                 {
                     current = word == "s" ? value : 0;
@@ -171,7 +164,7 @@ namespace TXTextControl.DocumentServer
                 {
                     names.Add(styles.ContainsKey(current) ? styles[current] : "Normal");
                 }
-            }
+            });
             names.Add(styles.ContainsKey(current) ? styles[current] : "Normal");
             return names;
         }
@@ -182,7 +175,16 @@ namespace TXTextControl.DocumentServer
         public static int Paragraphs(string rtf)
         {
             int count = 0;
-            for (int i = 0; i < rtf.Length; i++)
+            ControlWords(rtf, 0, (word, value) => count += word == "par" ? 1 : 0);
+            return count;
+        }
+
+        /// <summary>
+        /// Hands each control word of rtf from the index on (its name and number) to each, skipping ignorable groups.
+        /// </summary>
+        private static void ControlWords(string rtf, int from, Action<string, int> each)
+        {
+            for (int i = from; i < rtf.Length; i++)
             {
                 if (rtf[i] == '{' && string.CompareOrdinal(rtf, i + 1, @"\*", 0, 2) == 0)
                 {
@@ -192,12 +194,8 @@ namespace TXTextControl.DocumentServer
                 string word;
                 int value;
                 i = ControlWord(rtf, i, null, out word, out value);
-                if (word == "par")
-                {
-                    count++;
-                }
+                each(word, value);
             }
-            return count;
         }
 
         /// <summary>
