@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using System.Xml;
 using Id.Core.FileHandler;
 using Id.Core.IdObjects;
-using Id.Core.LicenseCrypt;
 using Id.Core.TextFieldFormaterHandler;
 using Id.TRIZ.Ideas;
 using Id.TRIZ.PFLauncher;
@@ -218,8 +217,7 @@ namespace Id.Tests
         {
             Type(" Command tea");
             string path = SaveAs("command");
-            frmMain own = new frmMain(new[] { path });
-            typeof(frmMain).GetField("lic1", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(own, new LicenseCryptManager("", ""));
+            frmMain own = ShellHost.BehindTheLicence(path);
             try
             {
                 List<string> seen = DialogAnswer.Run(() => own.Show(), "Start", "Create");

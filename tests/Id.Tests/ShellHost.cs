@@ -30,10 +30,17 @@ namespace Id.Tests
         [DllImport("__Internal")]
         private static extern int mono_runtime_set_main_args(int argc, string[] argv);
 
+        /// <summary>The main window for these arguments, behind the licence check, not yet shown.</summary>
+        public static frmMain BehindTheLicence(params string[] args)
+        {
+            frmMain form = new frmMain(args);
+            typeof(frmMain).GetField("lic1", Any).SetValue(form, new LicenseCryptManager("", ""));
+            return form;
+        }
+
         public static frmMain Start()
         {
-            frmMain form = new frmMain(new string[0]);
-            typeof(frmMain).GetField("lic1", Any).SetValue(form, new LicenseCryptManager("", ""));
+            frmMain form = BehindTheLicence();
             DialogAnswer.Run(() => form.Show(), "Start", "Create");
             return form;
         }

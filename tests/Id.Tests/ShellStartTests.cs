@@ -3,7 +3,6 @@ using System.Collections.Specialized;
 using System.Configuration;
 using System.Reflection;
 using System.Windows.Forms;
-using Id.Core.LicenseCrypt;
 using Id.TRIZ.Shell;
 using Xunit;
 
@@ -43,8 +42,7 @@ namespace Id.Tests
             ApplicationSettingsBase settings = ShellWizardFixture.Settings;
             settings["MRUFiles"] = new StringCollection { "/tmp/old.isq" };
             settings.Save();
-            frmMain form = new frmMain(new string[0]);
-            typeof(frmMain).GetField("lic1", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, new LicenseCryptManager("", ""));
+            frmMain form = ShellHost.BehindTheLicence();
             try
             {
                 List<string> seen = DialogAnswer.Run(() => form.Show(), start =>

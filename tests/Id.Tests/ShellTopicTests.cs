@@ -1,7 +1,6 @@
 using System;
 using System.Reflection;
 using System.Windows.Forms;
-using Id.Core.LicenseCrypt;
 using Id.Core.Navigator;
 using Id.TRIZ.Shell;
 using TXTextControl;
@@ -19,8 +18,7 @@ namespace Id.Tests
         public ShellTopicWindow()
         {
             // The start screen's second project type has no wizard, so the project opens in the full view.
-            Form = new frmMain(new string[0]);
-            typeof(frmMain).GetField("lic1", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(Form, new LicenseCryptManager("", ""));
+            Form = ShellHost.BehindTheLicence();
             ShellTopicTests.Answer(() => Form.Show(), "Start", f => ShellTopicTests.Find<ListBox>(f, "lstTemplates").SelectedIndex = 1, "Create");
         }
 

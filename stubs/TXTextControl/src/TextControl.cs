@@ -1352,7 +1352,7 @@ namespace TXTextControl
             }
             // The range's RTF holds its own paragraph marks only, not the one the RichTextBox may add after them.
             string text = base.Text.Substring(start, length);
-            rtf = RtfExtras.WithoutEndMark(RtfExtras.FixUnicode(rtf, text), text.Split('\n').Length - 1);
+            rtf = RtfExtras.WithoutEndMark(RtfExtras.FixUnicode(rtf, text), text);
             List<Image> pictures = new List<Image>();
             foreach (Image i in images.items)
             {
@@ -1408,7 +1408,7 @@ namespace TXTextControl
             SelectedRtf = rtf;
             if (length >= 0)
             {
-                bool mark = RtfExtras.Paragraphs(rtf) > base.Text.Substring(position, Math.Min(length, TextLength - position)).Split('\n').Length - 1;
+                bool mark = RtfExtras.HoldsEndMark(rtf, base.Text.Substring(position, Math.Min(length, TextLength - position)));
                 TrimEnd(position + length);
                 if (mark)
                 {

@@ -170,13 +170,14 @@ namespace TXTextControl.DocumentServer
         }
 
         /// <summary>
-        /// The number of paragraph marks (\par) in rtf, outside ignorable groups.
+        /// Whether rtf holds one paragraph mark (\par, outside ignorable groups) more than its text has line breaks:
+        /// the mark that ends a saved document.
         /// </summary>
-        public static int Paragraphs(string rtf)
+        public static bool HoldsEndMark(string rtf, string text)
         {
             int count = 0;
             ControlWords(rtf, 0, (word, value) => count += word == "par" ? 1 : 0);
-            return count;
+            return count > text.Split('\n').Length - 1;
         }
 
         /// <summary>
@@ -199,14 +200,14 @@ namespace TXTextControl.DocumentServer
         }
 
         /// <summary>
-        /// rtf without the paragraph mark the RichTextBox may write after the last of its text's newlines, ending
-        /// in its closing brace.
+        /// rtf of text without the paragraph mark the RichTextBox may write after the last of the text's newlines,
+        /// ending in its closing brace.
         /// </summary>
-        public static string WithoutEndMark(string rtf, int newlines)
+        public static string WithoutEndMark(string rtf, string text)
         {
             string body = rtf.TrimEnd();
             body = body.Substring(0, body.Length - 1).TrimEnd('\r', '\n');
-            if (body.EndsWith(@"\par") && Paragraphs(rtf) > newlines)
+            if (body.EndsWith(@"\par") && HoldsEndMark(rtf, text))
             {
                 body = body.Substring(0, body.Length - 4);
             }
