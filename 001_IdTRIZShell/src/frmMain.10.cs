@@ -1176,12 +1176,13 @@ namespace Id.TRIZ.Shell
             ribTabObjects.Text = "";
             ribTabObjects.Text = GetTemplatesSetting(currentTemplateId, "tabproduct") + " " + Resources.ribTabObjects;
             InitWizard();
+            // The wizard tab follows the template on every switch.
+            InitBtnISQ();
 
-            // Tab activation, the ISQ button and the view mode are reset only when the wanted tab
-            // is not already active.
+            // Tab activation and the view mode are reset only when the wanted tab is not already
+            // active.
             if (ribbon1.ActiveTab.Value != activeRibbonTab)
             {
-                InitBtnISQ();
                 // set default active tab
                 ActivateRibbonTab(activeRibbonTab);
                 InitViewMode();

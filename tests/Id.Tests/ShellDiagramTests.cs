@@ -208,6 +208,12 @@ namespace Id.Tests
             string pasted = BaseTextField.GetTextFieldAttrValue(Fields("diagram").Single(f => BaseTextField.GetTextFieldAttrValue(f, "name") == "Mixer"), "id");
             Assert.Equal(copied.XmlContent, launcher.GetPfContent(pasted));
             launcher.Close();
+
+            // Ctrl+A selects the whole text, which ends in an empty paragraph.
+            editor.Select(editor.TextLength, 0);
+            editor.Selection.Text = "\r\n";
+            Press(Keys.Control | Keys.A);
+            Assert.Equal(editor.TextLength, editor.SelectionLength);
         }
 
 /// <summary>
@@ -269,6 +275,13 @@ namespace Id.Tests
             // Each in a paragraph of its own; the topic's line stays whole after them.
             Assert.Contains("\n" + last.Text + "\n", text);
             Assert.Contains("\nMake the rotors quieter.\n", text);
+
+            // The topic list, read before these inserts, still shows the topics and leads to them.
+            ToolStripComboBox topics = ShellHost.Field<ToolStripComboBox>(form, "toolStripTopics");
+            Assert.Equal(new[] { "Situation", "Problem formulation", "Directions", "Ideas", "Review" },
+                topics.Items.Cast<object>().Select(topics.ComboBox.GetItemText).ToArray());
+            topics.SelectedIndex = 3;
+            Assert.Equal("Ideas", editor.Selection.Text);
         }
 
         /// <summary>The page of the open refine window.</summary>

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Id.Core.Navigator;
@@ -103,6 +104,19 @@ namespace Id.Tests
             tx.Select(0, 0);
             ShellHost.Call(form, "toolStripTopics_SelectedIndexChanged", null, EventArgs.Empty);
             Assert.Equal("Problem", tx.Selection.Text);
+        }
+
+        [Fact]
+        public void NewProject_TheWizardTabFollowsTheTemplate()
+        {
+            RibbonTab wizard = ShellHost.Field<RibbonTab>(form, "ribTabWizard");
+            RibbonOrbMenuItem menu = ShellHost.Field<RibbonOrbMenuItem>(form, "ribOrbMenuNew");
+            foreach (string project in new[] { "Questionnaire project", "Short project" })
+            {
+                RibbonItem item = menu.DropDownItems.Cast<RibbonItem>().Single(i => i.Text == project);
+                DialogAnswer.Run(() => ShellHost.Call(form, "RibbonNewMenuDropDownItem_Click", item, EventArgs.Empty), "Question", "No");
+                Assert.Equal(project == "Questionnaire project", wizard.Visible);
+            }
         }
 
         [Fact]

@@ -83,8 +83,6 @@ namespace Id.Tests
         public void Wizard_ViewSwitchesToTheBasicPanelAndBack()
         {
             Ribbon ribbon = ShellHost.Field<Ribbon>(form, "ribbon1");
-            // as ResetObjects does when the project's tab is not the active one
-            ShellHost.Call(form, "InitBtnISQ");
             Assert.Equal("Innovation situation questionnaire", ShellHost.Field<RibbonTab>(form, "ribTabWizard").Text);
             Assert.Equal("Questionnaire", ShellHost.Field<RibbonButton>(form, "ribBtnWizard").Text);
 

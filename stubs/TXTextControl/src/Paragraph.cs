@@ -10,6 +10,7 @@ namespace TXTextControl
         private int number;
         private int start;
         private int length;
+        private int edits;
 
         #endregion
 
@@ -21,6 +22,7 @@ namespace TXTextControl
             this.number = number;
             this.start = start;
             this.length = length;
+            this.edits = owner.edits.Count;
         }
 
         #endregion
@@ -37,12 +39,12 @@ namespace TXTextControl
         /// </summary>
         public int Start
         {
-            get { return start + 1; }
+            get { Follow(); return start + 1; }
         }
 
         public int Length
         {
-            get { return length; }
+            get { Follow(); return length; }
         }
 
         /// <summary>
@@ -50,7 +52,7 @@ namespace TXTextControl
         /// </summary>
         public string Text
         {
-            get { return owner.Text.Substring(start, length) + (start + length < owner.TextLength ? "\r\n" : ""); }
+            get { Follow(); return owner.Text.Substring(start, length) + (start + length < owner.TextLength ? "\r\n" : ""); }
         }
 
         public int StartLine
@@ -85,6 +87,7 @@ namespace TXTextControl
 
         public void Select()
         {
+            Follow();
             owner.Select(start, length);
         }
 
@@ -93,7 +96,28 @@ namespace TXTextControl
         /// </summary>
         public override string ToString()
         {
+            Follow();
             return owner.Text.Substring(start, length);
+        }
+
+        /// <summary>
+        /// Follows the edits made since the paragraph was read: text put in or taken out before it moves it, text
+        /// changed inside it changes its length (a list of topics read once still shows and selects them).
+        /// </summary>
+        private void Follow()
+        {
+            for (; edits < owner.edits.Count; edits++)
+            {
+                int[] e = owner.edits[edits];
+                if (e[0] + e[1] <= start)
+                {
+                    start += e[2] - e[1];
+                }
+                else if (e[0] >= start && e[0] + e[1] <= start + length)
+                {
+                    length += e[2] - e[1];
+                }
+            }
         }
 
         #endregion

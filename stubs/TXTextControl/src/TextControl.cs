@@ -48,6 +48,7 @@ namespace TXTextControl
         internal List<StyleRun> styleRuns = new List<StyleRun>();
         private List<ParagraphMark> marks = new List<ParagraphMark>();
         private List<CharacterMark> characterMarks = new List<CharacterMark>();
+        internal List<int[]> edits = new List<int[]>();
         private Font caretFont;
         private int caretPosition;
         private string caretText;
@@ -930,6 +931,7 @@ namespace TXTextControl
         /// </summary>
         private void ApplyEdit(int start, int removed, int inserted)
         {
+            edits.Add(new int[] { start, removed, inserted });
             MoveMarks(start, removed, inserted);
             if (start <= characterMarks.Count)
             {
@@ -1625,8 +1627,9 @@ namespace TXTextControl
         }
 
         /// <summary>
-        /// The program's KeyDown sees Ctrl+C, Ctrl+X, Ctrl+V, Delete and Backspace first; what it leaves unhandled
-        /// the control does, refusing a change to a field that is not editable.
+        /// The program's KeyDown sees Ctrl+A, Ctrl+C, Ctrl+X, Ctrl+V, Delete and Backspace first; what it leaves
+        /// unhandled the control does, refusing a change to a field that is not editable. Ctrl+A selects the whole
+        /// text once (Mono's own select-all selects nothing in a text that ends in a line break).
         /// </summary>
         protected override void OnKeyDown(KeyEventArgs e)
         {
@@ -1637,6 +1640,10 @@ namespace TXTextControl
             }
             switch (e.KeyData)
             {
+                case Keys.Control | Keys.A:
+                    SelectAll();
+                    e.Handled = true;
+                    break;
                 case Keys.Control | Keys.C:
                     Copy();
                     e.Handled = true;

@@ -90,7 +90,7 @@ namespace TXTextControl
 
         /// <summary>
         /// The field the caret is inside, or the field whose text a selection starts in (so also one that holds
-        /// the whole selection), or null.
+        /// the whole selection; not one that a selection from its start goes past, as a select-all), or null.
         /// </summary>
         public TextField GetItem()
         {
@@ -99,7 +99,7 @@ namespace TXTextControl
             int length = owner.SelectionLength;
             foreach (TextField f in items)
             {
-                if ((f.start < pos || (f.start == pos && length > 0)) && pos < f.start + f.length)
+                if ((f.start < pos || (f.start == pos && length > 0 && length <= f.length)) && pos < f.start + f.length)
                 {
                     return f;
                 }
