@@ -564,6 +564,9 @@ namespace Id.TRIZ.Shell
                             // lines up with the insertion point.
                             textControl2.Selection.ParagraphFormat.LeftIndent = GetActiveTextControl().Selection.ParagraphFormat.LeftIndent;
                             textControl2.Save(out eigtString, StringStreamType.RichTextFormat);
+                            // The scratch document's closing paragraph mark is stripped, as for a drop,
+                            // so the pasted text lands inline and adds no paragraph.
+                            eigtString = eigtString.Replace(@"\par }", "}");
                             GetActiveTextControl().Selection.Load(eigtString, StringStreamType.RichTextFormat);
                             GetActiveTextControl().Focus();
                             // This handler is re-attached here because Copy detaches it.
@@ -621,6 +624,8 @@ namespace Id.TRIZ.Shell
                         string aa = eigtString;
                         int iindent = textControl2.Selection.ParagraphFormat.LeftIndent;
                         eigtString = SetTableLeftIndent(aa, iindent.ToString());
+                        // The closing paragraph mark is stripped as above.
+                        eigtString = eigtString.Replace(@"\par }", "}");
                         GetActiveTextControl().Selection.Load(eigtString, StringStreamType.RichTextFormat);
                         GetActiveTextControl().Focus();
 
@@ -719,6 +724,7 @@ namespace Id.TRIZ.Shell
                             textControl2.SelectAll();
                             textControl2.Selection.ParagraphFormat.LeftIndent = tx.Selection.ParagraphFormat.LeftIndent;
                             textControl2.Save(out eigtString, StringStreamType.RichTextFormat);
+                            eigtString = eigtString.Replace(@"\par }", "}");
                             tx.Selection.Load(eigtString, StringStreamType.RichTextFormat);
                             tx.Focus();
                         }
@@ -769,6 +775,7 @@ namespace Id.TRIZ.Shell
                         string aa = eigtString;
                         int iindent = textControl2.Selection.ParagraphFormat.LeftIndent;
                         eigtString = SetTableLeftIndent(aa, iindent.ToString());
+                        eigtString = eigtString.Replace(@"\par }", "}");
                         tx.Selection.Load(eigtString, StringStreamType.RichTextFormat);
                         tx.Focus();
 

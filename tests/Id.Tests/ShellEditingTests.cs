@@ -200,15 +200,15 @@ namespace Id.Tests
 
             tx.Select(tx.TextLength, 0);
             Click("ribBtnPaste_Click");
-            // Locked fields are dropped in a scratch document, whose last paragraph mark comes along.
-            Assert.EndsWith("bold LOCKEDbold LOCKED\n", tx.Text);
+            // Locked fields are dropped in a scratch document; the paste lands inline.
+            Assert.EndsWith("bold LOCKEDbold LOCKED", tx.Text);
             Assert.Equal(fields, tx.TextFields.Count);
             tx.Select(tx.TextLength - 10, 0);
             Assert.True(tx.Selection.Bold);
 
             tx.Select(p, 5);
             Click("ribBtnCut_Click");
-            Assert.EndsWith("\nLOCKEDbold LOCKED\n", tx.Text);
+            Assert.EndsWith("\nLOCKEDbold LOCKED", tx.Text);
 
             // Inside a field nothing is pasted.
             tx.Select(tx.TextLength - 14, 0);
@@ -228,6 +228,11 @@ namespace Id.Tests
             int p = Write("");
             Assert.Equal(new[] { "Paste Special" }, DialogAnswer.Run(() => Click("ribBtnPasteSpecial_Click"), "Paste Special", "OK", "", "OK"));
             Assert.Equal("plain words", tx.Text.Substring(p));
+            // Formatted text from another program lands inline: the line stays whole.
+            Clipboard.SetDataObject(new DataObject(DataFormats.Rtf, @"{\rtf1\ansi{\fonttbl{\f0 Arial;}}\f0 External \b bold\b0  words\par}"), true);
+            tx.Select(p + 6, 0);
+            DialogAnswer.Run(() => Click("ribBtnPasteSpecial_Click"), "Paste Special", "OK");
+            Assert.Equal("plain External bold wordswords", tx.Text.Substring(p));
 
             ShellHost.Call(form, "NewDiagram", "Heat", "");
             Id.Core.DiagramTextField.DiagramTextField diagrams = Item<Id.Core.DiagramTextField.DiagramTextField>("diagramField");
@@ -313,11 +318,12 @@ namespace Id.Tests
         [Fact]
         public void TableZoomAndThumbnails_FromTheRibbonAndTheSlider()
         {
-            int cell = Write("");
+            int cell = Write("gap.") + 5;
             int tables = tx.Tables.Count;
             Assert.Empty(DialogAnswer.Run(() => Click("ribBtnTable_Click"), "Insert table", "OK"));
             Assert.Equal(tables + 1, tx.Tables.Count);
-            // Text typed into the first cell belongs to the table and goes with it.
+            // After text the table starts its own paragraph; text typed into its first cell belongs to it and goes with it.
+            Assert.Equal("gap.\n\t", tx.Text.Substring(cell - 5, 6));
             tx.Selection.Start = cell;
             tx.SelectedText = "cell";
             tx.Selection.Start = cell;

@@ -229,12 +229,14 @@ namespace TXTextControl
                 return;
             }
             int rest = owner.TextLength - length;
+            // A table that the loaded text starts with starts its own paragraph, as Tables.Add starts it.
+            string before = grids.Exists(t => t[0] == 0) ? owner.Tables.Before(start) : string.Empty;
             owner.Edit(start, length, () =>
             {
-                owner.SelectedText = string.Empty;
-                owner.InsertRtf(start, rtf, textLength);
+                owner.SelectedText = before;
+                owner.InsertRtf(start + before.Length, rtf, textLength);
             });
-            owner.AddExtras(fields, runs, pictures, grids, start);
+            owner.AddExtras(fields, runs, pictures, grids, start + before.Length);
             if (textLength < 0)
             {
                 owner.AddParagraphStyles(RtfExtras.ParagraphStyles(rtf), start, owner.TextLength - rest);

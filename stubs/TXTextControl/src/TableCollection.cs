@@ -58,7 +58,7 @@ namespace TXTextControl
                 return false;
             }
             int at = owner.SelectionStart;
-            string before = at > 0 && owner.Text[at - 1] != '\n' ? "\n" : string.Empty;
+            string before = Before(at);
             StringBuilder sb = new StringBuilder(before);
             for (int r = 0; r < rows; r++)
             {
@@ -70,6 +70,14 @@ namespace TXTextControl
             table.ID = id;
             owner.Select(at + before.Length, 0);
             return true;
+        }
+
+        /// <summary>
+        /// The paragraph break a table put in at the 0-based position needs before it: one after text.
+        /// </summary>
+        internal string Before(int at)
+        {
+            return at > 0 && owner.Text[at - 1] != '\n' ? "\n" : string.Empty;
         }
 
         /// <summary>
