@@ -145,6 +145,8 @@ namespace Id.Tests
             Click("ribBtnPaint_Click");
             Assert.True(Item<RibbonButton>("ribBtnPaint").Checked);
 
+            // The painting is a click of its own, apart from the formatting of the source.
+            Application.DoEvents();
             tx.Select(p + 7, 6);
             ShellHost.Call(form, "textControl1_MouseUp", tx, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
 
@@ -157,6 +159,16 @@ namespace Id.Tests
             tx.Select(p + 6, 1);
             Assert.False(tx.InputFormat.Superscript);
             Assert.NotEqual(System.Drawing.Color.Yellow, tx.Selection.TextBackColor);
+
+            // The painted format is one undo step; redo paints it again.
+            tx.Select(p + 7, 6);
+            Click("ribBtnQuickUndo_Click");
+            Assert.False(tx.Selection.Italic);
+            tx.Select(p, 6);
+            Assert.Equal(360, tx.Selection.FontSize);
+            Click("ribBtnQuickRedo_Click");
+            tx.Select(p + 7, 6);
+            Assert.Equal(360, tx.Selection.FontSize);
         }
 
         [Fact]

@@ -146,6 +146,12 @@ namespace Id.Tests
             Assert.Contains("Use gravity", LastFieldOfType("idea").Text);
             Assert.Equal(heading, Editor.Text.IndexOf("\nIdeas\n"));
             Assert.Equal(heading + 7, LastFieldOfType("idea").Start - 1);
+
+            // An undo of what is typed next returns to the document with the idea still a field.
+            Editor.Selection.Start = Editor.TextLength;
+            Editor.Selection.Text = "XY";
+            form.Undo();
+            Assert.Contains("Use gravity", LastFieldOfType("idea").Text);
         }
 
         [Fact]

@@ -127,7 +127,7 @@ namespace TXTextControl
         public Color ForeColor
         {
             get { return owner.SelectionColor; }
-            set { owner.SelectionColor = value; }
+            set { owner.SelectionColor = value; owner.AfterFormat(); }
         }
 
         public Color TextBackColor
@@ -239,6 +239,7 @@ namespace TXTextControl
             {
                 owner.AddParagraphStyles(RtfExtras.ParagraphStyles(rtf), start, owner.TextLength - rest);
             }
+            owner.TakeSnapshot();
             owner.Select(start + owner.TextLength - rest, 0);
         }
 
@@ -281,6 +282,7 @@ namespace TXTextControl
             if (Length > 0)
             {
                 owner.ChangeFont(Start, Length, change);
+                owner.AfterFormat();
             }
             else
             {

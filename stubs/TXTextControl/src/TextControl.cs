@@ -42,6 +42,7 @@ namespace TXTextControl
         private string lastText = string.Empty;
         private bool editing;
         private string lastSnapshot;
+        private bool formatting;
         private int lastParagraph = -1;
         private Stack<string> undoStack = new Stack<string>();
         private Stack<string> redoStack = new Stack<string>();
@@ -712,6 +713,7 @@ namespace TXTextControl
                 {
                     SelectionFont = dlg.Font;
                     SelectionColor = dlg.Color;
+                    AfterFormat();
                 }
                 return result;
             }
@@ -1190,7 +1192,39 @@ namespace TXTextControl
         {
             undoStack.Push(lastSnapshot);
             redoStack.Clear();
+            formatting = false;
+            TakeSnapshot();
+            OnChanged();
+        }
+
+        /// <summary>
+        /// Takes what a change brought after its text (fields, styles, pictures, tables) into the state an undo
+        /// returns from and to.
+        /// </summary>
+        internal void TakeSnapshot()
+        {
             lastSnapshot = SaveRange(0, TextLength, StringStreamType.RichTextFormat);
+        }
+
+        /// <summary>
+        /// Makes a format change of the selection an undo step. The format changes the program makes in one go, until
+        /// the control's messages run again (the format painter's), are one step; one that changes nothing is none.
+        /// </summary>
+        internal void AfterFormat()
+        {
+            string before = lastSnapshot;
+            TakeSnapshot();
+            if (lastSnapshot == before)
+            {
+                return;
+            }
+            if (!formatting)
+            {
+                undoStack.Push(before);
+                redoStack.Clear();
+                formatting = true;
+                BeginInvoke((Action)(() => formatting = false));
+            }
             OnChanged();
         }
 
@@ -1452,6 +1486,7 @@ namespace TXTextControl
             int pos = SelectionStart;
             LoadCore(snapshot, StringStreamType.RichTextFormat);
             lastSnapshot = snapshot;
+            formatting = false;
             Select(Math.Min(pos, TextLength), 0);
             OnChanged();
         }

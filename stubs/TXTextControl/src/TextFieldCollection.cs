@@ -39,6 +39,7 @@ namespace TXTextControl
             textField.length = text.Length;
             textField.Owner = owner;
             Adopt(textField);
+            owner.TakeSnapshot();
             return true;
         }
 
