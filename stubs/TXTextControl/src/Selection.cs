@@ -127,7 +127,7 @@ namespace TXTextControl
         public Color ForeColor
         {
             get { return owner.SelectionColor; }
-            set { owner.SelectionColor = value; }
+            set { owner.SelectionColor = value; owner.AfterFormat(); }
         }
 
         public Color TextBackColor
@@ -241,6 +241,7 @@ namespace TXTextControl
             {
                 owner.AddParagraphStyles(RtfExtras.ParagraphStyles(rtf), start, owner.TextLength - rest);
             }
+            owner.TakeSnapshot();
             owner.Select(start + owner.TextLength - rest, 0);
         }
 
@@ -283,6 +284,7 @@ namespace TXTextControl
             if (Length > 0)
             {
                 owner.ChangeFont(Start, Length, change);
+                owner.AfterFormat();
             }
             else
             {
