@@ -288,6 +288,53 @@ namespace Id.Tests
             Assert.True(Item<RibbonButton>("ribBtnStyles").Enabled);
         }
 
+        /// <summary>The mouse pressed on the text position, as the editor is told.</summary>
+        private void Press(int at)
+        {
+            System.Drawing.Point p = tx.GetPositionFromCharIndex(at) + new System.Drawing.Size(1, 2);
+            Raise("OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, p.X, p.Y, 0));
+        }
+
+        /// <summary>A drag entering the editor, over the text position and dropped there, as the editor is told.</summary>
+        private void Drop(IDataObject data, int at, int keys)
+        {
+            Cursor.Position = tx.PointToScreen(tx.GetPositionFromCharIndex(at) + new System.Drawing.Size(1, 2));
+            DragEventArgs e = new DragEventArgs(data, keys, 0, 0, DragDropEffects.Copy | DragDropEffects.Move, DragDropEffects.None);
+            Raise("OnDragEnter", e);
+            Raise("OnDragOver", e);
+            Raise("OnDragDrop", e);
+        }
+
+        private void Raise(string method, EventArgs e)
+        {
+            typeof(Control).GetMethod(method, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(tx, new object[] { e });
+        }
+
+        [Fact]
+        public void DraggedText_MovesToTheDropPoint_CopiesWithCtrl_AndTextFromElsewhereGoesInThere()
+        {
+            int p = Write("alpha beta gamma");
+            // Text dragged from the editor carries TX's own format, its RTF ending in a paragraph mark.
+            DataObject beta = new DataObject("TX32 Format", @"{\rtf1\ansi beta \par }");
+            beta.SetData(DataFormats.Rtf, beta.GetData("TX32 Format"));
+            tx.Select(p + 6, 5);
+            Press(p + 7);
+            Drop(beta, p, 0);
+            Assert.Equal("beta alpha gamma", tx.Text.Substring(p));
+
+            DataObject gamma = new DataObject("TX32 Format", @"{\rtf1\ansi gamma \par }");
+            gamma.SetData(DataFormats.Rtf, gamma.GetData("TX32 Format"));
+            tx.Select(p + 11, 5);
+            Press(p + 12);
+            Drop(gamma, p, 8);
+            Assert.Equal("gamma beta alpha gamma", tx.Text.Substring(p));
+
+            // RTF from another program goes in at the drop point, the caret after it.
+            Drop(new DataObject(DataFormats.Rtf, @"{\rtf1\ansi delta }"), p + 6, 0);
+            Assert.Equal("gamma delta beta alpha gamma", tx.Text.Substring(p));
+            Assert.Equal(p + 12, tx.Selection.Start);
+        }
+
         [Fact]
         public void DroppedImageFiles_LandAtTheDropPoint_AndTheFirstStaysAnImage()
         {
@@ -300,8 +347,7 @@ namespace Id.Tests
             int images = tx.Images.Count;
             for (int i = 1; i <= 2; i++)
             {
-                Cursor.Position = tx.PointToScreen(tx.GetPositionFromCharIndex(p) + new System.Drawing.Size(1, 2));
-                ShellHost.Call(form, "textControl1_DragDrop", tx, new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { png }), 0, 0, 0, DragDropEffects.All, DragDropEffects.Copy));
+                Drop(new DataObject(DataFormats.FileDrop, new[] { png }), p, 0);
                 string text = tx.Text.Substring(p);
                 Assert.Equal(images + i, tx.Images.Count);
                 Assert.Equal(i, text.Count(c => c == '\uFFFC'));

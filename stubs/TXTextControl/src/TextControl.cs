@@ -37,7 +37,7 @@ namespace TXTextControl
         private PageMargins pageMargins;
         private bool controlChars;
         private Color textBackColor = Color.White;
-        private bool allowDrag = true;
+        private bool allowDrag;
         private int zoomFactor = 100;
         private string lastText = string.Empty;
         private bool editing;
@@ -1207,6 +1207,14 @@ namespace TXTextControl
         /// </summary>
         protected override void OnMouseUp(MouseEventArgs mevent)
         {
+            if (dragPress != null)
+            {
+                // The press on the selection was a click: it places the caret now.
+                MouseEventArgs press = dragPress;
+                dragPress = null;
+                dragData = null;
+                base.OnMouseDown(press);
+            }
             base.OnMouseUp(mevent);
             Image image = images.At(GetCharIndexFromPosition(mevent.Location));
             if (image != null)
@@ -1548,6 +1556,127 @@ namespace TXTextControl
                 e.HasMorePages = chars > 0 && offset < text.Length;
             };
             return doc;
+        }
+
+        #endregion
+
+        #region Drag and drop
+
+        private const string DragFormat = "TX32 Format";
+        // The selection pressed on and dragged, from the press until its drop.
+        private DataObject dragData;
+        private MouseEventArgs dragPress;
+        private int dragStart;
+        private int dragLength;
+
+        /// <summary>
+        /// A press on the selected text may start a drag of it (AllowDrag); it is a click only when the button goes up
+        /// unmoved. The drag carries the selection's RTF ending in a document's last paragraph mark, as the program
+        /// expects in TX's own format (it strips that mark), and the plain text for other programs.
+        /// </summary>
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            int position = GetCharIndexFromPosition(e.Location);
+            dragData = null;
+            if (!allowDrag || e.Button != MouseButtons.Left || e.Clicks != 1 || SelectionLength == 0
+                || position < SelectionStart || position >= SelectionStart + SelectionLength)
+            {
+                base.OnMouseDown(e);
+                return;
+            }
+            dragPress = e;
+            dragStart = SelectionStart;
+            dragLength = SelectionLength;
+            string rtf = SaveRange(dragStart, dragLength, StringStreamType.RichTextFormat);
+            rtf = rtf.Substring(0, rtf.Length - 1) + @"\par }";
+            dragData = new DataObject();
+            dragData.SetData(DragFormat, rtf);
+            dragData.SetData(DataFormats.Rtf, rtf);
+            dragData.SetData(DataFormats.UnicodeText, SelectedText);
+        }
+
+        /// <summary>
+        /// Moving the pressed mouse off the press point drags the selection, moving it, or copying it with Ctrl held
+        /// or where the text may not change. A move dropped elsewhere takes the text out here; one dropped into this
+        /// control takes it out in the drop, which Mono may deliver after the drag has returned.
+        /// </summary>
+        protected override void OnMouseMove(MouseEventArgs e)
+        {
+            if (dragPress == null)
+            {
+                base.OnMouseMove(e);
+                return;
+            }
+            Size size = SystemInformation.DragSize;
+            if (e.Button == MouseButtons.Left && (Math.Abs(e.X - dragPress.X) > size.Width / 2 || Math.Abs(e.Y - dragPress.Y) > size.Height / 2))
+            {
+                dragPress = null;
+                bool fixedText = ReadOnly || IsProtected(dragStart, dragLength);
+                DragDropEffects effect = DoDragDrop(dragData, fixedText ? DragDropEffects.Copy : DragDropEffects.Copy | DragDropEffects.Move);
+                if (dragData != null && (effect == DragDropEffects.None || !ClientRectangle.Contains(PointToClient(MousePosition))))
+                {
+                    dragData = null;
+                    if (effect == DragDropEffects.Move)
+                    {
+                        Select(dragStart, dragLength);
+                        selection.Text = string.Empty;
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// The program's DragOver puts the caret at the drop point and allows every effect but onto a field; the drop
+        /// is one of them: a copy with Ctrl held (Mono's drag does not give the keys) or of files, else a move. The
+        /// dragged text is not dropped into itself.
+        /// </summary>
+        protected override void OnDragOver(DragEventArgs e)
+        {
+            base.OnDragOver(e);
+            bool copy = (e.KeyState & 8) != 0 || (ModifierKeys & Keys.Control) != 0 || e.Data.GetDataPresent(DataFormats.FileDrop);
+            DragDropEffects effect = e.Effect & e.AllowedEffect;
+            e.Effect = !copy && (effect & DragDropEffects.Move) != 0 ? DragDropEffects.Move : effect & DragDropEffects.Copy;
+            if (dragData != null && SelectionStart > dragStart && SelectionStart < dragStart + dragLength)
+            {
+                e.Effect = DragDropEffects.None;
+            }
+        }
+
+        /// <summary>
+        /// Text dropped from elsewhere goes in at the drop point, the caret after it, before the program's DragDrop
+        /// (which re-indents it); text in TX's own format the program puts in itself, and files. A move of this
+        /// control's own selection then takes it out where it was dragged from.
+        /// </summary>
+        protected override void OnDragDrop(DragEventArgs e)
+        {
+            int drop = SelectionStart;
+            int length = TextLength;
+            if (e.Effect != DragDropEffects.None && !e.Data.GetDataPresent(DragFormat) && !e.Data.GetDataPresent(DataFormats.FileDrop))
+            {
+                if (e.Data.GetDataPresent(DataFormats.Rtf))
+                {
+                    selection.Load((string)e.Data.GetData(DataFormats.Rtf), StringStreamType.RichTextFormat);
+                }
+                else if (e.Data.GetDataPresent(DataFormats.Html))
+                {
+                    selection.Load((string)e.Data.GetData(DataFormats.Html), StringStreamType.HTMLFormat);
+                }
+                else if (e.Data.GetDataPresent(DataFormats.UnicodeText) || e.Data.GetDataPresent(DataFormats.Text))
+                {
+                    selection.Load((string)(e.Data.GetData(DataFormats.UnicodeText) ?? e.Data.GetData(DataFormats.Text)), StringStreamType.PlainText);
+                }
+            }
+            base.OnDragDrop(e);
+            if (dragData != null && e.Effect == DragDropEffects.Move)
+            {
+                int start = dragStart + (drop <= dragStart ? TextLength - length : 0);
+                int caret = SelectionStart;
+                Select(start, dragLength);
+                selection.Text = string.Empty;
+                Select(caret > start ? caret - dragLength : caret, 0);
+            }
+            dragData = null;
+            dragPress = null;
         }
 
         #endregion
