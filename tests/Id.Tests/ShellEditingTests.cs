@@ -338,6 +338,11 @@ namespace Id.Tests
             Press(p + 7);
             Drop(beta, p, 0);
             Assert.Equal("beta alpha gamma", tx.Text.Substring(p));
+            // The move is one undo step.
+            Click("ribBtnQuickUndo_Click");
+            Assert.Equal("alpha beta gamma", tx.Text.Substring(p));
+            Click("ribBtnQuickRedo_Click");
+            Assert.Equal("beta alpha gamma", tx.Text.Substring(p));
 
             DataObject gamma = new DataObject("TX32 Format", @"{\rtf1\ansi gamma \par }");
             gamma.SetData(DataFormats.Rtf, gamma.GetData("TX32 Format"));

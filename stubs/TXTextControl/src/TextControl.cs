@@ -1688,6 +1688,7 @@ namespace TXTextControl
         {
             int drop = SelectionStart;
             int length = TextLength;
+            int steps = undoStack.Count;
             if (e.Effect != DragDropEffects.None && !e.Data.GetDataPresent(DragFormat) && !e.Data.GetDataPresent(DataFormats.FileDrop))
             {
                 if (e.Data.GetDataPresent(DataFormats.Rtf))
@@ -1711,6 +1712,11 @@ namespace TXTextControl
                 Select(start, dragLength);
                 selection.Text = string.Empty;
                 Select(caret > start ? caret - dragLength : caret, 0);
+            }
+            // The drop, with what the program does to it and a move's taking out, is one undo step.
+            while (undoStack.Count > steps + 1)
+            {
+                undoStack.Pop();
             }
             dragData = null;
             dragPress = null;
