@@ -322,6 +322,19 @@ namespace Id.Tests
             Raise("OnDragDrop", e);
         }
 
+        /// <summary>
+        /// The selected text pressed on and dropped at the position: text dragged from the editor carries TX's own
+        /// format, its RTF ending in a paragraph mark.
+        /// </summary>
+        private void Drag(int start, int length, int at, int keys)
+        {
+            DataObject data = new DataObject("TX32 Format", @"{\rtf1\ansi " + tx.Text.Substring(start, length) + @"\par }");
+            data.SetData(DataFormats.Rtf, data.GetData("TX32 Format"));
+            tx.Select(start, length);
+            Press(start + 1);
+            Drop(data, at, keys);
+        }
+
         private void Raise(string method, EventArgs e)
         {
             typeof(Control).GetMethod(method, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(tx, new object[] { e });
@@ -331,12 +344,7 @@ namespace Id.Tests
         public void DraggedText_MovesToTheDropPoint_CopiesWithCtrl_AndTextFromElsewhereGoesInThere()
         {
             int p = Write("alpha beta gamma");
-            // Text dragged from the editor carries TX's own format, its RTF ending in a paragraph mark.
-            DataObject beta = new DataObject("TX32 Format", @"{\rtf1\ansi beta \par }");
-            beta.SetData(DataFormats.Rtf, beta.GetData("TX32 Format"));
-            tx.Select(p + 6, 5);
-            Press(p + 7);
-            Drop(beta, p, 0);
+            Drag(p + 6, 5, p, 0);
             Assert.Equal("beta alpha gamma", tx.Text.Substring(p));
             // The move is one undo step.
             Click("ribBtnQuickUndo_Click");
@@ -344,16 +352,12 @@ namespace Id.Tests
             Click("ribBtnQuickRedo_Click");
             Assert.Equal("beta alpha gamma", tx.Text.Substring(p));
 
-            DataObject gamma = new DataObject("TX32 Format", @"{\rtf1\ansi gamma \par }");
-            gamma.SetData(DataFormats.Rtf, gamma.GetData("TX32 Format"));
-            tx.Select(p + 11, 5);
-            Press(p + 12);
-            Drop(gamma, p, 8);
-            Assert.Equal("gamma beta alpha gamma", tx.Text.Substring(p));
+            Drag(p + 5, 6, p, 8);
+            Assert.Equal("alpha beta alpha gamma", tx.Text.Substring(p));
 
             // RTF from another program goes in at the drop point, the caret after it.
             Drop(new DataObject(DataFormats.Rtf, @"{\rtf1\ansi delta }"), p + 6, 0);
-            Assert.Equal("gamma delta beta alpha gamma", tx.Text.Substring(p));
+            Assert.Equal("alpha delta beta alpha gamma", tx.Text.Substring(p));
             Assert.Equal(p + 12, tx.Selection.Start);
         }
 
