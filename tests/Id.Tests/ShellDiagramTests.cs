@@ -282,6 +282,11 @@ namespace Id.Tests
                 topics.Items.Cast<object>().Select(topics.ComboBox.GetItemText).ToArray());
             topics.SelectedIndex = 3;
             Assert.Equal("Ideas", editor.Selection.Text);
+            // also after the last insert is undone
+            form.Undo();
+            topics.SelectedIndex = 4;
+            Assert.Equal("Review", editor.Selection.Text);
+            form.Redo();
         }
 
         /// <summary>The page of the open refine window.</summary>

@@ -889,17 +889,9 @@ namespace TXTextControl
             {
                 return;
             }
-            int min = Math.Min(now.Length, lastText.Length);
-            int prefix = 0;
-            while (prefix < min && now[prefix] == lastText[prefix])
-            {
-                prefix++;
-            }
-            int suffix = 0;
-            while (suffix < min - prefix && now[now.Length - 1 - suffix] == lastText[lastText.Length - 1 - suffix])
-            {
-                suffix++;
-            }
+            int[] change = Difference(lastText, now);
+            int prefix = change[0];
+            int suffix = lastText.Length - prefix - change[1];
             // A caret edit is placed at the caret when the common text leaves a choice.
             int caret = SelectionStart - (now.Length - lastText.Length);
             if (now.Length > lastText.Length && caret >= 0 && caret < prefix && caret + (now.Length - lastText.Length) + suffix >= prefix)
@@ -923,6 +915,26 @@ namespace TXTextControl
                 });
             }
             AfterChange();
+        }
+
+        /// <summary>
+        /// The change from one text to another as { start, removed, inserted }: the text in between their common
+        /// start and end.
+        /// </summary>
+        private static int[] Difference(string was, string now)
+        {
+            int min = Math.Min(now.Length, was.Length);
+            int prefix = 0;
+            while (prefix < min && now[prefix] == was[prefix])
+            {
+                prefix++;
+            }
+            int suffix = 0;
+            while (suffix < min - prefix && now[now.Length - 1 - suffix] == was[was.Length - 1 - suffix])
+            {
+                suffix++;
+            }
+            return new int[] { prefix, was.Length - prefix - suffix, now.Length - prefix - suffix };
         }
 
         /// <summary>
@@ -1494,7 +1506,10 @@ namespace TXTextControl
         private void Restore(string snapshot)
         {
             int pos = SelectionStart;
+            string was = base.Text;
             LoadCore(snapshot, StringStreamType.RichTextFormat);
+            // Paragraphs read before follow the change undone or redone.
+            edits.Add(Difference(was, base.Text));
             lastSnapshot = snapshot;
             formatting = false;
             Select(Math.Min(pos, TextLength), 0);
