@@ -127,7 +127,15 @@ namespace TXTextControl
         public Color ForeColor
         {
             get { return owner.SelectionColor; }
-            set { owner.SelectionColor = value; owner.AfterFormat(); }
+            set
+            {
+                owner.SelectionColor = value;
+                // As for the font: a colour set at the caret changes no text and makes no undo step.
+                if (Length > 0)
+                {
+                    owner.AfterFormat();
+                }
+            }
         }
 
         public Color TextBackColor

@@ -452,7 +452,7 @@ namespace TXTextControl
             {
                 // The document's RTF ends in its last paragraph's mark: loaded over a selection, it brings that
                 // paragraph along; loaded as a document, it ends the document.
-                text = text.Substring(0, text.Length - 1) + @"\par }";
+                text = RtfExtras.WithEndMark(text);
             }
         }
 
@@ -1640,7 +1640,7 @@ namespace TXTextControl
             dragStart = SelectionStart;
             dragLength = SelectionLength;
             string rtf = SaveRange(dragStart, dragLength, StringStreamType.RichTextFormat);
-            rtf = rtf.Substring(0, rtf.Length - 1) + @"\par }";
+            rtf = RtfExtras.WithEndMark(rtf);
             dragData = new DataObject();
             dragData.SetData(DragFormat, rtf);
             dragData.SetData(DataFormats.Rtf, rtf);

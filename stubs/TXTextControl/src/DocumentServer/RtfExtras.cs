@@ -200,6 +200,14 @@ namespace TXTextControl.DocumentServer
         }
 
         /// <summary>
+        /// rtf ending in the paragraph mark that ends a saved document (before its closing brace).
+        /// </summary>
+        public static string WithEndMark(string rtf)
+        {
+            return rtf.Substring(0, rtf.Length - 1) + @"\par }";
+        }
+
+        /// <summary>
         /// rtf of text without the paragraph mark the RichTextBox may write after the last of the text's newlines,
         /// ending in its closing brace.
         /// </summary>
