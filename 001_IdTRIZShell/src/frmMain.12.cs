@@ -148,6 +148,8 @@ namespace Id.TRIZ.Shell
             currentTamplate = GetTemplateId(GetSettingsByExt(ext));
             if (currentTamplate != currentTemplateId)
             {
+                // As File > New does: the wizard's panel is parked until the wizard view asks for it.
+                InitBasicViewPanelsDockStyle(true);
                 ResetCurrentState(GetTemplateId(GetSettingsByExt(ext)));
                 ResetObjects();
             }

@@ -131,6 +131,10 @@ namespace Id.Tests
             Assert.Contains("Recent tea", editor.Text);
             XmlNode project = Projects()[0].Attributes["ext"].Value == Path.GetExtension(path).TrimStart('.') ? Projects()[0] : Projects()[1];
             Assert.Equal(project.Attributes["id"].Value, ShellHost.Field<string>(form, "currentTemplateId"));
+            // Opened from the other type's project (the last one created), the file shows in the editor: the wizard's
+            // panel is not over it.
+            Panel wizard = ShellHost.Field<Panel>(form, "panelBasic");
+            Assert.False(wizard.Visible && wizard.Bounds.IntersectsWith(form.ClientRectangle));
         }
 
         [Fact]
