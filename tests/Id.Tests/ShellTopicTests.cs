@@ -104,6 +104,21 @@ namespace Id.Tests
             tx.Select(0, 0);
             ShellHost.Call(form, "toolStripTopics_SelectedIndexChanged", null, EventArgs.Empty);
             Assert.Equal("Problem", tx.Selection.Text);
+
+            // The topic's creation undone and redone with the editor's keys: the list shows and selects it again.
+            int steps = 0;
+            for (; tx.TextFields.Count > 0; steps++)
+            {
+                tx.Undo();
+            }
+            for (; steps > 0; steps--)
+            {
+                tx.Redo();
+            }
+            Assert.Equal("Problem", Topics.ComboBox.GetItemText(Topics.Items[0]));
+            tx.Select(0, 0);
+            ShellHost.Call(form, "toolStripTopics_SelectedIndexChanged", null, EventArgs.Empty);
+            Assert.Equal("Problem", tx.Selection.Text);
         }
 
         [Fact]

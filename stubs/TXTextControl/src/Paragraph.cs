@@ -102,14 +102,15 @@ namespace TXTextControl
 
         /// <summary>
         /// Follows the edits made since the paragraph was read: text put in or taken out before it moves it, text
-        /// changed inside it changes its length (a list of topics read once still shows and selects them).
+        /// changed inside it changes its length (a list of topics read once still shows and selects them). Text put
+        /// in at an empty paragraph's start is its own unless it ends in a paragraph break.
         /// </summary>
         private void Follow()
         {
             for (; edits < owner.edits.Count; edits++)
             {
                 int[] e = owner.edits[edits];
-                if (e[0] + e[1] <= start)
+                if (e[0] + e[1] <= start && (e[0] < start || length > 0 || e[3] == 1))
                 {
                     start += e[2] - e[1];
                 }

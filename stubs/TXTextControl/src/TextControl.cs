@@ -938,6 +938,15 @@ namespace TXTextControl
         }
 
         /// <summary>
+        /// Keeps a change { start, removed, inserted } for the paragraphs read before it, with 1 when the text put in
+        /// ends in a paragraph break (a new paragraph before the one it was put in front of), else 0.
+        /// </summary>
+        private void Record(int[] change)
+        {
+            edits.Add(new int[] { change[0], change[1], change[2], change[2] > 0 && base.Text[change[0] + change[2] - 1] == '\n' ? 1 : 0 });
+        }
+
+        /// <summary>
         /// The range [start, start + removed) became inserted characters. Fields and styles after it move; one
         /// the change falls inside grows or shrinks; one the change cuts keeps what is left, and one whose text
         /// is gone is dropped. Text put in at a field's first or last position stays outside it; at a table's first
@@ -945,7 +954,7 @@ namespace TXTextControl
         /// </summary>
         private void ApplyEdit(int start, int removed, int inserted)
         {
-            edits.Add(new int[] { start, removed, inserted });
+            Record(new int[] { start, removed, inserted });
             MoveMarks(start, removed, inserted);
             if (start <= characterMarks.Count)
             {
@@ -1509,7 +1518,7 @@ namespace TXTextControl
             string was = base.Text;
             LoadCore(snapshot, StringStreamType.RichTextFormat);
             // Paragraphs read before follow the change undone or redone.
-            edits.Add(Difference(was, base.Text));
+            Record(Difference(was, base.Text));
             lastSnapshot = snapshot;
             formatting = false;
             Select(Math.Min(pos, TextLength), 0);
