@@ -873,8 +873,9 @@ namespace TXTextControl
             {
                 editing = false;
             }
-            ApplyEdit(start, length, TextLength - (oldLength - length));
-            lastText = base.Text;
+            string now = base.Text;
+            ApplyEdit(start, length, TextLength - (oldLength - length), now);
+            lastText = now;
             AfterChange();
         }
 
@@ -900,7 +901,7 @@ namespace TXTextControl
                 prefix -= shift;
                 suffix += shift;
             }
-            ApplyEdit(prefix, lastText.Length - prefix - suffix, now.Length - prefix - suffix);
+            ApplyEdit(prefix, lastText.Length - prefix - suffix, now.Length - prefix - suffix, now);
             lastText = now;
             // Text typed at the caret takes the font set there.
             Font font = CaretFont;
@@ -938,23 +939,24 @@ namespace TXTextControl
         }
 
         /// <summary>
-        /// Keeps a change { start, removed, inserted } for the paragraphs read before it, with 1 when the text put in
-        /// ends in a paragraph break (a new paragraph before the one it was put in front of), else 0.
+        /// Keeps a change { start, removed, inserted } that made the text now for the paragraphs read before it, with
+        /// 1 when the text put in ends in a paragraph break (a new paragraph before the one it was put in front of),
+        /// else 0.
         /// </summary>
-        private void Record(int[] change)
+        private void Record(int[] change, string now)
         {
-            edits.Add(new int[] { change[0], change[1], change[2], change[2] > 0 && base.Text[change[0] + change[2] - 1] == '\n' ? 1 : 0 });
+            edits.Add(new int[] { change[0], change[1], change[2], change[2] > 0 && now[change[0] + change[2] - 1] == '\n' ? 1 : 0 });
         }
 
         /// <summary>
-        /// The range [start, start + removed) became inserted characters. Fields and styles after it move; one
-        /// the change falls inside grows or shrinks; one the change cuts keeps what is left, and one whose text
-        /// is gone is dropped. Text put in at a field's first or last position stays outside it; at a table's first
-        /// position it goes into the first cell.
+        /// The range [start, start + removed) became inserted characters of the text now. Fields and styles after it
+        /// move; one the change falls inside grows or shrinks; one the change cuts keeps what is left, and one whose
+        /// text is gone is dropped. Text put in at a field's first or last position stays outside it; at a table's
+        /// first position it goes into the first cell.
         /// </summary>
-        private void ApplyEdit(int start, int removed, int inserted)
+        private void ApplyEdit(int start, int removed, int inserted, string now)
         {
-            Record(new int[] { start, removed, inserted });
+            Record(new int[] { start, removed, inserted }, now);
             MoveMarks(start, removed, inserted);
             if (start <= characterMarks.Count)
             {
@@ -1518,7 +1520,8 @@ namespace TXTextControl
             string was = base.Text;
             LoadCore(snapshot, StringStreamType.RichTextFormat);
             // Paragraphs read before follow the change undone or redone.
-            Record(Difference(was, base.Text));
+            string now = base.Text;
+            Record(Difference(was, now), now);
             lastSnapshot = snapshot;
             formatting = false;
             Select(Math.Min(pos, TextLength), 0);
