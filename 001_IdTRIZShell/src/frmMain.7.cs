@@ -658,7 +658,9 @@ namespace Id.TRIZ.Shell
 
         private void wz_ISQWizardTopicSelected(object sender, ISQWizardEventArgs e)
         {
-            if (!panelBasic.Visible)
+            // Only the wizard view shows its panel; a topic selected while the document is shown
+            // (as on a template switch) leaves the panel hidden.
+            if (!panelBasic.Visible && e.BasicView)
             {
                 panelBasic.Visible = true;
                 panelReview.Visible = false;

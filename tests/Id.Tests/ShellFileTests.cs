@@ -129,11 +129,21 @@ namespace Id.Tests
 
             Assert.Equal(path, files.DocumentFileName);
             Assert.Contains("Recent tea", editor.Text);
-            XmlNode project = Projects()[0].Attributes["ext"].Value == Path.GetExtension(path).TrimStart('.') ? Projects()[0] : Projects()[1];
+            int type = Projects()[0].Attributes["ext"].Value == Path.GetExtension(path).TrimStart('.') ? 0 : 1;
+            XmlNode project = Projects()[type];
             Assert.Equal(project.Attributes["id"].Value, ShellHost.Field<string>(form, "currentTemplateId"));
             // Opened from the other type's project (the last one created), the file shows in the editor: the wizard's
             // panel is not over it.
             Panel wizard = ShellHost.Field<Panel>(form, "panelBasic");
+            Assert.False(wizard.Visible && wizard.Bounds.IntersectsWith(form.ClientRectangle));
+
+            // So too once the wizard view, which docks that panel over the window, was shown and left.
+            ShellHost.Call(form, "ribBtnISQ1_Click", null, EventArgs.Empty);
+            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form.lnkExit, new object[] { EventArgs.Empty });
+            DialogAnswer.Run(() => ShellHost.Call(form, "ShowStartScreen"), start => Control<ListBox>(start, "lstTemplates").SelectedIndex = 1 - type, "Start", "Create");
+            ShellHost.Call(form, "CheckStartMode");
+            ShellHost.Call(form, "description_Click", recent, EventArgs.Empty);
+            Assert.Contains("Recent tea", editor.Text);
             Assert.False(wizard.Visible && wizard.Bounds.IntersectsWith(form.ClientRectangle));
         }
 
