@@ -88,6 +88,7 @@ namespace Id.Tests
         [Fact]
         public void CreateTopic_TheNavigatorAndTheTopicListShowItAndLeadToIt()
         {
+            string text = tx.Text;
             TextField topic = CreateTopic("Problem");
 
             Assert.Equal("Problem", topic.Text);
@@ -105,9 +106,10 @@ namespace Id.Tests
             ShellHost.Call(form, "toolStripTopics_SelectedIndexChanged", null, EventArgs.Empty);
             Assert.Equal("Problem", tx.Selection.Text);
 
-            // The topic's creation undone and redone with the editor's keys: the list shows and selects it again.
+            // The topic's creation, on a line directly followed by another, undone to the text before it and redone with
+            // the editor's keys: the list shows and selects it again.
             int steps = 0;
-            for (; tx.TextFields.Count > 0; steps++)
+            for (; tx.Text != text; steps++)
             {
                 tx.Undo();
             }

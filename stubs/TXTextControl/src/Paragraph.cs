@@ -1,5 +1,7 @@
 // Stand-in for TX Text Control's TXTextControl.Paragraph (own code, written from the program's calls): one
 // paragraph of a TextControl; Number and Start count from 1.
+using System.Collections.Generic;
+
 namespace TXTextControl
 {
     public class Paragraph
@@ -11,6 +13,8 @@ namespace TXTextControl
         private int start;
         private int length;
         private int edits;
+        private readonly int read;
+        private List<int[]> seen = new List<int[]>();
 
         #endregion
 
@@ -23,6 +27,8 @@ namespace TXTextControl
             this.start = start;
             this.length = length;
             this.edits = owner.edits.Count;
+            this.read = edits;
+            seen.Add(new int[] { start, length });
         }
 
         #endregion
@@ -103,14 +109,20 @@ namespace TXTextControl
         /// <summary>
         /// Follows the edits made since the paragraph was read: text put in or taken out before it moves it, text
         /// changed inside it changes its length (a list of topics read once still shows and selects them). Text put
-        /// in at an empty paragraph's start is its own unless it ends in a paragraph break.
+        /// in at an empty paragraph's start is its own unless it ends in a paragraph break. An undo or redo that brings
+        /// back a state the paragraph was in since it was read puts it where it was then.
         /// </summary>
         private void Follow()
         {
             for (; edits < owner.edits.Count; edits++)
             {
                 int[] e = owner.edits[edits];
-                if (e[0] + e[1] <= start && (e[0] < start || length > 0 || e[3] == 1))
+                if (e[4] >= read)
+                {
+                    start = seen[e[4] - read][0];
+                    length = seen[e[4] - read][1];
+                }
+                else if (e[0] + e[1] <= start && (e[0] < start || length > 0 || e[3] == 1))
                 {
                     start += e[2] - e[1];
                 }
@@ -118,6 +130,7 @@ namespace TXTextControl
                 {
                     length += e[2] - e[1];
                 }
+                seen.Add(new int[] { start, length });
             }
         }
 

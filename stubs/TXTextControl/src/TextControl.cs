@@ -50,6 +50,8 @@ namespace TXTextControl
         private List<ParagraphMark> marks = new List<ParagraphMark>();
         private List<CharacterMark> characterMarks = new List<CharacterMark>();
         internal List<int[]> edits = new List<int[]>();
+        // The count of edits at which each state that an undo or redo returns to was taken.
+        private Dictionary<string, int> snapshotEdits = new Dictionary<string, int>();
         private Font caretFont;
         private int caretPosition;
         private string caretText;
@@ -90,7 +92,7 @@ namespace TXTextControl
             pageMargins = new PageMargins(this);
             // Mono's RichTextBox keeps its selection right only once it has a window.
             CreateControl();
-            lastSnapshot = SaveRange(0, 0, StringStreamType.RichTextFormat);
+            TakeSnapshot();
         }
 
         #endregion
@@ -385,7 +387,8 @@ namespace TXTextControl
             LoadCore(text, type);
             undoStack.Clear();
             redoStack.Clear();
-            lastSnapshot = SaveRange(0, TextLength, StringStreamType.RichTextFormat);
+            snapshotEdits.Clear();
+            TakeSnapshot();
             OnChanged();
         }
 
@@ -941,11 +944,11 @@ namespace TXTextControl
         /// <summary>
         /// Keeps a change { start, removed, inserted } that made the text now for the paragraphs read before it, with
         /// 1 when the text put in ends in a paragraph break (a new paragraph before the one it was put in front of),
-        /// else 0.
+        /// else 0, and for an undo or redo the count of edits at which the state it brings back was taken, else -1.
         /// </summary>
-        private void Record(int[] change, string now)
+        private void Record(int[] change, string now, int state = -1)
         {
-            edits.Add(new int[] { change[0], change[1], change[2], change[2] > 0 && now[change[0] + change[2] - 1] == '\n' ? 1 : 0 });
+            edits.Add(new int[] { change[0], change[1], change[2], change[2] > 0 && now[change[0] + change[2] - 1] == '\n' ? 1 : 0, state });
         }
 
         /// <summary>
@@ -1229,6 +1232,7 @@ namespace TXTextControl
         internal void TakeSnapshot()
         {
             lastSnapshot = SaveRange(0, TextLength, StringStreamType.RichTextFormat);
+            snapshotEdits[lastSnapshot] = edits.Count;
         }
 
         /// <summary>
@@ -1521,8 +1525,10 @@ namespace TXTextControl
             LoadCore(snapshot, StringStreamType.RichTextFormat);
             // Paragraphs read before follow the change undone or redone.
             string now = base.Text;
-            Record(Difference(was, now), now);
+            int state;
+            Record(Difference(was, now), now, snapshotEdits.TryGetValue(snapshot, out state) ? state : -1);
             lastSnapshot = snapshot;
+            snapshotEdits[snapshot] = edits.Count;
             formatting = false;
             Select(Math.Min(pos, TextLength), 0);
             OnChanged();
