@@ -44,14 +44,15 @@ namespace TXTextControl
         private string lastSnapshot;
         private bool formatting;
         private int lastParagraph = -1;
-        private Stack<string> undoStack = new Stack<string>();
-        private Stack<string> redoStack = new Stack<string>();
+        // The states an undo or redo returns to, each with the count of edits at which it was taken.
+        private Stack<KeyValuePair<string, int>> undoStack = new Stack<KeyValuePair<string, int>>();
+        private Stack<KeyValuePair<string, int>> redoStack = new Stack<KeyValuePair<string, int>>();
         internal List<StyleRun> styleRuns = new List<StyleRun>();
         private List<ParagraphMark> marks = new List<ParagraphMark>();
         private List<CharacterMark> characterMarks = new List<CharacterMark>();
         internal List<int[]> edits = new List<int[]>();
-        // The count of edits at which each state that an undo or redo returns to was taken.
-        private Dictionary<string, int> snapshotEdits = new Dictionary<string, int>();
+        // The count of edits at which lastSnapshot was taken.
+        private int snapshotEdits;
         private Font caretFont;
         private int caretPosition;
         private string caretText;
@@ -387,7 +388,6 @@ namespace TXTextControl
             LoadCore(text, type);
             undoStack.Clear();
             redoStack.Clear();
-            snapshotEdits.Clear();
             TakeSnapshot();
             OnChanged();
         }
@@ -611,7 +611,7 @@ namespace TXTextControl
         {
             if (undoStack.Count > 0)
             {
-                redoStack.Push(lastSnapshot);
+                redoStack.Push(State);
                 Restore(undoStack.Pop());
             }
         }
@@ -620,7 +620,7 @@ namespace TXTextControl
         {
             if (redoStack.Count > 0)
             {
-                undoStack.Push(lastSnapshot);
+                undoStack.Push(State);
                 Restore(redoStack.Pop());
             }
         }
@@ -1216,9 +1216,17 @@ namespace TXTextControl
             return false;
         }
 
+        /// <summary>
+        /// The state an undo or redo returns to: the last snapshot with the count of edits at which it was taken.
+        /// </summary>
+        private KeyValuePair<string, int> State
+        {
+            get { return new KeyValuePair<string, int>(lastSnapshot, snapshotEdits); }
+        }
+
         private void AfterChange()
         {
-            undoStack.Push(lastSnapshot);
+            undoStack.Push(State);
             redoStack.Clear();
             formatting = false;
             TakeSnapshot();
@@ -1232,7 +1240,7 @@ namespace TXTextControl
         internal void TakeSnapshot()
         {
             lastSnapshot = SaveRange(0, TextLength, StringStreamType.RichTextFormat);
-            snapshotEdits[lastSnapshot] = edits.Count;
+            snapshotEdits = edits.Count;
         }
 
         /// <summary>
@@ -1241,9 +1249,9 @@ namespace TXTextControl
         /// </summary>
         internal void AfterFormat()
         {
-            string before = lastSnapshot;
+            KeyValuePair<string, int> before = State;
             TakeSnapshot();
-            if (lastSnapshot == before)
+            if (lastSnapshot == before.Key)
             {
                 return;
             }
@@ -1518,17 +1526,16 @@ namespace TXTextControl
             }
         }
 
-        private void Restore(string snapshot)
+        private void Restore(KeyValuePair<string, int> state)
         {
             int pos = SelectionStart;
             string was = base.Text;
-            LoadCore(snapshot, StringStreamType.RichTextFormat);
+            LoadCore(state.Key, StringStreamType.RichTextFormat);
             // Paragraphs read before follow the change undone or redone.
             string now = base.Text;
-            int state;
-            Record(Difference(was, now), now, snapshotEdits.TryGetValue(snapshot, out state) ? state : -1);
-            lastSnapshot = snapshot;
-            snapshotEdits[snapshot] = edits.Count;
+            Record(Difference(was, now), now, state.Value);
+            lastSnapshot = state.Key;
+            snapshotEdits = edits.Count;
             formatting = false;
             Select(Math.Min(pos, TextLength), 0);
             OnChanged();
