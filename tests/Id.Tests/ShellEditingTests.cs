@@ -228,6 +228,14 @@ namespace Id.Tests
             string product = Item<string>("idProductName");
             Assert.Contains("top-most " + product, DialogAnswer.Run(() => Click("ribBtnPaste_Click"), product, "OK"));
             Assert.Equal(before, tx.Text);
+
+            // A line copied with its break and pasted on an empty line keeps the empty line before the next.
+            int a = Write("Line A\n\nLine B");
+            tx.Select(a, 7);
+            Click("ribBtnCopy_Click");
+            tx.Select(a + 7, 0);
+            Click("ribBtnPaste_Click");
+            Assert.EndsWith("\nLine A\nLine A\n\nLine B", tx.Text);
         }
 
         [Fact]

@@ -1496,6 +1496,13 @@ namespace TXTextControl
                     SelectedText = "\n";
                 }
             }
+            if (base.Text.EndsWith("\n"))
+            {
+                // Mono leaves RTF that ends in a paragraph mark without the empty line after it, so text put in
+                // after it goes astray (RTF that starts with a mark comes in a break short); the mark is typed again.
+                Select(TextLength - 1, 1);
+                SelectedText = "\n";
+            }
             if (tail != null)
             {
                 int middle = TextLength;
