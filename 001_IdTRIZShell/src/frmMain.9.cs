@@ -546,6 +546,12 @@ namespace Id.TRIZ.Shell
                         pbar.Value = wz.CurIndex + 1;
 
                         InitTextControl();
+                        // A file from the command line shows its first answer, as Open does; the wizard's
+                        // topic list is bound only once the window is shown.
+                        if (m_LoadFileOnCreate)
+                        {
+                            InitWizartTopic();
+                        }
                     }
                 }
 

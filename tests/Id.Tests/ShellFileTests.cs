@@ -229,8 +229,14 @@ namespace Id.Tests
         [Fact]
         public void CommandLineFile_OpensWithoutTheStartScreen_WhoseExitEndsTheStart()
         {
-            Type(" Command tea");
+            // A Questionnaire file with an answer under its first topic, its wizard view remembered.
+            DialogAnswer.Run(() => ShellHost.Call(form, "ShowStartScreen"), start => Control<ListBox>(start, "lstTemplates").SelectedIndex = 0, "Start", "Create");
+            ShellHost.Call(form, "CheckStartMode");
+            editor.Selection.Start = editor.Text.IndexOf('\n') + 1;
+            editor.Selection.Text = "Command tea";
             string path = SaveAs("command");
+            object views = ShellWizardFixture.Settings["wzview"];
+            ShellWizardFixture.Settings["wzview"] = ShellHost.Call(form, "SetTemplatesSetting", Projects()[0].Attributes["id"].Value, "wizardview", "true", views);
             frmMain own = ShellHost.BehindTheLicence(path);
             try
             {
@@ -240,6 +246,8 @@ namespace Id.Tests
                 Assert.Equal(Path.GetFileName(path), own.Text);
                 Assert.Equal(path, ShellHost.Field<FileHandler>(own, "fileHandler1").DocumentFileName);
                 Assert.Contains("Command tea", ShellHost.Field<TextControl>(own, "textControl1").Text);
+                Assert.True(ShellHost.Field<bool>(own, "basicView"));
+                Assert.Equal("Command tea", ShellHost.Field<ISQwizard>(own, "wz").ISQTopic.Text.Trim());
 
                 DialogAnswer.Run(() => ShellHost.Call(own, "ShowStartScreen"), "Start", "Exit");
                 Assert.False((bool)ShellHost.Call(own, "CheckStartMode"));
@@ -247,6 +255,7 @@ namespace Id.Tests
             finally
             {
                 DialogAnswer.Run(() => own.Close(), "ISQ", "No");
+                ShellWizardFixture.Settings["wzview"] = views;
             }
         }
 
