@@ -121,6 +121,12 @@ namespace Id.Tests
             tx.Select(0, 0);
             ShellHost.Call(form, "toolStripTopics_SelectedIndexChanged", null, EventArgs.Empty);
             Assert.Equal("Problem", tx.Selection.Text);
+
+            // Enter and a line typed at the heading's end: the item is still the heading's paragraph.
+            tx.Select(tx.Text.IndexOf("Problem") + 7, 0);
+            tx.Selection.Text = "\n";
+            tx.Selection.Text = "Line A";
+            Assert.Equal("Problem", Topics.ComboBox.GetItemText(Topics.Items[0]));
         }
 
         [Fact]

@@ -108,9 +108,10 @@ namespace TXTextControl
 
         /// <summary>
         /// Follows the edits made since the paragraph was read: text put in or taken out before it moves it, text
-        /// changed inside it changes its length (a list of topics read once still shows and selects them). Text put
-        /// in at an empty paragraph's start is its own unless it ends in a paragraph break. An undo or redo that brings
-        /// back a state the paragraph was in since it was read puts it where it was then.
+        /// changed inside it changes its length, up to the first paragraph break put in (a list of topics read once
+        /// still shows and selects them). Text put in at an empty paragraph's start is its own unless it ends in a
+        /// paragraph break. An undo or redo that brings back a state the paragraph was in since it was read puts it
+        /// where it was then.
         /// </summary>
         private void Follow()
         {
@@ -128,7 +129,8 @@ namespace TXTextControl
                 }
                 else if (e[0] >= start && e[0] + e[1] <= start + length)
                 {
-                    length += e[2] - e[1];
+                    // The paragraph ends at the first break put in.
+                    length = e[5] >= 0 ? e[5] - start : length + e[2] - e[1];
                 }
                 seen.Add(new int[] { start, length });
             }

@@ -944,11 +944,12 @@ namespace TXTextControl
         /// <summary>
         /// Keeps a change { start, removed, inserted } that made the text now for the paragraphs read before it, with
         /// 1 when the text put in ends in a paragraph break (a new paragraph before the one it was put in front of),
-        /// else 0, and for an undo or redo the count of edits at which the state it brings back was taken, else -1.
+        /// else 0, for an undo or redo the count of edits at which the state it brings back was taken, else -1, and
+        /// the position of the first paragraph break put in, else -1.
         /// </summary>
         private void Record(int[] change, string now, int state = -1)
         {
-            edits.Add(new int[] { change[0], change[1], change[2], change[2] > 0 && now[change[0] + change[2] - 1] == '\n' ? 1 : 0, state });
+            edits.Add(new int[] { change[0], change[1], change[2], change[2] > 0 && now[change[0] + change[2] - 1] == '\n' ? 1 : 0, state, now.IndexOf('\n', change[0], change[2]) });
         }
 
         /// <summary>
