@@ -236,6 +236,15 @@ namespace Id.Tests
             tx.Select(a + 7, 0);
             Click("ribBtnPaste_Click");
             Assert.EndsWith("\nLine A\nLine A\n\nLine B", tx.Text);
+
+            // A line pasted over three whole lines replaces just them, and the last line can still be reached.
+            int one = Write("One\nTwo\nThree\nFour\nFive\nSix\n");
+            tx.Select(one, 4);
+            Click("ribBtnCopy_Click");
+            tx.Select(one + 4, 15);
+            Assert.Empty(DialogAnswer.Run(() => Click("ribBtnPaste_Click"), "", "OK"));
+            Assert.EndsWith("\nOne\nOne\nFive\nSix\n", tx.Text);
+            Assert.Equal(tx.Text.Count(c => c == '\n'), ((RichTextBox)tx).GetLineFromCharIndex(tx.TextLength));
         }
 
         [Fact]

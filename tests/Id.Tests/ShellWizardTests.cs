@@ -135,6 +135,24 @@ namespace Id.Tests
             form.btnBack.PerformClick();
             ExitWizard();
             Assert.Equal("A kettle with scale and lime", Body("Situation"));
+
+            // Lines added and written back, saved and opened again: the answer written back then stays in its place.
+            EnterWizard();
+            Wizard.ISQTopic.Selection.Start = Wizard.ISQTopic.Text.TrimEnd().Length;
+            Wizard.ISQTopic.Selection.Text = "\nLid rattles\nSteam\nGreen lid";
+            ExitWizard();
+            string path = Path.Combine(Path.GetTempPath(), "wizard-" + Guid.NewGuid().ToString("N") + ".isq");
+            ShellHost.Field<Id.Core.FileHandler.FileHandler>(form, "fileHandler1").DocumentFileName = path;
+            ShellHost.Call(form, "FileSave");
+            ShellHost.Call(form, "FileOpen", path);
+            File.Delete(path);
+            EnterWizard();
+            Wizard.ISQTopic.Selection.Start = Wizard.ISQTopic.Text.TrimEnd().Length;
+            Wizard.ISQTopic.Selection.Text = " zed";
+            form.btnNext.PerformClick();
+            Assert.Equal(1, Wizard.CurIndex);
+            Assert.Equal("A kettle with scale and lime\nLid rattles\nSteam\nGreen lid zed", Body("Situation"));
+            ExitWizard();
         }
 
         [Fact]

@@ -586,6 +586,8 @@ namespace TXTextControl
             editing = true;
             try
             {
+                // From a collapsed selection: Mono's Select after another selection does not always take.
+                base.Select(start, 0);
                 base.Select(start, length);
             }
             finally
@@ -1477,9 +1479,13 @@ namespace TXTextControl
                 return;
             }
             string tail = null;
+            Font last = null;
             int tailLength = TextLength - position;
             if (tailLength > 0)
             {
+                // The tail's RTF holds no character of an empty last line: its font is kept apart.
+                Select(TextLength, 0);
+                last = SelectionFont;
                 Select(position, tailLength);
                 tail = RtfExtras.FixUnicode(SelectedRtf, SelectedText);
                 SelectedText = string.Empty;
@@ -1497,19 +1503,33 @@ namespace TXTextControl
                     SelectedText = "\n";
                 }
             }
-            if (base.Text.EndsWith("\n"))
-            {
-                // Mono leaves RTF that ends in a paragraph mark without the empty line after it, so text put in
-                // after it goes astray (RTF that starts with a mark comes in a break short); the mark is typed again.
-                Select(TextLength - 1, 1);
-                SelectedText = "\n";
-            }
+            RetypeEndMark();
             if (tail != null)
             {
                 int middle = TextLength;
                 Select(middle, 0);
                 SelectedRtf = tail;
                 TrimEnd(middle + tailLength);
+                RetypeEndMark(last);
+            }
+        }
+
+        /// <summary>
+        /// Mono leaves RTF that ends in a paragraph mark without the empty line after it, so text put in after it
+        /// goes astray (RTF that starts with a mark comes in a break short) and the last line can't be reached; the
+        /// mark is typed again, and the empty line after it gets the font given.
+        /// </summary>
+        private void RetypeEndMark(Font font = null)
+        {
+            if (base.Text.EndsWith("\n"))
+            {
+                Select(TextLength - 1, 1);
+                SelectedText = "\n";
+                if (font != null)
+                {
+                    Select(TextLength, 0);
+                    SelectionFont = font;
+                }
             }
         }
 
