@@ -586,9 +586,7 @@ namespace TXTextControl
             editing = true;
             try
             {
-                // From a collapsed selection: Mono's Select after another selection does not always take.
-                base.Select(start, 0);
-                base.Select(start, length);
+                SelectFromCollapsed(start, length);
             }
             finally
             {
@@ -914,8 +912,7 @@ namespace TXTextControl
             {
                 Quietly(() =>
                 {
-                    base.Select(caretPosition, 0);
-                    base.Select(caretPosition, TextLength - caretText.Length);
+                    SelectFromCollapsed(caretPosition, TextLength - caretText.Length);
                     SelectionFont = font;
                     return font;
                 });
@@ -1110,8 +1107,7 @@ namespace TXTextControl
                     Font next = i < end ? CharacterFont(i) : null;
                     if (!font.Equals(next))
                     {
-                        base.Select(from, 0);
-                        base.Select(from, i - from);
+                        SelectFromCollapsed(from, i - from);
                         SelectionFont = change(font);
                         from = i;
                         font = next;
@@ -1119,8 +1115,7 @@ namespace TXTextControl
                 }
                 if (after != null)
                 {
-                    base.Select(end, 0);
-                    base.Select(end, 1);
+                    SelectFromCollapsed(end, 1);
                     SelectionFont = after;
                 }
                 return font;
@@ -1129,9 +1124,7 @@ namespace TXTextControl
 
         private Font CharacterFont(int position)
         {
-            // Mono's Select leaves the selection empty when the length is the one it had.
-            base.Select(position, 0);
-            base.Select(position, 1);
+            SelectFromCollapsed(position, 1);
             try
             {
                 return SelectionFont ?? Font;
@@ -1140,6 +1133,16 @@ namespace TXTextControl
             {
                 return Font;
             }
+        }
+
+        /// <summary>
+        /// Selects from a collapsed selection: Mono's Select after another selection does not always take (the
+        /// selection stays empty when the length is the one it had, among others).
+        /// </summary>
+        private void SelectFromCollapsed(int start, int length)
+        {
+            base.Select(start, 0);
+            base.Select(start, length);
         }
 
         /// <summary>
@@ -1153,8 +1156,7 @@ namespace TXTextControl
             try
             {
                 T value = action();
-                base.Select(start, 0);
-                base.Select(start, length);
+                SelectFromCollapsed(start, length);
                 return value;
             }
             finally
