@@ -215,6 +215,18 @@ namespace Id.Tests
             Assert.True(typing.SuppressKeyPress);
             Assert.False(enter.SuppressKeyPress);
 
+            // Cut and paste, of a plain copy and of one that holds the heading, over a selection that holds it change nothing.
+            string text = tx.Text;
+            tx.Select(0, 5);
+            ShellHost.Call(form, "textControl1_KeyDown", tx, new KeyEventArgs(Keys.Control | Keys.C));
+            foreach (Keys key in new[] { Keys.V, Keys.C, Keys.X, Keys.V })
+            {
+                tx.Select(6, topic.Start + topic.Length + 3 - 6);
+                ShellHost.Call(form, "textControl1_KeyDown", tx, new KeyEventArgs(Keys.Control | key));
+                Assert.Equal(text, tx.Text);
+                Assert.Same(topic, tx.TextFields.GetItem(topic.ID));
+            }
+
             tx.SelectionStart = topic.Start;
             DialogAnswer.Run(() => ShellHost.Call(form, "textControl1_KeyDown", tx, new KeyEventArgs(Keys.Delete)), "Delete topic: Problem", "Yes");
             Assert.Empty(tx.TextFields);

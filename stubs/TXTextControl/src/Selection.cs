@@ -209,6 +209,10 @@ namespace TXTextControl
         public void Load(string text, StringStreamType type)
         {
             int start = owner.SelectionStart;
+            if (owner.IsProtected(start, Length))
+            {
+                return;
+            }
             if (type == StringStreamType.PlainText)
             {
                 Text = text;

@@ -625,10 +625,16 @@ namespace TXTextControl
             }
         }
 
+        /// <summary>
+        /// A cut over a field that is not editable is refused, as the keys are (a paste is refused in Selection.Load).
+        /// </summary>
         public new void Cut()
         {
-            Copy();
-            selection.Text = string.Empty;
+            if (!IsProtected(SelectionStart, SelectionLength))
+            {
+                Copy();
+                selection.Text = string.Empty;
+            }
         }
 
         public new void Copy()
@@ -1889,10 +1895,7 @@ namespace TXTextControl
                     e.Handled = true;
                     break;
                 case Keys.Control | Keys.X:
-                    if (!IsProtected(SelectionStart, SelectionLength))
-                    {
-                        Cut();
-                    }
+                    Cut();
                     e.Handled = true;
                     break;
                 case Keys.Control | Keys.V:
@@ -1914,7 +1917,7 @@ namespace TXTextControl
         /// <summary>
         /// True when [start, start + length) changes the text of a field that is not editable.
         /// </summary>
-        private bool IsProtected(int start, int length)
+        internal bool IsProtected(int start, int length)
         {
             foreach (TextField f in textFields.items)
             {
