@@ -144,9 +144,26 @@ namespace Id.Tests
             string path = Path.Combine(Path.GetTempPath(), "wizard-" + Guid.NewGuid().ToString("N") + ".isq");
             ShellHost.Field<Id.Core.FileHandler.FileHandler>(form, "fileHandler1").DocumentFileName = path;
             ShellHost.Call(form, "FileSave");
+            // A press in the answer box, after a file switch in the document view made it the form's active control while
+            // hidden, gives it the keys.
+            System.Reflection.MethodInfo wndProc = typeof(Control).GetMethod("WndProc", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            Action<Control> press = c =>
+            {
+                foreach (int message in new[] { 0x0201, 0x0202 })
+                {
+                    wndProc.Invoke(c, new object[] { Message.Create(c.Handle, message, (IntPtr)(message & 1), IntPtr.Zero) });
+                }
+            };
+            ShellHost.Call(form, "FileOpen", path);
+            EnterWizard();
+            press(Wizard.ISQTopic);
+            ExitWizard();
+            press(ShellHost.Field<Ribbon>(form, "ribbon1"));
             ShellHost.Call(form, "FileOpen", path);
             File.Delete(path);
             EnterWizard();
+            press(Wizard.ISQTopic);
+            Assert.True(Wizard.ISQTopic.Focused);
             Wizard.ISQTopic.Selection.Start = Wizard.ISQTopic.Text.TrimEnd().Length;
             Wizard.ISQTopic.Selection.Text = " zed";
             form.btnNext.PerformClick();

@@ -1685,10 +1685,15 @@ namespace TXTextControl
         /// <summary>
         /// A press on the selected text may start a drag of it (AllowDrag); it is a click only when the button goes up
         /// unmoved. The drag carries the selection's RTF ending in a document's last paragraph mark, as the program
-        /// expects in TX's own format (it strips that mark), and the plain text for other programs.
+        /// expects in TX's own format (it strips that mark), and the plain text for other programs. A press gives the
+        /// control the keys (Mono's did not when the form had made it active while it was hidden).
         /// </summary>
         protected override void OnMouseDown(MouseEventArgs e)
         {
+            if (!Focused)
+            {
+                Focus();
+            }
             int position = GetCharIndexFromPosition(e.Location);
             dragData = null;
             if (!allowDrag || e.Button != MouseButtons.Left || e.Clicks != 1 || SelectionLength == 0
