@@ -158,7 +158,7 @@ namespace Id.Tests
             Message m = Message.Create(editor.Handle, 0x100, (IntPtr)(int)key, IntPtr.Zero);
             if (!editor.PreProcessMessage(ref m))
             {
-                typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(editor, new object[] { m });
+                ShellHost.Send(editor, m.Msg, m.WParam);
             }
         }
 

@@ -11,7 +11,7 @@ namespace Id.Tests
     /// <summary>
     /// The main window as the program builds it, behind the licence check: a manager that is already there makes
     /// InitLicense build nothing. Start shows the window and answers the start screen with a new project of the
-    /// first project type. Field, Call reach frmMain's private members.
+    /// first project type. Field, Call reach frmMain's private members; Send hands a control a window message.
     /// </summary>
     internal static class ShellHost
     {
@@ -60,6 +60,12 @@ namespace Id.Tests
                 }
             }
             throw new MissingMethodException(method);
+        }
+
+        /// <summary>Hands a window message to the control's window procedure, as the message loop does.</summary>
+        public static void Send(System.Windows.Forms.Control control, int message, IntPtr wParam)
+        {
+            typeof(System.Windows.Forms.Control).GetMethod("WndProc", Any).Invoke(control, new object[] { System.Windows.Forms.Message.Create(control.Handle, message, wParam, IntPtr.Zero) });
         }
     }
 }

@@ -146,13 +146,10 @@ namespace Id.Tests
             ShellHost.Call(form, "FileSave");
             // A press in the answer box, after a file switch in the document view made it the form's active control while
             // hidden, gives it the keys.
-            System.Reflection.MethodInfo wndProc = typeof(Control).GetMethod("WndProc", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
             Action<Control> press = c =>
             {
-                foreach (int message in new[] { 0x0201, 0x0202 })
-                {
-                    wndProc.Invoke(c, new object[] { Message.Create(c.Handle, message, (IntPtr)(message & 1), IntPtr.Zero) });
-                }
+                ShellHost.Send(c, 0x0201, (IntPtr)1);
+                ShellHost.Send(c, 0x0202, IntPtr.Zero);
             };
             ShellHost.Call(form, "FileOpen", path);
             EnterWizard();
