@@ -171,6 +171,13 @@ namespace Id.Tests
             Assert.Equal("Market", topic.Text);
             Assert.Equal("Market", Topics.ComboBox.Text);
 
+            // An undo and a redo bring the renamed heading back as locked as it was.
+            tx.Undo();
+            tx.Redo();
+            topic = tx.TextFields.Cast<TextField>().Single();
+            Assert.Equal("Market", topic.Text);
+            Assert.False(topic.Editable);
+
             tx.SelectionStart = topic.Start;
             DialogAnswer.Run(() => ShellHost.Call(form, "ribBtnObjTopicDelete_Click", null, EventArgs.Empty), "Delete topic: Market", "Yes");
             Assert.Empty(tx.TextFields);

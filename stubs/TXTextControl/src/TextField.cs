@@ -94,7 +94,16 @@ namespace TXTextControl
         public bool Editable
         {
             get { return editable; }
-            set { editable = value; }
+            set
+            {
+                bool changed = editable != value;
+                editable = value;
+                // An undo or redo returns to the field as locked as it is now.
+                if (changed && owner != null)
+                {
+                    owner.TakeSnapshot();
+                }
+            }
         }
 
         public bool Deleteable
