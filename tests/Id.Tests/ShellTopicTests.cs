@@ -300,6 +300,24 @@ namespace Id.Tests
             Answer(() => ShellHost.Call(form, "ribBtnHyperlink_Click", null, EventArgs.Empty), "Hyperlink", f => { }, "Remove link");
             Assert.Null(Link());
             Assert.Equal("The drone is noisy at night.", tx.Text);
+
+            // Right after a topic's heading, a new text and the removal keep the locked heading and the break after the link.
+            tx.Load("Noise of the rotors\r\nNext line.", StringStreamType.PlainText);
+            TextField topic = CreateTopic("Noise of the rotors");
+            tx.Select(topic.Start - 1 + topic.Length, 0);
+            Answer(() => ShellHost.Call(form, "ribBtnHyperlink_Click", null, EventArgs.Empty), "Hyperlink",
+                f => { Find<TextBox>(f, "txtText").Text = "(map)"; Find<TextBox>(f, "txtUrl").Text = "https://example.com/map"; }, "OK");
+            text = tx.Text.Replace("(map)", "(the map)");
+            Select("(map)");
+            Answer(() => ShellHost.Call(form, "ribBtnHyperlink_Click", null, EventArgs.Empty), "Hyperlink",
+                f => Find<TextBox>(f, "txtText").Text = "(the map)", "OK");
+            Assert.Equal(text, tx.Text);
+            Select("(the map)");
+            Answer(() => ShellHost.Call(form, "ribBtnHyperlink_Click", null, EventArgs.Empty), "Hyperlink", f => { }, "Remove link");
+            Assert.Equal(text, tx.Text);
+            Assert.Null(Link());
+            Assert.Equal("Noise of the rotors", topic.Text);
+            Assert.False(topic.Editable);
         }
 
         [Fact]

@@ -209,8 +209,24 @@ namespace TXTextControl
         public void Load(string text, StringStreamType type)
         {
             int start = owner.SelectionStart;
-            if (owner.IsProtected(start, Length))
+            int length = Length;
+            // The escaped space "\ " alone (Mono's reader drops it) puts back the selection's first character, the
+            // one the program widens a link's selection over to the left (a heading's last one among them): the rest
+            // of the selection goes, and the caret stays before that character, untold (a heading would take it and be
+            // selected whole), and the program then steps over it.
+            bool keepsFirst = type == StringStreamType.RichTextFormat && length > 0 && text.TrimEnd().EndsWith(@"\ }") && !TextControl.HasText(text);
+            if (owner.IsProtected(keepsFirst ? start + 1 : start, keepsFirst ? length - 1 : length))
             {
+                return;
+            }
+            if (keepsFirst)
+            {
+                owner.Select(start + 1, length - 1);
+                owner.Edit(start + 1, length - 1, () =>
+                {
+                    owner.SelectedText = string.Empty;
+                    owner.Select(start, 0);
+                });
                 return;
             }
             if (type == StringStreamType.PlainText)
@@ -227,17 +243,6 @@ namespace TXTextControl
             if (!rtf.TrimStart().StartsWith(@"{\rtf"))
             {
                 Text = rtf;
-                return;
-            }
-            int length = Length;
-            if (length > 0 && rtf.TrimEnd().EndsWith(@"\ }") && !TextControl.HasText(rtf))
-            {
-                // The escaped space "\ " alone (Mono's reader drops it) puts back the selection's first character,
-                // the one the program widens a link's selection over to the left: the rest of the selection goes,
-                // and the caret stays before that character, which the program then steps over.
-                owner.Select(start + 1, length - 1);
-                owner.Edit(start + 1, length - 1, () => owner.SelectedText = string.Empty);
-                owner.Select(start, 0);
                 return;
             }
             int rest = owner.TextLength - length;
