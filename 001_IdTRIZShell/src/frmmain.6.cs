@@ -830,9 +830,11 @@ namespace Id.TRIZ.Shell
                                 ModifyDone = true;
                                 // Rebuilding the navigator list replaces the dropdown items,
                                 // because paragraph positions shift after the edit. The previous
-                                // index is then restored so the user stays on the same topic.
+                                // index is then restored so the user stays on the same topic; the
+                                // rebuild sets index 0 already, which raises no change.
                                 RefreshNavigatorList();
-                                this.toolStripTopics.SelectedIndex = id;
+                                if (this.toolStripTopics.SelectedIndex == id) toolStripTopics_SelectedIndexChanged(this, EventArgs.Empty);
+                                else this.toolStripTopics.SelectedIndex = id;
                             }
                         }
                     }

@@ -129,7 +129,11 @@ namespace Id.Tests
             // Edited and saved again, the answer keeps the breaks after it.
             string saved = doc.Text;
             Wizard.ISQTopic.Selection.Start = Wizard.ISQTopic.Text.TrimEnd().Length;
-            Wizard.ISQTopic.Selection.Text = " and lime";
+            Wizard.ISQTopic.Selection.Text = " and";
+            // Written back mid-visit, as a diagram made from the panel is, the first answer keeps what is typed after it.
+            ShellHost.Call(form, "SaveOneTopic");
+            Wizard.ISQTopic.Selection.Start = Wizard.ISQTopic.Text.TrimEnd().Length;
+            Wizard.ISQTopic.Selection.Text = " lime";
             form.btnNext.PerformClick();
             Assert.Equal(saved.Replace("A kettle with scale\n", "A kettle with scale and lime\n"), doc.Text);
             form.btnBack.PerformClick();
