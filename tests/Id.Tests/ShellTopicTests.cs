@@ -171,8 +171,9 @@ namespace Id.Tests
             Assert.Equal("Market", topic.Text);
             Assert.Equal("Market", Topics.ComboBox.Text);
 
-            // An undo and a redo bring the renamed heading back as locked as it was.
+            // An undo and a redo bring the heading back as locked as it was.
             tx.Undo();
+            Assert.False(tx.TextFields.Cast<TextField>().Single().Editable);
             tx.Redo();
             topic = tx.TextFields.Cast<TextField>().Single();
             Assert.Equal("Market", topic.Text);

@@ -96,10 +96,11 @@ namespace TXTextControl
             get { return editable; }
             set
             {
-                bool changed = editable != value;
+                bool locks = editable && !value;
                 editable = value;
-                // An undo or redo returns to the field as locked as it is now.
-                if (changed && owner != null)
+                // A field locked again after a write stands locked in the state an undo or redo returns to. The unlock
+                // before the write is not taken in, so an undo of the write returns to the field as locked as it was.
+                if (locks && owner != null)
                 {
                     owner.TakeSnapshot();
                 }
