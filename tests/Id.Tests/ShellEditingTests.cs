@@ -306,6 +306,20 @@ namespace Id.Tests
         }
 
         [Fact]
+        public void UndoAndRedo_LeaveTheCaretAfterWhatTheyPutBack()
+        {
+            Write("");
+            foreach (char c in "abc")
+            {
+                ShellHost.Send(tx, 0x102, (IntPtr)c);
+            }
+            ShellHost.Call(form, "textControl1_KeyDown", tx, new KeyEventArgs(Keys.Control | Keys.Z));
+            ShellHost.Call(form, "textControl1_KeyDown", tx, new KeyEventArgs(Keys.Control | Keys.Y));
+            ShellHost.Send(tx, 0x102, (IntPtr)'d');
+            Assert.EndsWith("\nabcd", tx.Text);
+        }
+
+        [Fact]
         public void EditingButtons_FollowTheSelection()
         {
             int p = Write("some text");

@@ -1569,11 +1569,13 @@ namespace TXTextControl
             LoadCore(state.Key, StringStreamType.RichTextFormat);
             // Paragraphs read before follow the change undone or redone.
             string now = base.Text;
-            Record(Difference(was, now), now, state.Value);
+            int[] change = Difference(was, now);
+            Record(change, now, state.Value);
             lastSnapshot = state.Key;
             snapshotEdits = edits.Count;
             formatting = false;
-            Select(Math.Min(pos, TextLength), 0);
+            // The caret stands at the end of the text changed, or where it stood when only formats changed.
+            Select(was == now ? Math.Min(pos, TextLength) : change[0] + change[2], 0);
             OnChanged();
         }
 
