@@ -152,14 +152,9 @@ namespace Id.Tests
             launcher.Close();
         }
 
-        /// <summary>A key pressed in the editor, handed on as the message loop does: command keys, then the key message.</summary>
         private void Press(Keys key)
         {
-            Message m = Message.Create(editor.Handle, 0x100, (IntPtr)(int)key, IntPtr.Zero);
-            if (!editor.PreProcessMessage(ref m))
-            {
-                ShellHost.Send(editor, m.Msg, m.WParam);
-            }
+            ShellHost.Press(editor, key);
         }
 
         [Fact]

@@ -306,6 +306,18 @@ namespace Id.Tests
         }
 
         [Fact]
+        public void ShiftLeft_GrowsTheSelectionLeftwards()
+        {
+            Write("Alpha beta gamma");
+            tx.Select(tx.TextLength, 0);
+            for (int i = 0; i < 5; i++)
+            {
+                ShellHost.Press(tx, Keys.Left, true);
+            }
+            Assert.Equal("gamma", tx.Selection.Text);
+        }
+
+        [Fact]
         public void UndoAndRedo_LeaveTheCaretAfterWhatTheyPutBack()
         {
             Write("");

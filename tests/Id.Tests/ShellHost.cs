@@ -11,7 +11,7 @@ namespace Id.Tests
     /// <summary>
     /// The main window as the program builds it, behind the licence check: a manager that is already there makes
     /// InitLicense build nothing. Start shows the window and answers the start screen with a new project of the
-    /// first project type. Field, Call reach frmMain's private members; Send hands a control a window message.
+    /// first project type. Field, Call reach frmMain's private members; Send hands a control a window message, Press a key.
     /// </summary>
     internal static class ShellHost
     {
@@ -66,6 +66,31 @@ namespace Id.Tests
         public static void Send(System.Windows.Forms.Control control, int message, IntPtr wParam)
         {
             typeof(System.Windows.Forms.Control).GetMethod("WndProc", Any).Invoke(control, new object[] { System.Windows.Forms.Message.Create(control.Handle, message, wParam, IntPtr.Zero) });
+        }
+
+        /// <summary>
+        /// A key pressed in the control, handed on as the message loop does: command keys, then the key message.
+        /// Mono reads Shift from its keyboard state, which is held down for the press.
+        /// </summary>
+        public static void Press(System.Windows.Forms.Control control, System.Windows.Forms.Keys key, bool shift = false)
+        {
+            const BindingFlags hidden = BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
+            Assembly forms = typeof(System.Windows.Forms.Control).Assembly;
+            byte[] state = (byte[])forms.GetType("System.Windows.Forms.X11Keyboard").GetField("key_state_table", hidden)
+                .GetValue(forms.GetType("System.Windows.Forms.XplatUIX11").GetField("Keyboard", hidden).GetValue(null));
+            state[(int)System.Windows.Forms.Keys.ShiftKey] = (byte)(shift ? 0x80 : 0);
+            try
+            {
+                System.Windows.Forms.Message m = System.Windows.Forms.Message.Create(control.Handle, 0x100, (IntPtr)(int)key, IntPtr.Zero);
+                if (!control.PreProcessMessage(ref m))
+                {
+                    Send(control, m.Msg, m.WParam);
+                }
+            }
+            finally
+            {
+                state[(int)System.Windows.Forms.Keys.ShiftKey] = 0;
+            }
         }
     }
 }

@@ -5,6 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Printing;
+using System.Reflection;
 using System.Windows.Forms;
 using TXTextControl.DocumentServer;
 using TXTextControl.Windows.Forms;
@@ -1152,17 +1153,28 @@ namespace TXTextControl
         }
 
         /// <summary>
-        /// Runs a read or change through other selections without telling anyone, and restores the selection.
+        /// Runs a read or change through other selections without telling anyone, and restores the selection, a
+        /// selection made leftwards (Shift+Left) with its caret at its start, so that the next Shift+Left grows it.
         /// </summary>
         private T Quietly<T>(Func<T> action)
         {
             int start = SelectionStart;
             int length = SelectionLength;
+            // Mono's document keeps where a selection started and whether it grew leftwards; its public Select makes
+            // rightward selections only.
+            object document = typeof(TextBoxBase).GetField("document", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(this);
+            bool leftwards = length > 0 && (bool)document.GetType().GetField("selection_end_anchor", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(document);
             editing = true;
             try
             {
                 T value = action();
-                SelectFromCollapsed(start, length);
+                SelectFromCollapsed(leftwards ? start + length : start, leftwards ? 0 : length);
+                if (leftwards)
+                {
+                    document.GetType().GetMethod("SetSelectionEnd", BindingFlags.NonPublic | BindingFlags.Instance, null, new Type[] { typeof(int), typeof(bool) }, null).Invoke(document, new object[] { start, true });
+                    MethodInfo moveCaret = document.GetType().GetMethod("MoveCaret", BindingFlags.NonPublic | BindingFlags.Instance);
+                    moveCaret.Invoke(document, new object[] { Enum.Parse(moveCaret.GetParameters()[0].ParameterType, "SelectionStart") });
+                }
                 return value;
             }
             finally
