@@ -321,14 +321,66 @@ namespace Id.Tests
         public void UndoAndRedo_LeaveTheCaretAfterWhatTheyPutBack()
         {
             Write("");
-            foreach (char c in "abc")
-            {
-                ShellHost.Send(tx, 0x102, (IntPtr)c);
-            }
+            Type(tx, "abc");
             ShellHost.Call(form, "textControl1_KeyDown", tx, new KeyEventArgs(Keys.Control | Keys.Z));
             ShellHost.Call(form, "textControl1_KeyDown", tx, new KeyEventArgs(Keys.Control | Keys.Y));
-            ShellHost.Send(tx, 0x102, (IntPtr)'d');
+            Type(tx, "d");
             Assert.EndsWith("\nabcd", tx.Text);
+        }
+
+        private static void Type(Control control, string text)
+        {
+            foreach (char c in text)
+            {
+                ShellHost.Send(control, 0x102, (IntPtr)c);
+            }
+        }
+
+        [Fact]
+        public void BoldSetOnTypedText_StaysWhenTypingGoesOnAfterIt()
+        {
+            Write("");
+            Item<RibbonComboBox>("ribCmbFontSize").TextBoxText = "10";
+            Type(tx, "Alpha beta gamma");
+            int end = tx.TextLength;
+            tx.Select(end - 5, 5);
+            Click("ribBtnFontBold_Click");
+            tx.Select(end, 0);
+            Type(tx, " delta");
+            tx.Select(end - 5, 5);
+            Assert.True(tx.Selection.Bold);
+        }
+
+        /// <summary>
+        /// In a new project, a click below the text, two lines typed, and a click right of the first line's end.
+        /// </summary>
+        [Fact]
+        public void ClickRightOfATypedLine_PutsTheCaretAtItsEnd()
+        {
+            frmMain fresh = ShellHost.Start();
+            TextControl text = ShellHost.Field<TextControl>(fresh, "textControl1");
+            Action<int, int, string> click = (at, right, method) => typeof(Control).GetMethod(method, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(text, new object[] { new MouseEventArgs(MouseButtons.Left, 1, text.GetPositionFromCharIndex(at).X + right, text.GetPositionFromCharIndex(at).Y + 2, 0) });
+            click(text.TextLength, 1, "OnMouseDown");
+            click(text.TextLength, 1, "OnMouseUp");
+            Type(text, "One two three\rFour");
+            int end = text.TextLength - 5;
+            click(end - 1, 60, "OnMouseDown");
+            int at = text.SelectionStart;
+            ShellHost.Field<FileHandler>(fresh, "fileHandler1").setDocumentDirty(false, false);
+            fresh.Close();
+            Assert.Equal(end, at);
+        }
+
+        [Fact]
+        public void UndoOfADeletedWord_LeavesTheCaretAfterIt()
+        {
+            int p = Write("One two three");
+            tx.Select(p + 4, 4);
+            ShellHost.Press(tx, Keys.Delete);
+            ShellHost.Call(form, "textControl1_KeyDown", tx, new KeyEventArgs(Keys.Control | Keys.Z));
+            Type(tx, "Q");
+            Assert.EndsWith("\nOne two Qthree", tx.Text);
         }
 
         [Fact]

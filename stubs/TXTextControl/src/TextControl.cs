@@ -153,8 +153,9 @@ namespace TXTextControl
         }
 
         /// <summary>
-        /// The font set at the caret for the text typed there, until the caret moves elsewhere: Mono reads it from the
-        /// character before the caret and drops it when the caret is set again.
+        /// The font set at the caret for the text typed there, until the caret moves elsewhere (a selection changed
+        /// away from the end of what was typed drops it): Mono reads it from the character before the caret and drops
+        /// it when the caret is set again.
         /// </summary>
         internal Font CaretFont
         {
@@ -900,27 +901,25 @@ namespace TXTextControl
             {
                 return;
             }
-            int[] change = Difference(lastText, now);
+            // A caret edit is placed at the caret.
+            int[] change = Difference(lastText, now, SelectionStart - (now.Length - lastText.Length));
             int prefix = change[0];
-            int suffix = lastText.Length - prefix - change[1];
-            // A caret edit is placed at the caret when the common text leaves a choice.
-            int caret = SelectionStart - (now.Length - lastText.Length);
-            if (now.Length > lastText.Length && caret >= 0 && caret < prefix && caret + (now.Length - lastText.Length) + suffix >= prefix)
-            {
-                int shift = prefix - caret;
-                prefix -= shift;
-                suffix += shift;
-            }
-            ApplyEdit(prefix, lastText.Length - prefix - suffix, now.Length - prefix - suffix, now);
+            int inserted = change[2];
+            ApplyEdit(prefix, change[1], inserted, now);
             lastText = now;
-            // Text typed at the caret takes the font set there.
+            // Text typed at the caret takes the font set there where Mono gave it another one, that of the character
+            // before; text that has it is left alone (a line break that got it again took a click right of its line
+            // to the next line).
             Font font = CaretFont;
-            if (font != null && TextLength > caretText.Length)
+            if (font != null && inserted > 0)
             {
                 Quietly(() =>
                 {
-                    SelectFromCollapsed(caretPosition, TextLength - caretText.Length);
-                    SelectionFont = font;
+                    if (!font.Equals(CharacterFont(prefix)))
+                    {
+                        SelectFromCollapsed(prefix, inserted);
+                        SelectionFont = font;
+                    }
                     return font;
                 });
             }
@@ -945,6 +944,22 @@ namespace TXTextControl
                 suffix++;
             }
             return new int[] { prefix, was.Length - prefix - suffix, now.Length - prefix - suffix };
+        }
+
+        /// <summary>
+        /// The change from one text to another that puts text in at the caret (its start) when the common text leaves
+        /// a choice.
+        /// </summary>
+        private static int[] Difference(string was, string now, int caret)
+        {
+            int[] change = Difference(was, now);
+            int suffix = was.Length - change[0] - change[1];
+            if (now.Length > was.Length && caret >= 0 && caret < change[0] && caret + (now.Length - was.Length) + suffix >= change[0]
+                && string.CompareOrdinal(now, caret, now, caret + change[2], change[0] - caret) == 0)
+            {
+                change[0] = caret;
+            }
+            return change;
         }
 
         /// <summary>
@@ -1579,9 +1594,9 @@ namespace TXTextControl
             int pos = SelectionStart;
             string was = base.Text;
             LoadCore(state.Key, StringStreamType.RichTextFormat);
-            // Paragraphs read before follow the change undone or redone.
+            // Paragraphs read before follow the change undone or redone, text put back going in at the caret.
             string now = base.Text;
-            int[] change = Difference(was, now);
+            int[] change = Difference(was, now, pos);
             Record(change, now, state.Value);
             lastSnapshot = state.Key;
             snapshotEdits = edits.Count;
@@ -1848,6 +1863,10 @@ namespace TXTextControl
             if (editing)
             {
                 return;
+            }
+            if (CaretFont == null)
+            {
+                caretFont = null;
             }
             inputFormat.Refresh();
             if (InputPositionChanged != null)
