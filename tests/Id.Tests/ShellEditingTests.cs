@@ -373,6 +373,17 @@ namespace Id.Tests
         }
 
         [Fact]
+        public void AColourPickedAgain_IsAppliedToTheNextSelection()
+        {
+            int p = Write("Alpha beta gamma");
+            tx.Select(p + 11, 5);
+            ShellHost.Call(form, "colorPicker1_ColorSelected", null, new Id.Core.ColorPicker.ColorSelectedArg(System.Drawing.Color.Red));
+            tx.Select(p + 6, 4);
+            ShellHost.Call(form, "colorPicker1_ColorSelected", null, new Id.Core.ColorPicker.ColorSelectedArg(System.Drawing.Color.Red));
+            Assert.Equal(System.Drawing.Color.Red.ToArgb(), tx.Selection.ForeColor.ToArgb());
+        }
+
+        [Fact]
         public void UndoOfADeletedWord_LeavesTheCaretAfterIt()
         {
             int p = Write("One two three");

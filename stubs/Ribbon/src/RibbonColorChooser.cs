@@ -20,12 +20,9 @@ namespace System.Windows.Forms
             get { return color; }
             set
             {
-                if (color != value)
-                {
-                    color = value;
-                    UpdateView();
-                    ColorChanged?.Invoke(this, EventArgs.Empty);
-                }
+                color = value;
+                UpdateView();
+                ColorChanged?.Invoke(this, EventArgs.Empty);
             }
         }
         #endregion
