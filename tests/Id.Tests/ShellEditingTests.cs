@@ -359,8 +359,11 @@ namespace Id.Tests
         {
             frmMain fresh = ShellHost.Start();
             TextControl text = ShellHost.Field<TextControl>(fresh, "textControl1");
-            Action<int, int, string> click = (at, right, method) => typeof(Control).GetMethod(method, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                .Invoke(text, new object[] { new MouseEventArgs(MouseButtons.Left, 1, text.GetPositionFromCharIndex(at).X + right, text.GetPositionFromCharIndex(at).Y + 2, 0) });
+            Action<int, int, string> click = (at, right, method) =>
+            {
+                System.Drawing.Point p = text.GetPositionFromCharIndex(at) + new System.Drawing.Size(right, 2);
+                Raise(method, new MouseEventArgs(MouseButtons.Left, 1, p.X, p.Y, 0), text);
+            };
             click(text.TextLength, 1, "OnMouseDown");
             click(text.TextLength, 1, "OnMouseUp");
             Type(text, "One two three\rFour");
@@ -441,9 +444,10 @@ namespace Id.Tests
             Drop(data, at, keys);
         }
 
-        private void Raise(string method, EventArgs e)
+        /// <summary>Raises the event through the control's own handler, the editor's unless another is given.</summary>
+        private void Raise(string method, EventArgs e, Control control = null)
         {
-            typeof(Control).GetMethod(method, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(tx, new object[] { e });
+            typeof(Control).GetMethod(method, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(control ?? tx, new object[] { e });
         }
 
         [Fact]
