@@ -100,6 +100,8 @@ namespace Id.Tests
             tx.Select(p + 10, 0);
             Item<RibbonComboBox>("ribCmbFontSize").TextBoxText = "16";
             Assert.Equal("16", Item<RibbonComboBox>("ribCmbFontSize").TextBoxText);
+            Type(tx, "Big");
+            tx.Select(p + 10, 3);
             Assert.Equal(320, tx.Selection.FontSize);
         }
 

@@ -908,16 +908,19 @@ namespace TXTextControl
             ApplyEdit(prefix, change[1], inserted, now);
             lastText = now;
             // Text typed at the caret takes the font set there where Mono gave it another one, that of the character
-            // before; text that has it is left alone (a line break that got it again took a click right of its line
-            // to the next line).
+            // before: with all that was typed since it was set, as Mono types the next key in the old run once the
+            // caret is put back; text that has it is left alone (a line break that got it again took a click right of
+            // its line to the next line).
             Font font = CaretFont;
             if (font != null && inserted > 0)
             {
+                int from = Math.Min(prefix, caretPosition);
+                int to = SelectionStart;
                 Quietly(() =>
                 {
                     if (!font.Equals(CharacterFont(prefix)))
                     {
-                        SelectFromCollapsed(prefix, inserted);
+                        SelectFromCollapsed(from, to - from);
                         SelectionFont = font;
                     }
                     return font;
