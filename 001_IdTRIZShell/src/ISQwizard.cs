@@ -496,8 +496,13 @@ namespace Id.TRIZ.Shell
                 id = node.Attributes["id"].Value;
                 foreach (XmlNode childnode in node.ChildNodes)
                 {
-                    // Text, description, help, links and helps are not reset per topic, so a topic
-                    // without such an element inherits the previous topic's value.
+                    // Text, description, help, links and helps are reset per topic, so a topic
+                    // without such an element gets empty values, not the previous topic's.
+                    text = "";
+                    description = "";
+                    help = "";
+                    links = null;
+                    helps = null;
                     wordwrap = true;
                     num = childnode.Attributes["num"].Value;
                     title = childnode.Attributes["title"].Value;
@@ -640,9 +645,9 @@ namespace Id.TRIZ.Shell
         /// </summary>
         private void InitRadioButtonList()
         {
-            // Removing controls while enumerating the same collection can skip items or throw; old
-            // option buttons must be gone before new ones are added.
-            foreach (Control ctrl in form.panISQTextFormatBar1.Controls)
+            // Removing controls while enumerating the same collection can skip items or throw, so a
+            // copy is enumerated; old option buttons must be gone before new ones are added.
+            foreach (Control ctrl in new System.Collections.ArrayList(form.panISQTextFormatBar1.Controls))
             {
                 if (ctrl is RadioButton)
                 {

@@ -81,7 +81,11 @@ namespace Id.TRIZ.Shell
             }
             UpdateFormControls();
             TopLevel = topLevel;
-            Show(owner);
+            // A window that is already shown is reused: showing it again with an owner throws.
+            if (!Visible)
+            {
+                Show(owner);
+            }
         }
         /// <summary>
         /// The stored url is not updated, so the next ShowForm loads its own url.

@@ -286,7 +286,10 @@ namespace Id.TRIZ.Shell
                     }
                 }
 
-                tx.TextFields.Remove(tf, true);
+                if (tf != null)
+                {
+                    tx.TextFields.Remove(tf, true);
+                }
             }
 
         }

@@ -94,15 +94,15 @@ namespace Id.TRIZ.Shell
             Point pt = GetActiveTextControl().ScrollLocation;
 
             // the text must not scroll beyond the text/document range
-            if (textPosition <= GetActiveTextControl().TextChars.Count)
+            if (textPosition < GetActiveTextControl().TextChars.Count)
             {
                 // the new Y-position is the current text position + 1
                 pt = new System.Drawing.Point(0, GetActiveTextControl().TextChars[textPosition + 1].Bounds.Y);
             }
             else
             {
-                // This branch runs only when textPosition is greater than the character count, and
-                // it scrolls to the bottom line of the document.
+                // This branch runs when textPosition is not below the character count, and it
+                // scrolls to the bottom line of the document.
                 pt = new System.Drawing.Point(0, GetActiveTextControl().Lines[GetActiveTextControl().Lines.Count].TextBounds.Y);
             }
 

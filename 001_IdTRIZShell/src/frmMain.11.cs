@@ -460,8 +460,8 @@ namespace Id.TRIZ.Shell
                         }
                         else
                         {
-                            // LeftAligned.Value throws if the selection mixes alignments.
-                            AlignTextLeft(!this.GetActiveTextControl().InputFormat.LeftAligned.Value);
+                            // LeftAligned is null if the selection mixes alignments; that counts as not left aligned.
+                            AlignTextLeft(!(this.GetActiveTextControl().InputFormat.LeftAligned ?? false));
                         }
                         break;
                     case Keys.T:
@@ -471,10 +471,10 @@ namespace Id.TRIZ.Shell
                         }
                         break;
                     case Keys.E:
-                        // Centered is inverted when set. If it is null, .Value throws.
+                        // Centered is inverted when set. If it is null (mixed alignments), the text is centred.
                         AlignTextCenter(
                             (this.GetActiveTextControl().InputFormat.Centered == null ?
-                            (bool?)null : !(bool)this.GetActiveTextControl().InputFormat.Centered).Value);
+                            true : !(bool)this.GetActiveTextControl().InputFormat.Centered));
                         break;
                     case Keys.M:
                         e.SuppressKeyPress = true;
@@ -879,7 +879,8 @@ namespace Id.TRIZ.Shell
             this.textControl1.PageUnit = MeasuringUnit.Inch;
             double width = this.textControl1.PageSize.Width -
                     (this.textControl1.PageMargins.Left + this.textControl1.PageMargins.Right);
-            return width - (this.textControl1.Selection.ParagraphFormat.LeftIndent * 2);
+            // The indent is in twips (1/1440 inch).
+            return width - (this.textControl1.Selection.ParagraphFormat.LeftIndent * 2 / 1440.0);
         }
 
         /// <summary>
@@ -891,7 +892,7 @@ namespace Id.TRIZ.Shell
             this.textControl1.PageUnit = MeasuringUnit.Inch;
             double height = this.textControl1.PageSize.Height -
                     (this.textControl1.PageMargins.Top + this.textControl1.PageMargins.Bottom);
-            return height - (this.textControl1.Selection.ParagraphFormat.TopDistance * 2);
+            return height - (this.textControl1.Selection.ParagraphFormat.TopDistance * 2 / 1440.0);
         }
 
         /// <summary>

@@ -493,7 +493,7 @@ namespace Id.TRIZ.Shell
                 return false;
 
             // Если начинается с file://
-            if (url.StartsWith("file://", StringComparison.OrdinalIgnoreCase))
+            if (url.StartsWith("file:///", StringComparison.OrdinalIgnoreCase))
                 return true;
 
             // Попробуем преобразовать в Uri

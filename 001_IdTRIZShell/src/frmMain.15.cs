@@ -423,23 +423,30 @@ namespace Id.TRIZ.Shell
         private void NewLinePos(bool next)
         {
             int position = next ? 1 : -1;
+            int start = GetActiveTextControl().Selection.Start;
             try
             {
                 TXTextControl.InputPosition pos = GetActiveTextControl().InputPosition;
                 // Moving by line goes to column 0 of the line above or below; an invalid position,
-                // such as past the last line, throws and is ignored, so the caret then stays where
-                // it was.
+                // such as past the last line, throws and is ignored.
                 TXTextControl.InputPosition _pos = new TXTextControl.InputPosition(pos.Page, pos.Line + position, 0);
                 GetActiveTextControl().InputPosition = _pos;
             }
             catch (Exception)
             {
             }
+            // With no line to move to, the caret goes to the end (or the start) of the text, so the
+            // callers that retry outside a text field reach a place without one.
+            if (GetActiveTextControl().Selection.Start == start)
+            {
+                GetActiveTextControl().Selection.Start = next ? GetActiveTextControl().TextLength : 0;
+            }
         }
 
         private void NewLinePos(bool next, TXTextControl.TextControl tx)
         {
             int position = next ? 1 : -1;
+            int start = tx.Selection.Start;
             try
             {
                 TXTextControl.InputPosition pos = tx.InputPosition;
@@ -448,6 +455,10 @@ namespace Id.TRIZ.Shell
             }
             catch (Exception)
             {
+            }
+            if (tx.Selection.Start == start)
+            {
+                tx.Selection.Start = next ? tx.TextLength : 0;
             }
         }
 
@@ -641,13 +652,13 @@ namespace Id.TRIZ.Shell
 
         private void Instance_Resize(object sender, EventArgs e)
         {
-            // The browser's position and size are saved only when it is minimised, and are used
-            // for the next ShowForm call.
+            // The browser's position and size are saved only when it is minimised, from its bounds
+            // before that, and are used for the next ShowForm call.
             if (frmBrowser.Instance.WindowState == FormWindowState.Minimized)
             {
                 frmBrowser form = sender as frmBrowser;
-                this.locationBrowser = form.Location;
-                this.sizeBrowser = form.Size;
+                this.locationBrowser = form.RestoreBounds.Location;
+                this.sizeBrowser = form.RestoreBounds.Size;
             }
         }
 

@@ -109,9 +109,8 @@ namespace Id.TRIZ.Shell {
 
 
     /// <summary>
-    /// If the caret is inside a text field, NewLinePos moves it and the insert runs again through
-    /// the overload without an id. The recursion ends only when NewLinePos leaves the caret outside
-    /// every field.
+    /// If the caret is inside a text field, NewLinePos moves it and the insert runs again with the
+    /// same id. The recursion ends only when NewLinePos leaves the caret outside every field.
     /// </summary>
     private void InsertDirections(PfLauncherEventArgs e, string id) {
       if (GetActiveTextControl().TextFields.GetItem() == null) {
@@ -123,7 +122,7 @@ namespace Id.TRIZ.Shell {
       }
       else {
         NewLinePos();
-        InsertDirections(e);
+        InsertDirections(e, id);
       }
     }
 
@@ -143,7 +142,7 @@ namespace Id.TRIZ.Shell {
       }
       else {
         NewLinePos();
-        InsertDirections(e);
+        InsertDirections(e, id, airesponse);
       }
     }
 
@@ -581,8 +580,8 @@ namespace Id.TRIZ.Shell {
         fieldFormatter.InsertFormattedText(diagramname, urlDiagram, "diagram");
       }
       else {
-        NewLinePos();
-        NewDiagramInsert(diagramname, url);
+        NewLinePos(true, tx);
+        NewDiagramInsert(diagramname, url, tx);
       }
     }
 
@@ -697,6 +696,7 @@ namespace Id.TRIZ.Shell {
 
         launcher.Remove(id);
         tx.TextFields.Remove(tf);
+        tx.Selection.Text = "";
                 if (!basicView)
                 {
                     nav.Refresh();

@@ -513,10 +513,9 @@ namespace Id.TRIZ.Shell
 
         if (GetActiveTextControl().Selection.Length > 0)
         {
-          // When the selection contains a line break anywhere, its length is cut by exactly one
-          // character. For example, a selection of 12 characters becomes 11, which drops a
-          // trailing paragraph mark.
-          if (GetActiveTextControl().Selection.Text.IndexOf("\r") > -1)
+          // When the selection ends with a paragraph mark, its length is cut by exactly one
+          // character, which drops that mark.
+          if (GetActiveTextControl().Selection.Text.EndsWith("\r\n"))
           {
             int count = GetActiveTextControl().Selection.Length;
             GetActiveTextControl().Selection.Length = count - 1;

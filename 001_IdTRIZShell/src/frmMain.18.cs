@@ -144,10 +144,10 @@ namespace Id.TRIZ.Shell
                     fHyper = new frmHyperLink(hl, GetActiveTextControl().Selection.Text, target);
                 }
             }
-            else
+            if (fHyper == null)
             {
-                // With text selected, the form opens prefilled with that text as the link text.
-                // With only a caret, it opens empty.
+                // Without a link address, with text selected, the form opens prefilled with that
+                // text as the link text. With only a caret, it opens empty.
                 fHyper = GetActiveTextControl().Selection.Length > 0 ? new frmHyperLink(GetActiveTextControl().Selection.Text) : new frmHyperLink();
             }
             // Handlers are attached before the modal dialog is shown, so the form's results reach

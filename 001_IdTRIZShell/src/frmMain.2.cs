@@ -408,12 +408,11 @@ namespace Id.TRIZ.Shell
         }
 
         /// <summary>
-        /// Reads textControl1 directly instead of the active text control, so the toggle follows
-        /// textControl1's state.
+        /// The toggle follows the state of the active text control, which it formats.
         /// </summary>
         private void SetStructuredList()
         {
-            if (textControl1.InputFormat.StructuredList.Value == false)
+            if (GetActiveTextControl().InputFormat.StructuredList.Value == false)
             {
                 SetStructuredListFormat(curNumber);
             }

@@ -296,7 +296,7 @@ namespace Id.TRIZ.Shell
 
             Shell.Properties.Settings.Default.spelling = this.spelling;
 
-            Shell.Properties.Settings.Default.apikey = this.apikey;
+            Shell.Properties.Settings.Default.apikey = String.IsNullOrEmpty(this.apikey) ? "" : Encrypt(this.apikey);
             Shell.Properties.Settings.Default.aiuserid = this.aiuserid;
             Shell.Properties.Settings.Default.airandom = this.airandom;
             Shell.Properties.Settings.Default.aitop = this.aitop;

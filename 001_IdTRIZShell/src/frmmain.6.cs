@@ -774,7 +774,7 @@ namespace Id.TRIZ.Shell
                     if (ipar.Text == "")
                     {
                         this.wz.ISQTopic.Selection.Length = 0;
-                        this.wz.ISQTopic.Selection.Start = ipar.Start;
+                        this.wz.ISQTopic.Selection.Start = ipar.Start - 1;
                         this.wz.ISQTopic.InputFormat.LeftAligned = true;
 
                         // A box holding a single empty line at position 1 gets one extra line

@@ -209,6 +209,13 @@ namespace Id.Tests
             editor.Selection.Text = "\r\n";
             Press(Keys.Control | Keys.A);
             Assert.Equal(editor.TextLength, editor.SelectionLength);
+
+            // Deleted through the editor it stands in, the diagram's text goes with it.
+            editor.Select(editor.TextLength, 0);
+            NewDiagram("Kettle");
+            DialogAnswer.Run(() => typeof(frmMain).GetMethod("DeleteDiagram", BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { typeof(TextControl), typeof(bool) }, null)
+                .Invoke(form, new object[] { editor, false }), caption, "Yes");
+            Assert.DoesNotContain("Kettle", editor.Text);
         }
 
 /// <summary>
@@ -282,6 +289,13 @@ namespace Id.Tests
             topics.SelectedIndex = 4;
             Assert.Equal("Review", editor.Selection.Text);
             form.Redo();
+
+            // Submitted with the caret inside a field, a direction keeps its diagram's id and the AI answer.
+            editor.Select(last.Start, 0);
+            ShellHost.Call(form, "InsertDirections", new PfLauncherEventArgs("1", "1. Cool the cup.", "", "direction", "direction", "1", "2", "pf"), id, "Use a sleeve.");
+            TextField ai = Fields("direction").Single(f => f.Text.Contains("Cool the cup"));
+            Assert.Equal(id, BaseTextField.GetTextFieldAttrValue(ai, "dgrid"));
+            Assert.Contains("Use a sleeve.", BaseTextField.GetTextFieldAttrValue(ai, "aitext"));
         }
 
         /// <summary>The page of the open refine window.</summary>

@@ -34,7 +34,8 @@ namespace Id.Tests
         }
 
         /// <summary>
-        /// Exit on the start screen ends the start; the list size and the cleared list set there are saved.
+        /// Exit on the start screen ends the start; the list size and the cleared list set there are saved, the AI key
+        /// only encrypted, as in the registry.
         /// </summary>
         [Fact]
         public void BehindTheLicence_ExitOnTheStartScreenEndsTheStart_AndSavesItsSettings()
@@ -47,6 +48,8 @@ namespace Id.Tests
             {
                 List<string> seen = DialogAnswer.Run(() => form.Show(), start =>
                 {
+                    // the key as read from the registry at the load
+                    typeof(frmMain).GetField("apikey", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, "key");
                     ((NumericUpDown)start.GetType().GetField("numMaxFiles", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(start)).Value = 5;
                     start.GetType().GetMethod("lnkClearRecent_LinkClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(start, new object[] { null, null });
                 }, "Start", "Exit");
@@ -56,6 +59,8 @@ namespace Id.Tests
                 Assert.True(form.IsDisposed);
                 Assert.Equal(5, settings["MRUMaxFiles"]);
                 Assert.Empty((StringCollection)settings["MRUFiles"]);
+                Assert.NotEqual("key", settings["apikey"]);
+                Assert.Equal("key", ShellHost.Call(form, "Decrypt", settings["apikey"]));
             }
             finally
             {

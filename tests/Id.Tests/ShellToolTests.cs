@@ -152,6 +152,12 @@ namespace Id.Tests
             Editor.Selection.Text = "XY";
             form.Undo();
             Assert.Contains("Use gravity", LastFieldOfType("idea").Text);
+
+            // A selection with a break inside, opened in the idea list, keeps its last letter.
+            Editor.Select(heading + 1, 8);
+            ShellHost.Call(form, "OpenIdealist");
+            Application.OpenForms["IdeaListForm"].Close();
+            Assert.Equal(8, Editor.SelectionLength);
         }
 
         [Fact]
@@ -219,6 +225,15 @@ namespace Id.Tests
 
             Assert.Contains("A garden hose made of sections joined by couplings.", Editor.Text);
             Assert.DoesNotContain("Modular furniture", Editor.Text);
+
+            // With the caret in a field that wraps over the last lines, the items go after it.
+            string last = string.Concat(System.Linq.Enumerable.Repeat("A long field on the last line. ", 40)).Trim();
+            Editor.Selection.Start = Editor.Text.Length;
+            Editor.TextFields.Add(new TXTextControl.TextField(last));
+            Editor.Selection.Start = Editor.Text.Length - 2;
+            docHandler.GetType().GetMethod("SubmitChecked", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(docHandler, new object[] { island, new List<string> { "ex1" } });
+            Assert.True(Editor.Text.IndexOf("Modular furniture") > Editor.Text.IndexOf(last));
         }
 
         [Fact]

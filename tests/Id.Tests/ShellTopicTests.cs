@@ -319,6 +319,13 @@ namespace Id.Tests
             Assert.Null(Link());
             Assert.Equal("Noise of the rotors", topic.Text);
             Assert.False(topic.Editable);
+
+            // Styled as a link without an address, the selection opens the dialog on its text.
+            Select("Next line.");
+            tx.Selection.FormattingStyle = "A";
+            Answer(() => ShellHost.Call(form, "ribBtnHyperlink_Click", null, EventArgs.Empty), "Hyperlink",
+                f => shown = Find<TextBox>(f, "txtText").Text, "Cancel");
+            Assert.Equal("Next line.", shown);
         }
 
         [Fact]

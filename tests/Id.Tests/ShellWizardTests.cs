@@ -163,6 +163,8 @@ namespace Id.Tests
             ShellHost.Call(form, "FileOpen", path);
             File.Delete(path);
             EnterWizard();
+            // After each open the case studies' buttons are built again, not piled on the old ones.
+            Assert.Equal(form.cmbStudies.Items.Count, form.panISQTextFormatBar1.Controls.OfType<RadioButton>().Count());
             press(Wizard.ISQTopic);
             Assert.True(Wizard.ISQTopic.Focused);
             Wizard.ISQTopic.Selection.Start = Wizard.ISQTopic.Text.TrimEnd().Length;
@@ -171,6 +173,40 @@ namespace Id.Tests
             Assert.Equal(1, Wizard.CurIndex);
             Assert.Equal("A kettle with scale and lime\nLid rattles\nSteam\nGreen lid zed", Body("Situation"));
             ExitWizard();
+        }
+
+        [Fact]
+        public void NumberedList_IsToggledInTheBoxItFormats()
+        {
+            EnterWizard();
+            // numbered at the document's caret, not in the wizard's answer box
+            doc.InputFormat.StructuredList = true;
+
+            ShellHost.Call(form, "SetStructuredList");
+            bool? numbered = Wizard.ISQTopic.InputFormat.StructuredList;
+
+            doc.InputFormat.StructuredList = false;
+            ShellHost.Call(form, "SetStructuredList");
+            ExitWizard();
+            Assert.True(numbered);
+        }
+
+        [Fact]
+        public void Questionnaire_ATopicWithoutTextOrStudiesGetsNoneOfThePreviousTopics()
+        {
+            System.Xml.XmlDocument xml = new System.Xml.XmlDocument();
+            xml.LoadXml("<topics id=\"ISQ\"><topic num=\"1\" title=\"1\" parent=\"A\" review=\"true\"><text>Text</text>"
+                + "<description>Question</description><help>Hint</help><links><link text=\"K\" url=\"help/wizard.htm\" /></links>"
+                + "<helps><study id=\"0\" text=\"K\">Study</study></helps></topic>"
+                + "<topic num=\"2\" title=\"2\" parent=\"B\" review=\"true\" /></topics>");
+
+            List<ISQTopic> topics = (List<ISQTopic>)typeof(ISQwizard).GetMethod("LoadTopics", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(Wizard, new object[] { xml });
+
+            Assert.Equal("Text Question Hint", topics[0].Info + " " + topics[0].Description + " " + topics[0].Help);
+            Assert.Equal("  ", topics[1].Info + " " + topics[1].Description + " " + topics[1].Help);
+            Assert.Null(topics[1].Links);
+            Assert.Null(topics[1].Studies);
         }
 
         [Fact]
