@@ -613,9 +613,13 @@ namespace Id.Core.Navigator
                         } // endif tree
                         else
                         {
-                            // Topic ids act as keys. A second heading with the same id makes Add
-                            // throw ArgumentException.
-                            headingsex.Add(id, p);
+                            // Topic ids act as keys. A later heading with an id already listed
+                            // (a copied topic, or two without an id) stays out, so the first one
+                            // keeps the id.
+                            if (!headingsex.ContainsKey(id))
+                            {
+                                headingsex.Add(id, p);
+                            }
                         }
                     } // endif check textField
 
@@ -972,9 +976,9 @@ namespace Id.Core.Navigator
                 case Keys.Back: // topiics paragraphs indents is not removed while back cursor ??
                     Paragraph cpp2 = textControl.Paragraphs.GetItem(textControl.InputPosition.TextPosition);
                     Paragraph ppP2 = textControl.Paragraphs[cpp2.Number - 1];
-                    // Gives the paragraph a small indent again when Backspace has left its left
-                    // indent at zero.
-                    if (cpp2.Format.LeftIndent == 0)
+                    // Gives a heading a small indent again when Backspace has left its left
+                    // indent at zero. Other paragraphs keep the indent the user gave them.
+                    if (cpp2.FormattingStyle.Contains(HEADING) && cpp2.Format.LeftIndent == 0)
                     {
                         cpp2.Format.LeftIndent = 216; // indent a little
                     }

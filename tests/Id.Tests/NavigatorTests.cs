@@ -251,6 +251,18 @@ namespace Id.Tests
         }
 
         [Fact]
+        public void HeadingList_WithTwoTopicsOfOneId_ListsEveryHeadingAndTheFirstById()
+        {
+            // A copy of Beta's topic at the end of the document.
+            tx.Selection.Start = tx.TextLength;
+            Topic("Heading 2", "Beta copy", "ISQ-2", false, true);
+            nav.RefreshHeadingList();
+            Assert.Equal(5, nav.Headings.Count);
+            Assert.Equal(new[] { "ISQ-1", "ISQ-2", "ISQ-3", "ISQ-4" }, nav.HeadingsEx.Keys);
+            Assert.Equal(3, nav.HeadingsEx["ISQ-2"].Number);
+        }
+
+        [Fact]
         public void KeyGuards_KeepTheBreaksAroundHeadings()
         {
             // Backspace in the empty paragraph after a heading, Delete in the empty one before a heading.
@@ -271,6 +283,11 @@ namespace Id.Tests
             Caret(2, 0);
             tx.Key(del, true);
             Assert.False(del.Handled);
+
+            // Backspace in a body paragraph leaves its indent as it was.
+            Caret(2, 3);
+            tx.Key(new KeyEventArgs(Keys.Back), false);
+            Assert.Equal(0, tx.Paragraphs[2].Format.LeftIndent);
         }
 
         [Fact]
