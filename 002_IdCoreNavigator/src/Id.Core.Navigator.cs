@@ -152,6 +152,7 @@ namespace Id.Core.Navigator
                 Form f = new Form();
                 f.TopMost = true;
                 MessageBox.Show(f, ex.Message);
+                f.Dispose();
                 RefreshHeadingList();
             }
         }
@@ -196,6 +197,7 @@ namespace Id.Core.Navigator
                             Id.Core.Navigator.Properties.Resources.topicMsgCaptionDelete + tf.Text,
                             MessageBoxButtons.YesNo,
                             MessageBoxIcon.Question);
+                        f.Dispose();
                         if (result == DialogResult.Yes)
                         {
                             textControl.TextFields.Remove(tf);
@@ -264,6 +266,7 @@ namespace Id.Core.Navigator
                         Id.Core.Navigator.Properties.Resources.topicMsgCaptionUpdate + tf.Text,
                         MessageBoxButtons.YesNo,
                         MessageBoxIcon.Question);
+                    f.Dispose();
                     if (result == DialogResult.Yes)
                     {
                         // The field is unlocked only for the write and then locked again. A topic
@@ -389,13 +392,19 @@ namespace Id.Core.Navigator
                 if (clean)
                 {
                     // Disposes the window and clears the reference so a later ShowNavigator builds
-                    // a new one.
+                    // a new one. The editor may outlive the navigator, so its handlers are taken off.
                     if (fNav != null)
                     {
                         fNav.Dispose();
                         fNav = null; // create a new one
                     }
 
+                    this.textControl.MouseUp -= new MouseEventHandler(textControl_MouseUp);
+                    this.textControl.KeyDown -= new KeyEventHandler(textControl_KeyDown);
+                    this.textControl.KeyPress -= new KeyPressEventHandler(textControl_KeyPress);
+                    this.textControl.KeyUp -= new KeyEventHandler(textControl_KeyUp);
+                    this.textControl.ImageClicked -= new ImageEventHandler(textControl_ImageClicked);
+                    this.textControl.Changed -= new EventHandler(textControl_Changed);
                 }
             }
             this.disposed = true;

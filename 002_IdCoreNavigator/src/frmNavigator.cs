@@ -19,6 +19,13 @@ namespace Id.Core.Navigator
         private bool showLines;
         private string selMode;
 
+        // Node fonts, made once and shared by every node and window, so a refill makes no new font.
+        private static readonly Font cap1 = new Font("Segoe UI Semibold", 12, FontStyle.Regular);
+        private static readonly Font cap3 = new Font("Segoe UI Semibold", 11, FontStyle.Regular);
+        private static readonly Font cap4 = new Font("Segoe UI", 10, FontStyle.Regular);
+        private static readonly Font cap5 = new Font("Segoe UI", 10, FontStyle.Italic);
+        private static readonly Font item = new Font("Segoe UI Semibold", 10, FontStyle.Regular);
+
         public event NavigatorButtonsEvenHandler NavigatorButtonClicked = null;
         
         public frmNavigator()
@@ -313,38 +320,32 @@ namespace Id.Core.Navigator
             switch(level)
             {
                 case "0":
-                    Font cap1 = new Font("Segoe UI Semibold", 12, FontStyle.Regular);
                     node.NodeFont = cap1;
                     node.Text = node.Text;
                     break;
 
                 case "1":
-                    Font cap2 = new Font("Segoe UI Semibold", 12, FontStyle.Regular);
-                    node.NodeFont = cap2;
+                    node.NodeFont = cap1;
                     node.Text = node.Text;
                     break;
 
                 case "2":
-                    Font cap3 = new Font("Segoe UI Semibold", 11, FontStyle.Regular);
                     node.NodeFont = cap3;
                     node.Text = node.Text;
                     break;
 
                 case "3":
-                    Font cap4 = new Font("Segoe UI", 10, FontStyle.Regular);
                     node.NodeFont = cap4;
                     node.Text = node.Text;
                     break;
     
                 case "4":
                 case "5":
-                    Font cap5 = new Font("Segoe UI", 10, FontStyle.Italic);
                     node.NodeFont = cap5;
                     node.Text = node.Text;
                     break;
 
                 default:
-                    Font item = new Font("Segoe UI Semibold", 10, FontStyle.Regular);
                     node.NodeFont = item;
                     break;
             }
