@@ -152,6 +152,7 @@ namespace Id.Core.Navigator
                 Form f = new Form();
                 f.TopMost = true;
                 MessageBox.Show(f, ex.Message);
+                f.Dispose();
                 RefreshHeadingList();
             }
         }
@@ -196,6 +197,7 @@ namespace Id.Core.Navigator
                             Id.Core.Navigator.Properties.Resources.topicMsgCaptionDelete + tf.Text,
                             MessageBoxButtons.YesNo,
                             MessageBoxIcon.Question);
+                        f.Dispose();
                         if (result == DialogResult.Yes)
                         {
                             textControl.TextFields.Remove(tf);
@@ -264,6 +266,7 @@ namespace Id.Core.Navigator
                         Id.Core.Navigator.Properties.Resources.topicMsgCaptionUpdate + tf.Text,
                         MessageBoxButtons.YesNo,
                         MessageBoxIcon.Question);
+                    f.Dispose();
                     if (result == DialogResult.Yes)
                     {
                         // The field is unlocked only for the write and then locked again. A topic
@@ -389,13 +392,19 @@ namespace Id.Core.Navigator
                 if (clean)
                 {
                     // Disposes the window and clears the reference so a later ShowNavigator builds
-                    // a new one.
+                    // a new one. The editor may outlive the navigator, so its handlers are taken off.
                     if (fNav != null)
                     {
                         fNav.Dispose();
                         fNav = null; // create a new one
                     }
 
+                    this.textControl.MouseUp -= new MouseEventHandler(textControl_MouseUp);
+                    this.textControl.KeyDown -= new KeyEventHandler(textControl_KeyDown);
+                    this.textControl.KeyPress -= new KeyPressEventHandler(textControl_KeyPress);
+                    this.textControl.KeyUp -= new KeyEventHandler(textControl_KeyUp);
+                    this.textControl.ImageClicked -= new ImageEventHandler(textControl_ImageClicked);
+                    this.textControl.Changed -= new EventHandler(textControl_Changed);
                 }
             }
             this.disposed = true;
@@ -613,9 +622,13 @@ namespace Id.Core.Navigator
                         } // endif tree
                         else
                         {
-                            // Topic ids act as keys. A second heading with the same id makes Add
-                            // throw ArgumentException.
-                            headingsex.Add(id, p);
+                            // Topic ids act as keys. A later heading with an id already listed
+                            // (a copied topic, or two without an id) stays out, so the first one
+                            // keeps the id.
+                            if (!headingsex.ContainsKey(id))
+                            {
+                                headingsex.Add(id, p);
+                            }
                         }
                     } // endif check textField
 
@@ -972,9 +985,9 @@ namespace Id.Core.Navigator
                 case Keys.Back: // topiics paragraphs indents is not removed while back cursor ??
                     Paragraph cpp2 = textControl.Paragraphs.GetItem(textControl.InputPosition.TextPosition);
                     Paragraph ppP2 = textControl.Paragraphs[cpp2.Number - 1];
-                    // Gives the paragraph a small indent again when Backspace has left its left
-                    // indent at zero.
-                    if (cpp2.Format.LeftIndent == 0)
+                    // Gives a heading a small indent again when Backspace has left its left
+                    // indent at zero. Other paragraphs keep the indent the user gave them.
+                    if (cpp2.FormattingStyle.Contains(HEADING) && cpp2.Format.LeftIndent == 0)
                     {
                         cpp2.Format.LeftIndent = 216; // indent a little
                     }
