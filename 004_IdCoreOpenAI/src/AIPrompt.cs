@@ -156,9 +156,8 @@ namespace Id.Core.OpenAI
         }
 
         /// <summary>
-        /// Escapes only backslash, quote and the five named control characters. Other control
-        /// characters below 0x20 are passed through unchanged. A null input becomes an empty
-        /// string.
+        /// Escapes backslash, quote and the five named control characters; other control
+        /// characters below 0x20 become \u escapes. A null input becomes an empty string.
         /// </summary>
         private string EscapeForJson(string input)
         {
@@ -176,7 +175,16 @@ namespace Id.Core.OpenAI
                     case '\f': sb.Append("\\f"); break;
                     case '\r': sb.Append("\\r"); break;
                     case '\n': sb.Append("\\n"); break;
-                    default: sb.Append(c); break;
+                    default:
+                        if (c < ' ')
+                        {
+                            sb.Append("\\u").Append(((int)c).ToString("x4"));
+                        }
+                        else
+                        {
+                            sb.Append(c);
+                        }
+                        break;
                 }
             }
             return sb.ToString();
@@ -184,22 +192,21 @@ namespace Id.Core.OpenAI
         
         /// <summary>
         /// This output is identical to GetUserContent. Instruction, AdditionalInfo and the title
-        /// properties other than question and answer are not used here. TitleQuestion, QuestionBody
-        /// and TitleAnswer have no default, so each must be set to a non-null value before calling,
-        /// or .Length throws.
+        /// properties other than question and answer are not used here. A title or question left
+        /// null is skipped like an empty one.
         /// </summary>
         public override string ToString()
         {
             var sb = new System.Text.StringBuilder();
-            if (this.TitleQuestion.Length > 0)
+            if (!string.IsNullOrEmpty(this.TitleQuestion))
             {
                 sb.AppendLine(this.TitleQuestion);                
             }
-            if (this.QuestionBody.Length > 0)
+            if (!string.IsNullOrEmpty(this.QuestionBody))
             {
                 sb.AppendLine(this.QuestionBody);
             }
-            if (this.TitleAnswer.Length > 0)
+            if (!string.IsNullOrEmpty(this.TitleAnswer))
             {
                 sb.AppendLine(this.TitleAnswer);
             }
@@ -209,15 +216,15 @@ namespace Id.Core.OpenAI
         private string GetUserContent()
         {
             var sb = new System.Text.StringBuilder();            
-            if (this.TitleQuestion.Length > 0)
+            if (!string.IsNullOrEmpty(this.TitleQuestion))
             {
                 sb.AppendLine(this.TitleQuestion);                
             }
-            if (this.QuestionBody.Length > 0)
+            if (!string.IsNullOrEmpty(this.QuestionBody))
             {
                 sb.AppendLine(this.QuestionBody);
             }           
-            if (this.TitleAnswer.Length > 0)
+            if (!string.IsNullOrEmpty(this.TitleAnswer))
             {
                 sb.AppendLine(this.TitleAnswer);
             }            
@@ -226,15 +233,14 @@ namespace Id.Core.OpenAI
 
          /// <summary>
          /// When Documents is empty, AssistantRoleInstruction is sent in the assistant turn
-         /// instead. Each string used here must be non-null, or .Length or AppendLine fails as
-         /// shown.
+         /// instead. A null string counts as empty.
          /// </summary>
          private string GetAssistantContent()
         {
             var sb = new System.Text.StringBuilder();
-            if (this.Documents.Length > 0)
+            if (!string.IsNullOrEmpty(this.Documents))
             {
-                if (this.TitleDocuments.Length > 0)
+                if (!string.IsNullOrEmpty(this.TitleDocuments))
                 {
                     sb.AppendLine(this.TitleDocuments);
                 }
@@ -364,23 +370,36 @@ namespace Id.Core.OpenAI
                 writer.Flush();
             }
             string responseString = string.Empty;
-            // A non-2xx status makes GetResponse throw a WebException. The error body is not read,
-            // and only the exception message reaches the caller.
-            using (var response = (System.Net.HttpWebResponse)request.GetResponse())
+            // A non-2xx status makes GetResponse throw a WebException. The error body is not read:
+            // its response is closed, freeing the connection, and only the exception message
+            // reaches the caller.
+            try
             {
-                using (var postresponoseStream = new System.IO.StreamReader(response.GetResponseStream()))
+                using (var response = (System.Net.HttpWebResponse)request.GetResponse())
                 {
-                    responseString = postresponoseStream.ReadToEnd();
+                    using (var postresponoseStream = new System.IO.StreamReader(response.GetResponseStream()))
+                    {
+                        responseString = postresponoseStream.ReadToEnd();
+                    }
                 }
+            }
+            catch (System.Net.WebException e)
+            {
+                if (e.Response != null)
+                {
+                    e.Response.Close();
+                }
+                throw;
             }
             return responseString;
         }
 
 
         /// <summary>
-        /// Returns an empty string when the response cannot be parsed, when choices is missing or
-        /// empty, or when the first choice has no text. It uses only the first choice. It prefers
-        /// message.content and falls back to the older text field.
+        /// Throws a FormatException when the response cannot be parsed, when choices is missing or
+        /// empty, or when the first choice has no text, so the send method reports a failure. It
+        /// uses only the first choice. It prefers message.content and falls back to the older text
+        /// field.
         /// </summary>
         private string ExtractContent(string jsonResponse)
         {            
@@ -402,7 +421,7 @@ namespace Id.Core.OpenAI
                                 if (message != null && message.ContainsKey("content"))
                                 {
                                     // A null content value would throw here, and the empty catch
-                                    // below turns that into an empty string.
+                                    // below leads to the FormatException after it.
                                     return message["content"].ToString();
                                 }
                             }
@@ -416,7 +435,7 @@ namespace Id.Core.OpenAI
 
             }
             catch {}
-            return string.Empty;
+            throw new FormatException("The response holds no answer text.");
         }
 
 

@@ -44,6 +44,17 @@ namespace Id.Tests
         }
 
         [Fact]
+        public void Send_WithoutTitles_SendsTheQuestion()
+        {
+            var prompt = new AIPrompt("Why does the pump overheat?", false, "key");
+            RequestCompletedEventArgs completed = null;
+            prompt.RequestCompleted += (s, e) => completed = e;
+
+            Assert.Contains("user: Why does the pump overheat?", prompt.SendPromptToGpt4o(0.7, 1.0, 500, "gpt-4o"));
+            Assert.Equal(0, completed.ErrorCode);
+        }
+
+        [Fact]
         public void Send_Failures_ReportMinusOneAndEmptyContent()
         {
             var prompt = NewPrompt();
