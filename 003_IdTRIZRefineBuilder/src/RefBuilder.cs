@@ -766,6 +766,12 @@ namespace Id.TRIZ.RefineBuilder
         {
             List<Refine> rRefines = new List<Refine>();
 
+            // With no database loaded yet there is nothing to select.
+            if (refDB == null)
+            {
+                return rRefines;
+            }
+
             foreach (Refine r in refDB.Refines)
             {
                 if (r.Id == id)
@@ -876,10 +882,10 @@ namespace Id.TRIZ.RefineBuilder
 
             refineRetVal = "<DATA id='' text=~X url=~Y /> ";
             refineRetVal = refineRetVal.Replace(@"id=''", @"id='" + id + "'");
-            // Text and url are wrapped in single quotes unescaped; a single quote inside either
-            // ends the attribute early.
-            refineRetVal = refineRetVal.Replace("~X", @"'" + r.Text + "'");
-            refineRetVal = refineRetVal.Replace("~Y", @"'" + r.Url + "'");
+            // Text and url are wrapped in single quotes, so a single quote inside either is written
+            // as &apos; to keep the attribute whole.
+            refineRetVal = refineRetVal.Replace("~X", @"'" + r.Text.Replace("'", "&apos;") + "'");
+            refineRetVal = refineRetVal.Replace("~Y", @"'" + r.Url.Replace("'", "&apos;") + "'");
 
             retVal = refineRetVal;
 

@@ -88,10 +88,25 @@ namespace Id.Tests
             Assert.Equal(new[] { "before", "Use [noise]|r2.htm|direction|refine", "after" }, seen);
         }
 
-        private string Build()
+        [Fact]
+        public void Submit_KeepsAnApostropheOfTheDirection()
+        {
+            string html = Build("<isqfield name=\"Eliminate [noise] of (pump's valve)\" id=\"1\" refid=\"7\" />");
+            frmRefine form = Application.OpenForms.OfType<frmRefine>().Single();
+            List<string> seen = new List<string>();
+            builder.Submited += (s, e) => seen.Add(e.Text);
+
+            string island = Regex.Match(html, "<xml id='CheckedID' >(.*)</xml>").Groups[1].Value;
+            typeof(HtmlEventHandler).GetMethod("SubmitChecked", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(form.docHandler, new object[] { island, new List<string> { "1" } });
+
+            Assert.Equal(new[] { "Remove (pump's valve)" }, seen);
+        }
+
+        private string Build(string dirXml = DirXml)
         {
             Assert.True(builder.Find("", "1", "IWB", "7"));
-            builder.BuildRefineDirections("Eliminate", DirXml, "7", "7");
+            builder.BuildRefineDirections("Eliminate", dirXml, "7", "7");
             frmRefine form = Application.OpenForms.OfType<frmRefine>().Single();
             return form.Controls.OfType<Editor>().Single().DocumentText;
         }
