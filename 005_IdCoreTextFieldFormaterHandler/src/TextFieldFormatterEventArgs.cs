@@ -29,7 +29,8 @@ namespace Id.Core.TextFieldFormaterHandler
             this.type = type;
             this.field = field;
 
-            // Selected is true only for diagram insertions and is fixed once the object is built.
+            // Selected is true only for diagram insertions, whichever constructor builds the object,
+            // and is fixed once the object is built.
             if (type == "diagram")
             {
                 selected = true;
@@ -48,6 +49,11 @@ namespace Id.Core.TextFieldFormaterHandler
             this.rtfTemplate = rtfTemplate;
             this.type = type;
             this.field = field;
+
+            if (type == "diagram")
+            {
+                selected = true;
+            }
         }
 
         public Idea Idea

@@ -182,6 +182,16 @@ namespace Id.Tests
         }
 
         [Fact]
+        public void EventArgs_DiagramThroughIdeaConstructor_IsSelectedLikeStringConstructor()
+        {
+            IdObj.Idea idea = new IdObj.Idea { Title = "Light car" };
+            TextFieldFormatterEventArgs args = new TextFieldFormatterEventArgs(idea, "", null, "", "diagram", null);
+
+            Assert.Equal("Light car", args.Text);
+            Assert.True(args.Selected);
+        }
+
+        [Fact]
         public void FieldsCopiedIntoEditor_KeepRangeWhileEdited_AndSurviveRtfSaveLoad()
         {
             TextControl scratch = new TextControl();
