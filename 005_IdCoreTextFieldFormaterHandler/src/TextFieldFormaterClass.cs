@@ -561,7 +561,7 @@ namespace Id.Core.TextFieldFormaterHandler
                         // So a double backslash becomes '/', and "//" is left unchanged.
                         orlU = url.Replace("//", "/");
                         orlU = url.Replace("\\\\", "/");
-                        string str = "<a href=" + orlU + ">" + text + "</a>";
+                        string str = "<a href=\"" + System.Net.WebUtility.HtmlEncode(orlU) + "\">" + System.Net.WebUtility.HtmlEncode(text) + "</a>";
                         txt.Load(str, StringStreamType.HTMLFormat);
                         txt.SelectAll();
                         // Takes line breaks out of the loaded content so the result is a single
@@ -571,9 +571,11 @@ namespace Id.Core.TextFieldFormaterHandler
                     }
                     catch (Exception ex)
                     {
-                        Form f1 = new Form();
-                        f1.TopMost = true;
-                        MessageBox.Show(f1, ex.Message);
+                        using (Form f1 = new Form())
+                        {
+                            f1.TopMost = true;
+                            MessageBox.Show(f1, ex.Message);
+                        }
                     }
 
                     break;

@@ -162,6 +162,17 @@ namespace Id.Tests
         }
 
         [Fact]
+        public void Hyperlink_TextAndUrlWithMarkupCharactersAndSpaces_KeptAsGiven()
+        {
+            TextControl tx = new TextControl();
+            TextFieldFormatter formatter = new TextFieldFormatter(tx, Templates());
+            formatter.InsertFormattedText("Weight < 5 kg & \"light\"", @"C:\My Documents\notes.htm", "hyperlink");
+
+            Assert.Equal("Weight < 5 kg & \"light\"", tx.Text);
+            Assert.Equal(@"C:\My Documents\notes.htm", ((HypertextLink)OnlyField(tx)).Target);
+        }
+
+        [Fact]
         public void Idea_FillsTemplateAndHeaderField_EventCarriesIdea()
         {
             TextControl tx = new TextControl();
