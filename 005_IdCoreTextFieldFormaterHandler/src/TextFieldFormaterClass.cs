@@ -225,9 +225,8 @@ namespace Id.Core.TextFieldFormaterHandler
 
         /// <summary>
         /// Builds the id attribute for a field. For "diagram" the month-day-year and 12-hour time
-        /// stamp has 16 characters, for example "DGR-0315241.." up to ten-thousandths of a second.
-        /// "topic" stops at minutes, so two topics made in the same minute get the same id.
-        /// "direction" gives an empty id.
+        /// stamp has 16 characters, for example "DGR-0315241.." up to ten-thousandths of a second;
+        /// "topic" has the same stamp on the 24-hour clock. "direction" gives an empty id.
         /// </summary>
         private string GetFormatId(string type)
         {
@@ -247,7 +246,7 @@ namespace Id.Core.TextFieldFormaterHandler
                 
                 case "topic":
                     prefix = "ISQ-";
-                    result = prefix + DateTime.Now.ToString("MMddyyhhmm");
+                    result = prefix + DateTime.Now.ToString("MMddyyHHmmssffff");
                     break;
 
                 case "idea":
