@@ -541,9 +541,9 @@ namespace Id.Core.TextFieldFormaterHandler
                     // Finds each pair of delimiters, removes both and makes the text between them
                     // italic in the colour given. Curly braces are done before square brackets,
                     // and square brackets before parentheses.
-                    ChangeColor("{", "}", 1, Color.Green);
-                    ChangeColor("[", "]", 1, Color.Red);
-                    ChangeColor("(", ")", 1, Color.Brown);
+                    ChangeColor("{", "}", 0, Color.Green);
+                    ChangeColor("[", "]", 0, Color.Red);
+                    ChangeColor("(", ")", 0, Color.Brown);
 
                     OnTextFormatterCreated(td);
 
@@ -586,9 +586,9 @@ namespace Id.Core.TextFieldFormaterHandler
                     txt.SelectAll();
                     txt.Selection.Text = txt.Selection.Text.Replace("\r\n", "");
 
-                    ChangeColor("{", "}", 1, Color.Green);
-                    ChangeColor("[", "]", 1, Color.Red);
-                    ChangeColor("(", ")", 1, Color.Brown);
+                    ChangeColor("{", "}", 0, Color.Green);
+                    ChangeColor("[", "]", 0, Color.Red);
+                    ChangeColor("(", ")", 0, Color.Brown);
 
                     OnTextFormatterCreated();
                     break;
@@ -649,15 +649,15 @@ namespace Id.Core.TextFieldFormaterHandler
         }
 
         /// <summary>
-        /// Runs recursively until no opening delimiter is found after startpos. A match at position
-        /// 0 is not counted as found. Each match removes two characters, so p2, which is taken
+        /// Runs recursively until no opening delimiter is found from startpos on, position 0
+        /// included. Each match removes two characters, so p2, which is taken
         /// after the opening delimiter is deleted, lands on the closing delimiter.
         /// </summary>
         private void ChangeColor(string sep1, string sep2, int startpos, Color color)
         {
             int p1 = startpos;
             p1 = txt.Find(sep1, startpos, FindOptions.NoMessageBox);
-            if (p1 > 0 && startpos<txt.Text.Length)
+            if (p1 > -1 && startpos<txt.Text.Length)
             {
                 txt.Selection.Text = "";
                 int p2 = txt.Find(sep2, p1, FindOptions.NoMessageBox);
