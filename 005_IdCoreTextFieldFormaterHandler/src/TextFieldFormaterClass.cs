@@ -225,9 +225,8 @@ namespace Id.Core.TextFieldFormaterHandler
 
         /// <summary>
         /// Builds the id attribute for a field. For "diagram" the month-day-year and 12-hour time
-        /// stamp has 16 characters, for example "DGR-0315241.." up to ten-thousandths of a second.
-        /// "topic" stops at minutes, so two topics made in the same minute get the same id.
-        /// "direction" gives an empty id.
+        /// stamp has 16 characters, for example "DGR-0315241.." up to ten-thousandths of a second;
+        /// "topic" has the same stamp on the 24-hour clock. "direction" gives an empty id.
         /// </summary>
         private string GetFormatId(string type)
         {
@@ -247,7 +246,7 @@ namespace Id.Core.TextFieldFormaterHandler
                 
                 case "topic":
                     prefix = "ISQ-";
-                    result = prefix + DateTime.Now.ToString("MMddyyhhmm");
+                    result = prefix + DateTime.Now.ToString("MMddyyHHmmssffff");
                     break;
 
                 case "idea":
@@ -542,9 +541,9 @@ namespace Id.Core.TextFieldFormaterHandler
                     // Finds each pair of delimiters, removes both and makes the text between them
                     // italic in the colour given. Curly braces are done before square brackets,
                     // and square brackets before parentheses.
-                    ChangeColor("{", "}", 1, Color.Green);
-                    ChangeColor("[", "]", 1, Color.Red);
-                    ChangeColor("(", ")", 1, Color.Brown);
+                    ChangeColor("{", "}", 0, Color.Green);
+                    ChangeColor("[", "]", 0, Color.Red);
+                    ChangeColor("(", ")", 0, Color.Brown);
 
                     OnTextFormatterCreated(td);
 
@@ -561,7 +560,7 @@ namespace Id.Core.TextFieldFormaterHandler
                         // So a double backslash becomes '/', and "//" is left unchanged.
                         orlU = url.Replace("//", "/");
                         orlU = url.Replace("\\\\", "/");
-                        string str = "<a href=" + orlU + ">" + text + "</a>";
+                        string str = "<a href=\"" + System.Net.WebUtility.HtmlEncode(orlU) + "\">" + System.Net.WebUtility.HtmlEncode(text) + "</a>";
                         txt.Load(str, StringStreamType.HTMLFormat);
                         txt.SelectAll();
                         // Takes line breaks out of the loaded content so the result is a single
@@ -571,9 +570,11 @@ namespace Id.Core.TextFieldFormaterHandler
                     }
                     catch (Exception ex)
                     {
-                        Form f1 = new Form();
-                        f1.TopMost = true;
-                        MessageBox.Show(f1, ex.Message);
+                        using (Form f1 = new Form())
+                        {
+                            f1.TopMost = true;
+                            MessageBox.Show(f1, ex.Message);
+                        }
                     }
 
                     break;
@@ -585,9 +586,9 @@ namespace Id.Core.TextFieldFormaterHandler
                     txt.SelectAll();
                     txt.Selection.Text = txt.Selection.Text.Replace("\r\n", "");
 
-                    ChangeColor("{", "}", 1, Color.Green);
-                    ChangeColor("[", "]", 1, Color.Red);
-                    ChangeColor("(", ")", 1, Color.Brown);
+                    ChangeColor("{", "}", 0, Color.Green);
+                    ChangeColor("[", "]", 0, Color.Red);
+                    ChangeColor("(", ")", 0, Color.Brown);
 
                     OnTextFormatterCreated();
                     break;
@@ -648,15 +649,15 @@ namespace Id.Core.TextFieldFormaterHandler
         }
 
         /// <summary>
-        /// Runs recursively until no opening delimiter is found after startpos. A match at position
-        /// 0 is not counted as found. Each match removes two characters, so p2, which is taken
+        /// Runs recursively until no opening delimiter is found from startpos on, position 0
+        /// included. Each match removes two characters, so p2, which is taken
         /// after the opening delimiter is deleted, lands on the closing delimiter.
         /// </summary>
         private void ChangeColor(string sep1, string sep2, int startpos, Color color)
         {
             int p1 = startpos;
             p1 = txt.Find(sep1, startpos, FindOptions.NoMessageBox);
-            if (p1 > 0 && startpos<txt.Text.Length)
+            if (p1 > -1 && startpos<txt.Text.Length)
             {
                 txt.Selection.Text = "";
                 int p2 = txt.Find(sep2, p1, FindOptions.NoMessageBox);

@@ -162,6 +162,17 @@ namespace Id.Tests
         }
 
         [Fact]
+        public void Hyperlink_TextAndUrlWithMarkupCharactersAndSpaces_KeptAsGiven()
+        {
+            TextControl tx = new TextControl();
+            TextFieldFormatter formatter = new TextFieldFormatter(tx, Templates());
+            formatter.InsertFormattedText("Weight < 5 kg & \"light\"", @"C:\My Documents\notes.htm", "hyperlink");
+
+            Assert.Equal("Weight < 5 kg & \"light\"", tx.Text);
+            Assert.Equal(@"C:\My Documents\notes.htm", ((HypertextLink)OnlyField(tx)).Target);
+        }
+
+        [Fact]
         public void Idea_FillsTemplateAndHeaderField_EventCarriesIdea()
         {
             TextControl tx = new TextControl();
@@ -179,6 +190,16 @@ namespace Id.Tests
             Assert.Equal("Idea #3: Hollow frame", OnlyField(tx).Text);
             Assert.Same(idea, args.Idea);
             Assert.Null(args.Field);
+        }
+
+        [Fact]
+        public void EventArgs_DiagramThroughIdeaConstructor_IsSelectedLikeStringConstructor()
+        {
+            IdObj.Idea idea = new IdObj.Idea { Title = "Light car" };
+            TextFieldFormatterEventArgs args = new TextFieldFormatterEventArgs(idea, "", null, "", "diagram", null);
+
+            Assert.Equal("Light car", args.Text);
+            Assert.True(args.Selected);
         }
 
         [Fact]
