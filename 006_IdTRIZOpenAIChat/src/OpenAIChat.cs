@@ -258,8 +258,12 @@ namespace Id.TRIZ.OpenAIChat
 
         private void searcher_BuildIndexFinished(object sender, BuildIndexHandlerEventArgs e)
         {
-            form.lblStatus.Text = e.Status;
-            BuilIndexControlsUpdate(true);
+            // form is null when the window was closed from its title bar during the build.
+            if (form != null)
+            {
+                form.lblStatus.Text = e.Status;
+                BuilIndexControlsUpdate(true);
+            }
         }
 
         private void searcher_BuildIndexStarted(object sender, EventArgs e)
@@ -269,9 +273,13 @@ namespace Id.TRIZ.OpenAIChat
 
         private void searcher_BuildIndexProcess(object sender, BuildIndexHandlerEventArgs e)
         {
-            form.lblStatus.Text = Resources.indexBuildMsgStatus + " " + e.Status;
+            if (form != null)
+            {
+                form.lblStatus.Text = Resources.indexBuildMsgStatus + " " + e.Status;
+            }
             // Pumps messages so the status label repaints while the index builds; the controls
-            // disabled at BuildIndexStarted cannot be clicked again during this pump.
+            // disabled at BuildIndexStarted cannot be clicked again during this pump, but the
+            // title bar can still close the window, which clears form.
             Application.DoEvents();
 
         }
@@ -687,7 +695,7 @@ namespace Id.TRIZ.OpenAIChat
 
         /// <summary>
         /// Disabled from BuildIndexStarted until BuildIndexFinished, so the user cannot close the
-        /// window, change the key or start a second build mid-build.
+        /// window with its Close button, change the key or start a second build mid-build.
         /// </summary>
         private void BuilIndexControlsUpdate(bool enable)
         {

@@ -122,6 +122,20 @@ namespace Id.Tests
         }
 
         [Fact]
+        public void BuildIndex_WindowClosedFromTitleBarMidBuild_BuildRunsToItsEnd()
+        {
+            var chat = NewChat("gpt-4o-mini");
+            var form = Show(chat, "");
+            // the close is taken while the first progress report pumps messages
+            form.BeginInvoke(new Action(form.Close));
+            form.btnBuildIndex.PerformClick();
+
+            Assert.True(form.IsDisposed);
+            var searcher = new Id.TRIZ.Searcher.Searcher(new[] { lib }, Path.Combine(dir, "index"), new[] { "old" });
+            Assert.Equal(new[] { "valve", "notes" }, searcher.Search("worn seals", 5).Select(r => r.Title));
+        }
+
+        [Fact]
         public void Searcher_IndexIsBuiltWithEvents_ThenSearched()
         {
             var searcher = new Id.TRIZ.Searcher.Searcher(new[] { lib }, Path.Combine(dir, "index2"), new[] { "\\old\\" });
