@@ -379,10 +379,10 @@ namespace Id.TRIZ.OpenAIChat
                 {
                     string href = element.GetAttribute("href");
                     Uri uri = default(Uri);
-                    uri = new Uri(href);
 
                     if (IsValidUri(href))
                     {
+                        uri = new Uri(href);
                         // Setting ReturnValue to false stops the embedded browser from following
                         // the link, so only subscribers of
                         // OpenAIResponseDocumentHtmlHyperlinkClicked act on it.
@@ -584,7 +584,8 @@ namespace Id.TRIZ.OpenAIChat
             int ret = 0;
             try
             {
-                ret = form.cbModel.Items.IndexOf(text);
+                // Matched by the shown text, so the name is found also in a list bound to pairs.
+                ret = form.cbModel.FindStringExact(text);
                 if (ret < 0)
                 {
                     ret = 0; ;
@@ -653,6 +654,13 @@ namespace Id.TRIZ.OpenAIChat
 
             DialogResult dialogResult = form.ShowDialog();
             value = textBox.Text;
+            // A form shown with ShowDialog is not disposed on close, nor are the fonts given to
+            // its controls.
+            form.Dispose();
+            label.Font.Dispose();
+            textBox.Font.Dispose();
+            buttonOk.Font.Dispose();
+            buttonCancel.Font.Dispose();
             return dialogResult;
         }
 
