@@ -258,8 +258,12 @@ namespace Id.TRIZ.OpenAIChat
 
         private void searcher_BuildIndexFinished(object sender, BuildIndexHandlerEventArgs e)
         {
-            form.lblStatus.Text = e.Status;
-            BuilIndexControlsUpdate(true);
+            // form is null when the window was closed from its title bar during the build.
+            if (form != null)
+            {
+                form.lblStatus.Text = e.Status;
+                BuilIndexControlsUpdate(true);
+            }
         }
 
         private void searcher_BuildIndexStarted(object sender, EventArgs e)
@@ -269,9 +273,13 @@ namespace Id.TRIZ.OpenAIChat
 
         private void searcher_BuildIndexProcess(object sender, BuildIndexHandlerEventArgs e)
         {
-            form.lblStatus.Text = Resources.indexBuildMsgStatus + " " + e.Status;
+            if (form != null)
+            {
+                form.lblStatus.Text = Resources.indexBuildMsgStatus + " " + e.Status;
+            }
             // Pumps messages so the status label repaints while the index builds; the controls
-            // disabled at BuildIndexStarted cannot be clicked again during this pump.
+            // disabled at BuildIndexStarted cannot be clicked again during this pump, but the
+            // title bar can still close the window, which clears form.
             Application.DoEvents();
 
         }
@@ -371,10 +379,10 @@ namespace Id.TRIZ.OpenAIChat
                 {
                     string href = element.GetAttribute("href");
                     Uri uri = default(Uri);
-                    uri = new Uri(href);
 
                     if (IsValidUri(href))
                     {
+                        uri = new Uri(href);
                         // Setting ReturnValue to false stops the embedded browser from following
                         // the link, so only subscribers of
                         // OpenAIResponseDocumentHtmlHyperlinkClicked act on it.
@@ -576,7 +584,8 @@ namespace Id.TRIZ.OpenAIChat
             int ret = 0;
             try
             {
-                ret = form.cbModel.Items.IndexOf(text);
+                // Matched by the shown text, so the name is found also in a list bound to pairs.
+                ret = form.cbModel.FindStringExact(text);
                 if (ret < 0)
                 {
                     ret = 0; ;
@@ -645,6 +654,13 @@ namespace Id.TRIZ.OpenAIChat
 
             DialogResult dialogResult = form.ShowDialog();
             value = textBox.Text;
+            // A form shown with ShowDialog is not disposed on close, nor are the fonts given to
+            // its controls.
+            form.Dispose();
+            label.Font.Dispose();
+            textBox.Font.Dispose();
+            buttonOk.Font.Dispose();
+            buttonCancel.Font.Dispose();
             return dialogResult;
         }
 
@@ -687,7 +703,7 @@ namespace Id.TRIZ.OpenAIChat
 
         /// <summary>
         /// Disabled from BuildIndexStarted until BuildIndexFinished, so the user cannot close the
-        /// window, change the key or start a second build mid-build.
+        /// window with its Close button, change the key or start a second build mid-build.
         /// </summary>
         private void BuilIndexControlsUpdate(bool enable)
         {
