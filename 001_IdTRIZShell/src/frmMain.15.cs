@@ -610,11 +610,14 @@ namespace Id.TRIZ.Shell
             {
                 string path = Path.Combine(rootDirPrefix, e.ToUrl);
 
-                // These handlers are added each time a new-window page opens, so a reused
-                // frmBrowser.Instance builds up duplicate subscriptions.
+                // The handlers are taken off before they are added, so a reused
+                // frmBrowser.Instance keeps one subscription each.
+                frmBrowser.Instance.FormClosed -= new FormClosedEventHandler(frmBrowser_FormClosed);
                 frmBrowser.Instance.FormClosed += new FormClosedEventHandler(frmBrowser_FormClosed);
+                frmBrowser.Instance.Resize -= new EventHandler(this.Instance_Resize);
                 frmBrowser.Instance.Resize += new EventHandler(this.Instance_Resize);
                 frmBrowser.Instance.ShowForm(sizeBrowser, locationBrowser, path, path, true, false, this);
+                frmBrowser.Instance.HelpContextRequested -= new HelpContextHandler(control_HelpContextRequested);
                 frmBrowser.Instance.HelpContextRequested += new HelpContextHandler(control_HelpContextRequested);
                 this.Focus();
             }
@@ -627,9 +630,12 @@ namespace Id.TRIZ.Shell
                 if (e.NewWindow == true)
                 {
                     string path = e.ToUrl;
+                    frmBrowser.Instance.FormClosed -= new FormClosedEventHandler(frmBrowser_FormClosed);
                     frmBrowser.Instance.FormClosed += new FormClosedEventHandler(frmBrowser_FormClosed);
+                    frmBrowser.Instance.Resize -= new EventHandler(this.Instance_Resize);
                     frmBrowser.Instance.Resize += new EventHandler(this.Instance_Resize);
                     frmBrowser.Instance.ShowForm(sizeBrowser, locationBrowser, path, path, true, false, this);
+                    frmBrowser.Instance.HelpContextRequested -= new HelpContextHandler(control_HelpContextRequested);
                     frmBrowser.Instance.HelpContextRequested += new HelpContextHandler(control_HelpContextRequested);
                     this.Focus();
                 }

@@ -1001,7 +1001,7 @@ namespace Id.TRIZ.Shell
 
     private void OpenPictureViewer(TextControl tx)
     {
-      if (CheckImages())
+      if (CheckImages(tx))
       {
         bool dd = this.fileHandler1.DocumentDirty;
 

@@ -274,6 +274,7 @@ namespace Id.TRIZ.Shell
             font = cmbFontName.Items[e.Index] as Font;
             // Draw the string
             e.Graphics.DrawString(font.Name, font, brush, e.Bounds);
+            brush.Dispose();
         }
 
         void btnBold_Click(object sender, EventArgs e)

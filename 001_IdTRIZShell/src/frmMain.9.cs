@@ -608,15 +608,12 @@ namespace Id.TRIZ.Shell
                     if (fileHandler1.DocumentDirty || ideasDirty)
                     {
                         DateTime dt = DateTime.Now;
-                        // Seconds are cut off, so two emergency saves in the same minute build the
-                        // same name and the later one writes over the earlier.
-                        DateTime dt_min = new DateTime(dt.Year, dt.Month, dt.Day, dt.Hour, dt.Minute, 0);                        
-                        // Name is "~" + productId + year, month, day, hour and minute with no zero
-                        // padding, saved to the Personal folder. Example: 2024-03-05 09:07 gives
-                        // "~" + productId + "2024359" + "7" before the extension, so different
-                        // times can yield the same text.
-                        string new_name = "~" + productId + dt_min.Year.ToString() + dt_min.Month.ToString() + 
-                            dt_min.Day.ToString() + dt_min.Hour.ToString() + dt_min.Minute.ToString() + "."+currentTemplateExt;
+                        DateTime dt_min = new DateTime(dt.Year, dt.Month, dt.Day, dt.Hour, dt.Minute, dt.Second);                        
+                        // Name is "~" + productId + year, month, day, hour, minute and second, each
+                        // padded to two digits, saved to the Personal folder. Example: 2024-03-05
+                        // 09:07:02 gives "~" + productId + "20240305090702" before the extension.
+                        string new_name = "~" + productId + dt_min.Year.ToString() + dt_min.Month.ToString("00") + 
+                            dt_min.Day.ToString("00") + dt_min.Hour.ToString("00") + dt_min.Minute.ToString("00") + dt_min.Second.ToString("00") + "."+currentTemplateExt;
                         fileHandler1.DocumentFileName = Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal), new_name);
                         try
                         {
@@ -882,6 +879,7 @@ namespace Id.TRIZ.Shell
             {
                 LinearGradientBrush gradient = new LinearGradientBrush(e.Bounds, Color.LightYellow, Color.Bisque, LinearGradientMode.Vertical);
                 g.FillRectangle(gradient, e.Bounds);
+                gradient.Dispose();
             }
             if (!((e.State & DrawItemState.Focus) == DrawItemState.Checked))
             {
@@ -893,6 +891,7 @@ namespace Id.TRIZ.Shell
             // type fails here.
             f = lstBoxFontName.Items[e.Index] as Font;
             e.Graphics.DrawString(f.Name, f, b, e.Bounds);            
+            b.Dispose();
         }
 
         /// <summary>
