@@ -815,17 +815,16 @@ namespace Id.TRIZ.Shell
                 case "textControl1":
                     showrulebarisq = ribChkRulers.Checked;
                     break;
-                // For any control other than textControl1, both saved ruler flags are cleared.
+                // Any other control keeps its checkbox state in the topic flag.
                 default:
-                    showrulebarisq = false;
-                    showrulebartopic = false;
+                    showrulebartopic = ribChkRulers.Checked;
                     break;
             }
 
         }
 
         /// <summary>
-        /// Only textControl1 keeps a saved ruler setting. Every other control reports false.
+        /// Only textControl1's saved ruler setting is read here. Every other control reports false.
         /// </summary>
         private bool GetRuleShowStatus()
         {
@@ -876,8 +875,8 @@ namespace Id.TRIZ.Shell
         {
             try
             {
-                // The key lookup throws if PromptID is not in the loaded dictionary. The empty
-                // catch then skips the request setup silently.
+                // The key lookup throws if PromptID is not in the loaded dictionary. The catch
+                // then shows the error, and the request setup is skipped.
                 PromptSettings settings = settingsDictionary[chat.PromptID];
                 SetPromptSettings(settings);
                 // The interpolated string's doubled braces emit a literal "{}" ahead of the
@@ -885,7 +884,10 @@ namespace Id.TRIZ.Shell
                 chat.RawText = $"{{}}{textControl1.Text.Trim()}";
 
             }
-            catch (Exception) { }
+            catch (Exception ex)
+            {
+                TopMostMessageBox.Show(ex.Message, idProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
            
         }
 
@@ -947,7 +949,10 @@ namespace Id.TRIZ.Shell
             }
             else
             {
-                MessageBox.Show(new Form() { TopMost = true }, "The key value cannot be empty");
+                using (Form owner = new Form() { TopMost = true })
+                {
+                    MessageBox.Show(owner, "The key value cannot be empty");
+                }
             }
         }
 

@@ -371,8 +371,8 @@ namespace Id.TRIZ.Shell
         /// <param name="text"></param>
         public void EnableScrollBar(string text)
         {
-            // The horizontal range is zeroed and the label's width capped to the panel so long
-            // text wraps and scrolls only vertically.
+            // The horizontal range is zeroed and the label's width capped to the panel less the
+            // vertical bar, so long text wraps and scrolls only vertically.
             form.panelTopicDescription.HorizontalScroll.Maximum = 0;
             form.lblTopicDescription.AutoSize = true;
             form.panelTopicDescription.AutoScroll = true;
@@ -380,7 +380,7 @@ namespace Id.TRIZ.Shell
             form.lblTopicDescription.Dock = System.Windows.Forms.DockStyle.None;
             form.panelTopicDescription.HorizontalScroll.Visible = false;
             int barsize = SystemInformation.VerticalScrollBarWidth;
-            form.lblTopicDescription.MaximumSize = new System.Drawing.Size(form.panelTopicDescription.ClientRectangle.Width, 0);
+            form.lblTopicDescription.MaximumSize = new System.Drawing.Size(form.panelTopicDescription.ClientRectangle.Width - barsize, 0);
             form.lblTopicDescription.Text = text;
             form.panelTopicDescription.VerticalScroll.Visible = true;
             

@@ -176,9 +176,9 @@ namespace Id.TRIZ.Shell
 
 
         /// <summary>
-        /// Builds an ID as a prefix plus the current time. "hh" is the 12-hour clock with no AM/PM,
-        /// so "ISQ-" is followed by 12 digits and two topics created in the same second get equal
-        /// IDs. "idea" and unknown types drop the seconds and only change once a minute.
+        /// Builds an ID as a prefix plus the current time. "HH" is the 24-hour clock, so "ISQ-" is
+        /// followed by 12 digits and two topics created in the same second get equal IDs. "idea"
+        /// and unknown types drop the seconds and only change once a minute.
         /// </summary>
         private string GetFormatId(string type)
         {
@@ -189,23 +189,23 @@ namespace Id.TRIZ.Shell
             {
                 case "diagram":
                     aux = "DGR-";
-                    id = aux + DateTime.Now.ToString("MMddyyhhmmss");
+                    id = aux + DateTime.Now.ToString("MMddyyHHmmss");
                     break;
                 case "direction":
                     aux = "DIR-";
-                    id = aux + DateTime.Now.ToString("MMddyyhhmmss");
+                    id = aux + DateTime.Now.ToString("MMddyyHHmmss");
                     break;
                 case "topic":
                     aux = "ISQ-";
-                    id = aux + DateTime.Now.ToString("MMddyyhhmmss");
+                    id = aux + DateTime.Now.ToString("MMddyyHHmmss");
                     break;
                 case "idea":
                     aux = "IDEA-";
-                    id = aux + DateTime.Now.ToString("MMddyyhhmm");
+                    id = aux + DateTime.Now.ToString("MMddyyHHmm");
                     break;
                 default:
                     aux = "Z-";
-                    id = aux + DateTime.Now.ToString("MMddyyhhmm");
+                    id = aux + DateTime.Now.ToString("MMddyyHHmm");
                     break;
             }
             return id;
@@ -455,6 +455,7 @@ namespace Id.TRIZ.Shell
             int pixelSpacing = 3;
 
             formGraphics.DrawRectangle(myPen, new Rectangle(cmbStyles.Location.X - pixelSpacing, cmbStyles.Location.Y - pixelSpacing, cmbStyles.Width + pixelSpacing, cmbStyles.Height + pixelSpacing));
+            myPen.Dispose();
         }
 
         private void btnExit_Click(object sender, EventArgs e)

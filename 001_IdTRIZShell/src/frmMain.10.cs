@@ -258,7 +258,7 @@ namespace Id.TRIZ.Shell
                 string msg1 = "";
 
                 // A specific exception code is mapped to a big-file message; msg1 holds that text,
-                // but the box below shows ex.Message.
+                // or ex.Message for any other code, and the box below shows it.
                 Int32 code = ex.HResult;
                 if (code == -532459699)
                 {
@@ -267,7 +267,7 @@ namespace Id.TRIZ.Shell
                 msg1 = (msg != "") ? msg : ex.Message;
 
 
-                TopMostMessageBox.Show(ex.Message, Resources.errSaveReportCaption, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                TopMostMessageBox.Show(msg1, Resources.errSaveReportCaption, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
 
@@ -1275,19 +1275,20 @@ namespace Id.TRIZ.Shell
 
             try
             {
-                XmlReader reader = XmlReader.Create(fileName);
-
-                while (reader.Read())
+                using (XmlReader reader = XmlReader.Create(fileName))
                 {
-
-                    if (reader.NodeType == XmlNodeType.Comment)
+                    while (reader.Read())
                     {
-                        if (reader.Value == "Problem Formulator")
-                        {
-                            pformulator = true;
-                        }
-                    }
 
+                        if (reader.NodeType == XmlNodeType.Comment)
+                        {
+                            if (reader.Value == "Problem Formulator")
+                            {
+                                pformulator = true;
+                            }
+                        }
+
+                    }
                 }
             }
             catch (System.Exception)

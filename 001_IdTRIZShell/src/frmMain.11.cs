@@ -1026,7 +1026,9 @@ namespace Id.TRIZ.Shell
         private void InsertPageBreak()
         {
             // Twips per screen pixel: 1440 twips make an inch, so at 96 dpi this gives 15.
-            int xdpi = (int)(1440 / this.GetActiveTextControl().CreateGraphics().DpiX);
+            Graphics g = this.GetActiveTextControl().CreateGraphics();
+            int xdpi = (int)(1440 / g.DpiX);
+            g.Dispose();
             // Character 12 (form feed) is the page break character.
             this.GetActiveTextControl().Selection.Text = ((char)12).ToString();
             // Scrolls so that the new page starts at the top of the view, with the top margin

@@ -571,7 +571,9 @@ namespace Id.TRIZ.Shell
                             eigtString = eigtString.Replace(@"\par }", "}");
                             GetActiveTextControl().Selection.Load(eigtString, StringStreamType.RichTextFormat);
                             GetActiveTextControl().Focus();
-                            // This handler is re-attached here because Copy detaches it.
+                            // This handler is re-attached here because Copy detaches it; it is
+                            // taken off first, so a second paste does not attach it twice.
+                            GetActiveTextControl().ImageCreated -= textControl1_ImageCreated;
                             GetActiveTextControl().ImageCreated += textControl1_ImageCreated;
                         }
                         else

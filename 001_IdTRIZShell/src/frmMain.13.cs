@@ -537,15 +537,17 @@ public partial class frmMain : RibbonForm, IMessageFilter
     }
     private void ContextMenu_Text_Background_Click(object sender, EventArgs e)
     {
-        ColorDialog1 = new ColorDialog();
-        if (m_CustomColors.Count < 16) m_CustomColors.Add(ColorToBGR(textControl1.Selection.TextBackColor));
-
-        ColorDialog1.CustomColors = m_CustomColors.ToArray();
-        ColorDialog1.Color = textControl1.Selection.TextBackColor;
-
-        if (ColorDialog1.ShowDialog() == DialogResult.OK)
+        using (ColorDialog1 = new ColorDialog())
         {
-            textControl1.Selection.TextBackColor = ColorDialog1.Color;
+            if (m_CustomColors.Count < 16) m_CustomColors.Add(ColorToBGR(textControl1.Selection.TextBackColor));
+
+            ColorDialog1.CustomColors = m_CustomColors.ToArray();
+            ColorDialog1.Color = textControl1.Selection.TextBackColor;
+
+            if (ColorDialog1.ShowDialog() == DialogResult.OK)
+            {
+                textControl1.Selection.TextBackColor = ColorDialog1.Color;
+            }
         }
     }
     private void contextMenuLinkEdit_Click(object sender, EventArgs e)
@@ -677,12 +679,16 @@ public partial class frmMain : RibbonForm, IMessageFilter
     }
     #endregion "Context"
     #region popUp
+    private Cursor painterCursor;
     private void textControl1_MouseMove(object sender, System.Windows.Forms.MouseEventArgs e)
     {
-        // A new cursor is built from the embedded resource on every move while the painter button
-        // is checked.
+        // The painter cursor is built once from the embedded resource and shown on every move
+        // while the painter button is checked.
         if (ribBtnPaint.Checked)
-            Cursor.Current = new Cursor(new MemoryStream(Properties.Resources.painter));
+        {
+            if (painterCursor == null) painterCursor = new Cursor(new MemoryStream(Properties.Resources.painter));
+            Cursor.Current = painterCursor;
+        }
 
         // If any text field starts strictly inside the selection, the fading bar is cancelled and
         // none of the fade logic runs.
@@ -1002,6 +1008,7 @@ public partial class frmMain : RibbonForm, IMessageFilter
         Graphics g = GetActiveTextControl().CreateGraphics();
         float dpiX = g.DpiX;
         float dpiY = g.DpiY;
+        g.Dispose();
 
         Point pointTx = GetActiveTextControl().PointToClient(Cursor.Position);
         int scY = GetActiveTextControl().ScrollLocation.Y;
@@ -1021,6 +1028,7 @@ public partial class frmMain : RibbonForm, IMessageFilter
         Graphics g = tx.CreateGraphics();
         float dpiX = g.DpiX;
         float dpiY = g.DpiY;
+        g.Dispose();
 
         Point pointTx = tx.PointToClient(Cursor.Position);
         int scY = tx.ScrollLocation.Y;

@@ -196,9 +196,9 @@ namespace Id.TRIZ.Shell
             }
             else
             {
-                // The singleton browser gets another FormClosed subscription on every click, so
-                // after several clicks the position and size are saved once per click. rb_Click
-                // does the same.
+                // The handler is taken off first, so a browser still open from an earlier click
+                // keeps one FormClosed subscription. rb_Click does the same.
+                frmBrowser.Instance.FormClosed -= new FormClosedEventHandler(frmBrowser_FormClosed);
                 frmBrowser.Instance.FormClosed += new FormClosedEventHandler(frmBrowser_FormClosed);
                 frmBrowser.Instance.ShowForm(sizeBrowser, locationBrowser, s, s, true, true, this);
             }
@@ -273,6 +273,7 @@ namespace Id.TRIZ.Shell
                 }
                 else
                 {
+                    frmBrowser.Instance.FormClosed -= new FormClosedEventHandler(frmBrowser_FormClosed);
                     frmBrowser.Instance.FormClosed += new FormClosedEventHandler(frmBrowser_FormClosed);
                     frmBrowser.Instance.ShowForm(sizeBrowser, locationBrowser, s, s, true, true);
                 }

@@ -976,6 +976,7 @@ namespace Id.TRIZ.Shell
                 frmProcEx.CloseForm();
                 Cursor.Current = Cursors.Default;
                 this.GetActiveTextControl().Enabled = true;
+                this.brw.Enabled = true;
                 this.GetActiveTextControl().Refresh();
             }
             else
@@ -1014,8 +1015,8 @@ namespace Id.TRIZ.Shell
                 frmProcEx.CloseForm();
                 this.GetActiveTextControl().Enabled = true;
 
-                // The browser was disabled in ProjectFileStart; only the success path turns it
-                // back on.
+                // The browser was disabled in ProjectFileStart; it is turned back on here and on
+                // the error path.
                 if (!brw.Enabled) 
                 {
                     brw.Enabled = true;

@@ -254,7 +254,7 @@ namespace Id.TRIZ.Shell {
       }
       else {
         NewLinePos();
-        InsertText(text);
+        InsertText(text, style);
       }
     }
 
@@ -608,6 +608,7 @@ namespace Id.TRIZ.Shell {
           Form f = new Form();
           f.TopMost = true;
           dlgResult = MessageBox.Show(f, Id.TRIZ.Shell.Properties.Resources.pfDelQustion1 + delMsg + " [" + launcher.GetPfName(id) + "] " + Id.TRIZ.Shell.Properties.Resources.pfDelQustion2, idProductName, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
+          f.Dispose();
 
           if (dlgResult == DialogResult.Yes) {
             if (cut) {
@@ -644,6 +645,7 @@ namespace Id.TRIZ.Shell {
           Form f = new Form();
           f.TopMost = true;
           dlgResult = MessageBox.Show(f, Id.TRIZ.Shell.Properties.Resources.pfDelQustion1 + delMsg + " [" + launcher.GetPfName(id) + "] " + Id.TRIZ.Shell.Properties.Resources.pfDelQustion2, idProductName, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
+          f.Dispose();
 
           if (dlgResult == DialogResult.Yes) {
             if (cut) {

@@ -57,7 +57,9 @@ namespace Id.TRIZ.Shell
             int scale = 100;
             // TX Text Control measures image and page sizes in twips (1440 per inch), so at 96 DPI
             // this gives 15 twips per pixel. The integer cast drops any fraction of that ratio.
-            int twipsPerPixel = (int)(1440f / tx.CreateGraphics().DpiX);
+            Graphics g = tx.CreateGraphics();
+            int twipsPerPixel = (int)(1440f / g.DpiX);
+            g.Dispose();
             double indent;
             float percent;
             // Scaling happens only when the image, converted to pixels, is at least as wide as the
@@ -911,7 +913,6 @@ namespace Id.TRIZ.Shell
                                 }
                                 break;
                             default:
-                                textControl1.TextFields.Remove(tf);
                                 break;
                         }
                         textControl1.TextFields.Remove(tf);

@@ -38,6 +38,7 @@ namespace Id.TRIZ.Shell
 
             thefont = cmbFontName.Items[e.Index] as Font;
             e.Graphics.DrawString(thefont.Name, thefont, theBrush, e.Bounds);
+            theBrush.Dispose();
         }
 
         private void ribBtnFontShrink_Click(object sender, EventArgs e)
@@ -330,6 +331,7 @@ namespace Id.TRIZ.Shell
             {
                 Paste(frmPasteSpecial1.SelectedItem.ToString());
             }
+            frmPasteSpecial1.Dispose();
         }
 
         private void ribBtnStyles_Click(object sender, EventArgs e)

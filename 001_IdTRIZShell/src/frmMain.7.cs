@@ -71,7 +71,6 @@ namespace Id.TRIZ.Shell
                         catch (Exception)
                         {
                             toolStripTopics.SelectedIndex = currentIndex;
-                            toolStripTopics.SelectedIndexChanged += toolStripTopics_SelectedIndexChanged;
                         }
                     }
                 }
