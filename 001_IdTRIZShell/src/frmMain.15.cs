@@ -621,11 +621,14 @@ namespace Id.TRIZ.Shell
             {
                 string path = Path.Combine(rootDirPrefix, e.ToUrl);
 
-                // These handlers are added each time a new-window page opens, so a reused
-                // frmBrowser.Instance builds up duplicate subscriptions.
+                // The handlers are taken off before they are added, so a reused
+                // frmBrowser.Instance keeps one subscription each.
+                frmBrowser.Instance.FormClosed -= new FormClosedEventHandler(frmBrowser_FormClosed);
                 frmBrowser.Instance.FormClosed += new FormClosedEventHandler(frmBrowser_FormClosed);
+                frmBrowser.Instance.Resize -= new EventHandler(this.Instance_Resize);
                 frmBrowser.Instance.Resize += new EventHandler(this.Instance_Resize);
                 frmBrowser.Instance.ShowForm(sizeBrowser, locationBrowser, path, path, true, false, this);
+                frmBrowser.Instance.HelpContextRequested -= new HelpContextHandler(control_HelpContextRequested);
                 frmBrowser.Instance.HelpContextRequested += new HelpContextHandler(control_HelpContextRequested);
                 this.Focus();
             }
@@ -638,9 +641,12 @@ namespace Id.TRIZ.Shell
                 if (e.NewWindow == true)
                 {
                     string path = e.ToUrl;
+                    frmBrowser.Instance.FormClosed -= new FormClosedEventHandler(frmBrowser_FormClosed);
                     frmBrowser.Instance.FormClosed += new FormClosedEventHandler(frmBrowser_FormClosed);
+                    frmBrowser.Instance.Resize -= new EventHandler(this.Instance_Resize);
                     frmBrowser.Instance.Resize += new EventHandler(this.Instance_Resize);
                     frmBrowser.Instance.ShowForm(sizeBrowser, locationBrowser, path, path, true, false, this);
+                    frmBrowser.Instance.HelpContextRequested -= new HelpContextHandler(control_HelpContextRequested);
                     frmBrowser.Instance.HelpContextRequested += new HelpContextHandler(control_HelpContextRequested);
                     this.Focus();
                 }
@@ -981,6 +987,7 @@ namespace Id.TRIZ.Shell
                 frmProcEx.CloseForm();
                 Cursor.Current = Cursors.Default;
                 this.GetActiveTextControl().Enabled = true;
+                this.brw.Enabled = true;
                 this.GetActiveTextControl().Refresh();
             }
             else
@@ -1019,8 +1026,8 @@ namespace Id.TRIZ.Shell
                 frmProcEx.CloseForm();
                 this.GetActiveTextControl().Enabled = true;
 
-                // The browser was disabled in ProjectFileStart; only the success path turns it
-                // back on.
+                // The browser was disabled in ProjectFileStart; it is turned back on here and on
+                // the error path.
                 if (!brw.Enabled) 
                 {
                     brw.Enabled = true;
