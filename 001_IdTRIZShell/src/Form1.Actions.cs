@@ -728,9 +728,10 @@ namespace Id.TRIZ.Shell
         }
         private void ribChkRulers_CheckBoxCheckChanged(object sender, EventArgs e)
         {
-            // Toggles against the ruler's actual visibility rather than the checkbox state, then
-            // saves the checkbox state for the active control.
-            ShowRulers(!rulerBar1.Visible);
+            // Follows the checkbox state, which is bound to the ruler's visibility: a ruler hidden
+            // elsewhere (Draft) unchecks the box, and showing it again from here would undo that
+            // without end. Then saves the checkbox state for the active control.
+            ShowRulers(ribChkRulers.Checked);
             UpdateViewButtonState();
             SaveShowRuleBar();
             

@@ -514,6 +514,15 @@ namespace Id.Tests
             Assert.Equal(150, tx.ZoomFactor);
             Item<TrackBar>("trackBar1").Value = 100;
 
+            // Rulers shown from the View tab go in the Draft view, which unchecks their box.
+            ViewMode mode = tx.ViewMode;
+            Item<RibbonCheckBox>("ribChkRulers").Checked = true;
+            Assert.True(Item<Control>("rulerBar1").Visible);
+            Click("ribBtnDraft_Click");
+            Assert.False(Item<Control>("rulerBar1").Visible);
+            Assert.False(Item<RibbonCheckBox>("ribChkRulers").Checked);
+            tx.ViewMode = mode;
+
             // The View tab's Thumbnails box shows the thumbnails panel and hides it again.
             SplitContainer split = Item<SplitContainer>("splitContainer2");
             Item<RibbonCheckBox>("ribChkThumb").Checked = true;
