@@ -608,12 +608,10 @@ namespace Id.TRIZ.Shell
                     if (fileHandler1.DocumentDirty || ideasDirty)
                     {
                         DateTime dt = DateTime.Now;
-                        DateTime dt_min = new DateTime(dt.Year, dt.Month, dt.Day, dt.Hour, dt.Minute, dt.Second);                        
                         // Name is "~" + productId + year, month, day, hour, minute and second, each
                         // padded to two digits, saved to the Personal folder. Example: 2024-03-05
                         // 09:07:02 gives "~" + productId + "20240305090702" before the extension.
-                        string new_name = "~" + productId + dt_min.Year.ToString() + dt_min.Month.ToString("00") + 
-                            dt_min.Day.ToString("00") + dt_min.Hour.ToString("00") + dt_min.Minute.ToString("00") + dt_min.Second.ToString("00") + "."+currentTemplateExt;
+                        string new_name = "~" + productId + dt.ToString("yyyyMMddHHmmss", System.Globalization.CultureInfo.InvariantCulture) + "."+currentTemplateExt;
                         fileHandler1.DocumentFileName = Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal), new_name);
                         try
                         {
