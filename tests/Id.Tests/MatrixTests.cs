@@ -57,11 +57,11 @@ namespace Id.Tests
         public void ShippedMatrix_HasParametersAndCellsOfSeveralPrinciples()
         {
             string dir = AppDomain.CurrentDomain.BaseDirectory;
-            while (!Directory.Exists(Path.Combine(dir, "001_IdTRIZShell")))
+            while (!Directory.Exists(Path.Combine(dir, "Id.TRIZ.Shell")))
             {
                 dir = Path.GetDirectoryName(dir.TrimEnd(Path.DirectorySeparatorChar));
             }
-            Matrix matrix = new Matrix(Path.Combine(dir, "001_IdTRIZShell", "Shell", "Contradiction Matrix.xml"), Point.Empty);
+            Matrix matrix = new Matrix(Path.Combine(dir, "Id.TRIZ.Shell", "Shell", "Contradiction Matrix.xml"), Point.Empty);
             List<string> urls = new List<string>();
             matrix.SelectedOperator += (s, e) => urls.Add(e.Url);
             matrix.ShowForm(null);

@@ -22,7 +22,7 @@ namespace Id.Tests
         /// <summary>A launcher over the shipped directions file, with the sample diagram open.</summary>
         private static frmPf OpenSample(PfLauncher launcher)
         {
-            launcher.DirectionsFile = Path.Combine(Here(), "..", "..", "001_IdTRIZShell", "Shell", "directions.xml");
+            launcher.DirectionsFile = Path.Combine(Here(), "..", "..", "Id.TRIZ.Shell", "Shell", "directions.xml");
             launcher.Add("DGR-1", "Hot cup", Sample());
             launcher.Show("DGR-1");
             return (frmPf)launcher.GetActiveForm("DGR-1");
