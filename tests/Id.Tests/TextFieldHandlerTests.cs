@@ -190,7 +190,7 @@ namespace Id.Tests
             TextField diagram = doc.Field("Light car");
             string id = doc.Id("Light car");
 
-            // The shell's type tests (frmMain.16 GetDiagramFieldById, GetIdeaFieldById) use these names.
+            // The shell's type tests (frmMain.DirectionsAndDiagrams GetDiagramFieldById, GetIdeaFieldById) use these names.
             Assert.Equal(BaseTextField.TextFieldType.Diagram.ToString().ToLower(), doc.Diagram.GetTextFieldType(diagram));
             Assert.Equal(BaseTextField.TextFieldType.Idea.ToString().ToLower(), doc.Idea.GetTextFieldType(doc.Field("Idea Hollow frame")));
 
