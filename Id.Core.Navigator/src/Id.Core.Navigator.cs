@@ -525,8 +525,8 @@ namespace Id.Core.Navigator
         /// </summary>
         private int GetParentParagraphNum(int number, int level)
         {
-            int nb = -1;
-            int lv = 0;
+            int parentNumber = -1;
+            int headingLevel = 0;
 
             // get all paragraph numbers (sorted) which are 'level down'
             for (int p = number; p >= 1; p--) // start backward to 1 (0 = documentStart)
@@ -535,22 +535,22 @@ namespace Id.Core.Navigator
                 {
                     if (CheckTextField(textControl.Paragraphs[p].Start)) // and with textfield
                     {
-                        lv = GetLevel(textControl.Paragraphs[p].FormattingStyle.Trim());
-                        if (lv < level)
+                        headingLevel = GetLevel(textControl.Paragraphs[p].FormattingStyle.Trim());
+                        if (headingLevel < level)
                         {
-                            nb = textControl.Paragraphs[p].Number;
+                            parentNumber = textControl.Paragraphs[p].Number;
                             break;
                         }
                     }
                 }
             }
 
-            return nb;
+            return parentNumber;
         }
 
         private void FillHeadings(bool tree)
         {
-            int nb;
+            int parentNumber;
             foreach (Paragraph p in textControl.Paragraphs)
             {
                 if (p.FormattingStyle.Contains(HEADING)) // real heading find
@@ -560,12 +560,12 @@ namespace Id.Core.Navigator
                     {
                         if (tree)
                         {
-                            int ld = GetLevel(p.FormattingStyle.Trim());
-                            nb = GetParentParagraphNum(p.Number, ld);
-                            if (nb == -1)
+                            int level = GetLevel(p.FormattingStyle.Trim());
+                            parentNumber = GetParentParagraphNum(p.Number, level);
+                            if (parentNumber == -1)
                             {
                                 // with ParId
-                                AddXmlNode(root, p.Text.Trim(), p.Number, ld, id);
+                                AddXmlNode(root, p.Text.Trim(), p.Number, level, id);
                             }
                             else
                             {
@@ -573,10 +573,10 @@ namespace Id.Core.Navigator
                                 // node with this num attribute. If the lookup finds nothing,
                                 // AddXmlNode gets a null parent and its catch drops the heading
                                 // from the tree without notice.
-                                string xpath = string.Format("//*[@num='{0}']", nb.ToString());
+                                string xpath = string.Format("//*[@num='{0}']", parentNumber.ToString());
                                 XmlElement parent = (XmlElement)xml.SelectSingleNode(xpath);
                                 // with ParId
-                                AddXmlNode(parent, p.Text.Trim(), p.Number, ld, id);
+                                AddXmlNode(parent, p.Text.Trim(), p.Number, level, id);
                             }
                         } // endif tree
                         else
@@ -595,7 +595,7 @@ namespace Id.Core.Navigator
 
         private void FillHeadingsEx(bool tree)
         {
-            int nb;
+            int parentNumber;
             foreach (Paragraph p in textControl.Paragraphs)
             {
                 if (p.FormattingStyle.Contains(HEADING)) // real heading find
@@ -605,19 +605,19 @@ namespace Id.Core.Navigator
                     {
                         if (tree)
                         {
-                            int ld = GetLevel(p.FormattingStyle.Trim());
-                            nb = GetParentParagraphNum(p.Number, ld);
-                            if (nb == -1)
+                            int level = GetLevel(p.FormattingStyle.Trim());
+                            parentNumber = GetParentParagraphNum(p.Number, level);
+                            if (parentNumber == -1)
                             {
                                 // with ParId
-                                AddXmlNode(root, p.Text.Trim(), p.Number, ld, id);
+                                AddXmlNode(root, p.Text.Trim(), p.Number, level, id);
                             }
                             else
                             {
-                                string xpath = string.Format("//*[@num='{0}']", nb.ToString());
+                                string xpath = string.Format("//*[@num='{0}']", parentNumber.ToString());
                                 XmlElement parent = (XmlElement)xml.SelectSingleNode(xpath);
                                 // with ParId
-                                AddXmlNode(parent, p.Text.Trim(), p.Number, ld, id);
+                                AddXmlNode(parent, p.Text.Trim(), p.Number, level, id);
                             }
                         } // endif tree
                         else
@@ -681,19 +681,19 @@ namespace Id.Core.Navigator
 
         private int GetLevel(string text)
         {
-            int lev = 0;
+            int level = 0;
             if (text.Contains(HEADING))
             {
                 // Takes the last two characters of the style name as the level, so "Heading 2"
                 // gives " 2" and then 2, and "Heading 12" gives 12. A style without "Heading"
                 // gives level 0.
-                string slev = text.Trim().Substring(text.Length - 2);
-                if (slev != "")
+                string levelText = text.Trim().Substring(text.Length - 2);
+                if (levelText != "")
                 {
-                    lev = Convert.ToInt32(slev);
+                    level = Convert.ToInt32(levelText);
                 }
             }
-            return lev;
+            return level;
         }
 
         // if paragraph.start = textfield.start
@@ -702,7 +702,7 @@ namespace Id.Core.Navigator
             bool isfield = false;
 
             // ?? get textfield from paragraph start
-            BaseTextField.BaseTextField m = new BaseTextField.BaseTextField();
+            BaseTextField.BaseTextField baseTextField = new BaseTextField.BaseTextField();
             parUrl = String.Empty;
 
             foreach (TextField tf in textControl.TextFields)
@@ -710,13 +710,13 @@ namespace Id.Core.Navigator
                 if (tf.Start == start)
                 {
                     textControl.HideSelection = false;
-                    if (m.GetTextFieldType(tf) == "topic")
+                    if (baseTextField.GetTextFieldType(tf) == "topic")
                     {
-                        if (m.GetTextFieldOwner(tf) != "")
+                        if (baseTextField.GetTextFieldOwner(tf) != "")
                         {
                             if (!tf.Editable)
                             {
-                                parUrl = m.GetTextFieldAttribValue(tf, "url");
+                                parUrl = baseTextField.GetTextFieldAttribValue(tf, "url");
                                 isfield = true;
                                 break;
                             }
@@ -735,7 +735,7 @@ namespace Id.Core.Navigator
             bool isfield = false;
 
             // ?? get textfield from paragraph start
-            BaseTextField.BaseTextField m = new BaseTextField.BaseTextField();
+            BaseTextField.BaseTextField baseTextField = new BaseTextField.BaseTextField();
             // Cleared first so a failed match never passes on the url of an earlier heading.
             parUrl = String.Empty;
 
@@ -744,14 +744,14 @@ namespace Id.Core.Navigator
                 if (tf.Start == start)
                 {
                     textControl.HideSelection = false;
-                    if (m.GetTextFieldType(tf) == "topic")
+                    if (baseTextField.GetTextFieldType(tf) == "topic")
                     {
-                        if (m.GetTextFieldOwner(tf) != "")
+                        if (baseTextField.GetTextFieldOwner(tf) != "")
                         {
                             if (!tf.Editable)
                             {
-                                parUrl = m.GetTextFieldAttribValue(tf, "url");
-                                id = m.GetTextFieldAttribValue(tf, "id");
+                                parUrl = baseTextField.GetTextFieldAttribValue(tf, "url");
+                                id = baseTextField.GetTextFieldAttribValue(tf, "id");
                                 isfield = true;
                                 break;
                             }
@@ -771,7 +771,7 @@ namespace Id.Core.Navigator
             bool isfield = false;
 
             // ?? get textfield from paragraph start
-            BaseTextField.BaseTextField m = new BaseTextField.BaseTextField();
+            BaseTextField.BaseTextField baseTextField = new BaseTextField.BaseTextField();
             parUrl = String.Empty;
 
             foreach (TextField tf in textControl.TextFields)
@@ -779,14 +779,14 @@ namespace Id.Core.Navigator
                 if (tf.Start == start)
                 {
                     textControl.HideSelection = false;
-                    if (m.GetTextFieldType(tf) == "topic")
+                    if (baseTextField.GetTextFieldType(tf) == "topic")
                     {
-                        if (m.GetTextFieldOwner(tf) != "")
+                        if (baseTextField.GetTextFieldOwner(tf) != "")
                         {
                             if (!tf.Editable)
                             {
-                                parUrl = m.GetTextFieldAttribValue(tf, "url");
-                                id = m.GetTextFieldAttribValue(tf, "id");
+                                parUrl = baseTextField.GetTextFieldAttribValue(tf, "url");
+                                id = baseTextField.GetTextFieldAttribValue(tf, "id");
                                 isfield = true;
                                 topic = tf;
                                 break;
@@ -801,27 +801,27 @@ namespace Id.Core.Navigator
 
         private Paragraph FindHeadingStyle(int pos)
         {
-            Paragraph h = null;
+            Paragraph heading = null;
             Paragraph p = textControl.Paragraphs.GetItem(pos);
 
             // if it is a style '... heading' 
             if (p.FormattingStyle.Contains(HEADING))
             {
-                h = p;
+                heading = p;
             }
 
-            return h;
+            return heading;
         }
 
         private void FindNodeByNum(string num)
         {
-            TreeNode ntarg = null;
+            TreeNode targetNode = null;
             foreach (TreeNode n in fNav.treeView1.Nodes)
             {
-                ntarg = n.Tag.Equals(num) ? n : FromNum(num, n);
-                if (ntarg != null)
+                targetNode = n.Tag.Equals(num) ? n : FromNum(num, n);
+                if (targetNode != null)
                 {
-                    fNav.treeView1.SelectedNode = ntarg;
+                    fNav.treeView1.SelectedNode = targetNode;
                     break;
                 }
             }
@@ -847,26 +847,26 @@ namespace Id.Core.Navigator
 
         private void FindNodeById(string id)
         {
-            TreeNode ntarg = null;
+            TreeNode targetNode = null;
             foreach (TreeNode n in fNav.treeView1.Nodes)
             {
                 // FromId skips the node it starts from, so a root node is matched here.
                 if (n.Name.Equals(id))
                 {
-                    ntarg = n;
+                    targetNode = n;
                     break;
                 }
 
-                ntarg = FromId(id, n);
-                if (ntarg != null)
+                targetNode = FromId(id, n);
+                if (targetNode != null)
                 {
                     break;
                 }
             }
 
-            if (ntarg != null)
+            if (targetNode != null)
             {
-                fNav.treeView1.SelectedNode = ntarg;
+                fNav.treeView1.SelectedNode = targetNode;
             }
         }
 
@@ -940,15 +940,15 @@ namespace Id.Core.Navigator
                     // so the break that ends the heading is kept. List paragraphs are let through
                     // so Backspace can still act on them. Any exception is swallowed and the key
                     // is then handled normally.
-                    Paragraph cpp = textControl.Paragraphs.GetItem(textControl.InputPosition.TextPosition);
-                    Paragraph ppP = textControl.Paragraphs[cpp.Number - 1];
-                    if (ppP.FormattingStyle.Contains(HEADING))
+                    Paragraph currentParagraph = textControl.Paragraphs.GetItem(textControl.InputPosition.TextPosition);
+                    Paragraph previousParagraph = textControl.Paragraphs[currentParagraph.Number - 1];
+                    if (previousParagraph.FormattingStyle.Contains(HEADING))
                     {
-                        if (cpp.ListFormat.Type == ListType.Bulleted || cpp.ListFormat.Type == ListType.Numbered || cpp.ListFormat.Type == ListType.Structured)
+                        if (currentParagraph.ListFormat.Type == ListType.Bulleted || currentParagraph.ListFormat.Type == ListType.Numbered || currentParagraph.ListFormat.Type == ListType.Structured)
                         {
                         }
                         else
-                            e.Handled = BlockDeleting(cpp);
+                            e.Handled = BlockDeleting(currentParagraph);
                     }
                 }
             }
@@ -966,13 +966,13 @@ namespace Id.Core.Navigator
             // not joined to the empty line.
             if (e.KeyCode == Keys.Delete)
             {
-                Paragraph cpp = textControl.Paragraphs.GetItem(textControl.InputPosition.TextPosition);
-                Paragraph ppP = textControl.Paragraphs[cpp.Number + 1];
-                if (ppP != null)
+                Paragraph currentParagraph = textControl.Paragraphs.GetItem(textControl.InputPosition.TextPosition);
+                Paragraph nextParagraph = textControl.Paragraphs[currentParagraph.Number + 1];
+                if (nextParagraph != null)
                 {
-                    if (ppP.FormattingStyle.Contains(HEADING))
+                    if (nextParagraph.FormattingStyle.Contains(HEADING))
                     {
-                        e.Handled = BlockDeleting(cpp);
+                        e.Handled = BlockDeleting(currentParagraph);
                     }
                 }
             }
@@ -983,13 +983,13 @@ namespace Id.Core.Navigator
             switch (e.KeyCode)
             {
                 case Keys.Back: // topiics paragraphs indents is not removed while back cursor ??
-                    Paragraph cpp2 = textControl.Paragraphs.GetItem(textControl.InputPosition.TextPosition);
-                    Paragraph ppP2 = textControl.Paragraphs[cpp2.Number - 1];
+                    Paragraph currentParagraph = textControl.Paragraphs.GetItem(textControl.InputPosition.TextPosition);
+                    Paragraph previousParagraph = textControl.Paragraphs[currentParagraph.Number - 1];
                     // Gives a heading a small indent again when Backspace has left its left
                     // indent at zero. Other paragraphs keep the indent the user gave them.
-                    if (cpp2.FormattingStyle.Contains(HEADING) && cpp2.Format.LeftIndent == 0)
+                    if (currentParagraph.FormattingStyle.Contains(HEADING) && currentParagraph.Format.LeftIndent == 0)
                     {
-                        cpp2.Format.LeftIndent = 216; // indent a little
+                        currentParagraph.Format.LeftIndent = 216; // indent a little
                     }
                     break;
                 case Keys.PageUp:
@@ -1027,16 +1027,16 @@ namespace Id.Core.Navigator
         // unused
         private TreeNode GetNodeByText(string txt)
         {
-            TreeNode ntarg = null;
+            TreeNode targetNode = null;
             foreach (TreeNode n in fNav.treeView1.Nodes)
             {
                 if (n.Text.Trim() == txt)
                 {
-                    ntarg = n;
+                    targetNode = n;
                     break;
                 }
             }
-            return ntarg;
+            return targetNode;
         }
 
         private void OnNavigatorHeadingSelected(Paragraph par, bool loadUrl)
@@ -1104,11 +1104,11 @@ namespace Id.Core.Navigator
         private void fNav_FormClosing(object sender, FormClosingEventArgs e)
         {
             // The settings are kept in fields so the next window opens with them.
-            frmNavigator fNavTest = sender as frmNavigator;
-            showNavigatePanel = fNavTest.ShowToolBar;
-            showNavigateLines = fNavTest.ShowLines;
-            collapseTopics = fNavTest.TopicsIsCollapsed;
-            selMode = fNavTest.SelMode;
+            frmNavigator window = sender as frmNavigator;
+            showNavigatePanel = window.ShowToolBar;
+            showNavigateLines = window.ShowLines;
+            collapseTopics = window.TopicsIsCollapsed;
+            selMode = window.SelMode;
         }
 
         private void fNav_Load(object sender, EventArgs e)
