@@ -206,11 +206,9 @@ namespace Id.Core.Navigator
                             OnNavigatorTopicChanged();
 
                             Paragraph cpar = textControl.Paragraphs.GetItem(textControl.InputPosition.TextPosition);
-                            int d = cpar.Number;
                             if (cpar.FormattingStyle.Contains(HEADING))
                             {
-                                string txt = cpar.FormattingStyle;
-                                if (GetLevel(txt.Trim()) >= 0)
+                                if (GetLevel(cpar.FormattingStyle.Trim()) >= 0)
                                 {
                                     // Selection is widened by one to take in the paragraph break,
                                     // so the whole heading line goes and not just its text.
@@ -373,7 +371,7 @@ namespace Id.Core.Navigator
 
         #endregion
 
-        #region Dispose_EventOnTop()
+        #region Dispose
 
         /// <summary>Dispose</summary>
         public void Dispose()
@@ -412,7 +410,7 @@ namespace Id.Core.Navigator
 
         #endregion
 
-        #region keep_order_for_test_only
+        #region Navigation
         private void SelectNavigatorNode()
         {
             if (fNav != null)
@@ -473,8 +471,7 @@ namespace Id.Core.Navigator
         {
             // Reads the mode from the open window, so it needs fNav to be set. It is called only
             // from that window's tree events.
-            string mode = fNav.SelMode;
-            return mode;
+            return fNav.SelMode;
         }
 
         /// <summary>
