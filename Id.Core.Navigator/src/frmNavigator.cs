@@ -20,11 +20,11 @@ namespace Id.Core.Navigator
         private string selMode;
 
         // Node fonts, made once and shared by every node and window, so a refill makes no new font.
-        private static readonly Font cap1 = new Font("Segoe UI Semibold", 12, FontStyle.Regular);
-        private static readonly Font cap3 = new Font("Segoe UI Semibold", 11, FontStyle.Regular);
-        private static readonly Font cap4 = new Font("Segoe UI", 10, FontStyle.Regular);
-        private static readonly Font cap5 = new Font("Segoe UI", 10, FontStyle.Italic);
-        private static readonly Font item = new Font("Segoe UI Semibold", 10, FontStyle.Regular);
+        private static readonly Font level1Font = new Font("Segoe UI Semibold", 12, FontStyle.Regular);
+        private static readonly Font level2Font = new Font("Segoe UI Semibold", 11, FontStyle.Regular);
+        private static readonly Font level3Font = new Font("Segoe UI", 10, FontStyle.Regular);
+        private static readonly Font level4Font = new Font("Segoe UI", 10, FontStyle.Italic);
+        private static readonly Font otherLevelFont = new Font("Segoe UI Semibold", 10, FontStyle.Regular);
 
         public event NavigatorButtonsEvenHandler NavigatorButtonClicked = null;
         
@@ -266,19 +266,19 @@ namespace Id.Core.Navigator
         /// comment nodes have no Attributes, and a missing attribute yields null before .Value is
         /// read.
         /// </summary>
-        private void populateChildNodes(XmlNode oldXmlnode, TreeNode oldTreenode)
+        private void populateChildNodes(XmlNode parentXmlNode, TreeNode parentTreeNode)
         {
             TreeNode tn = null;
-            XmlNodeList oldXmlnodelist = oldXmlnode.ChildNodes;
+            XmlNodeList childXmlNodes = parentXmlNode.ChildNodes;
 
-            foreach (XmlNode xn in oldXmlnodelist)
+            foreach (XmlNode xn in childXmlNodes)
             {
                 string nodeText = xn.Attributes["text"].Value;
                 string nodeID = xn.Attributes["id"].Value;
                 string nodeNum = xn.Attributes["num"].Value;
                 string nodeLevel = xn.Attributes["level"].Value;
 
-                tn = oldTreenode.Nodes.Add(nodeID, nodeText);
+                tn = parentTreeNode.Nodes.Add(nodeID, nodeText);
                 tn.Tag = nodeNum;
                 this.SetNodeFont(tn, nodeLevel);
 
@@ -288,19 +288,19 @@ namespace Id.Core.Navigator
             }
         }
 
-        private void UpdateChildNodes(XmlNode oldXmlnode, TreeNode oldTreenode)
+        private void UpdateChildNodes(XmlNode parentXmlNode, TreeNode parentTreeNode)
         {
             TreeNode tn = null;
-            XmlNodeList oldXmlnodelist = oldXmlnode.ChildNodes;
+            XmlNodeList childXmlNodes = parentXmlNode.ChildNodes;
 
-            foreach (XmlNode xn in oldXmlnodelist)
+            foreach (XmlNode xn in childXmlNodes)
             {
                 string nodeText = xn.Attributes["text"].Value;
                 string nodeID = xn.Attributes["id"].Value;
                 string nodeNum = xn.Attributes["num"].Value;
                 string nodeLevel = xn.Attributes["level"].Value;
 
-                tn = oldTreenode.Nodes[nodeID];
+                tn = parentTreeNode.Nodes[nodeID];
                 tn.Tag = nodeNum;
                 this.SetNodeFont(tn, nodeLevel);
 
@@ -320,33 +320,33 @@ namespace Id.Core.Navigator
             switch(level)
             {
                 case "0":
-                    node.NodeFont = cap1;
+                    node.NodeFont = level1Font;
                     node.Text = node.Text;
                     break;
 
                 case "1":
-                    node.NodeFont = cap1;
+                    node.NodeFont = level1Font;
                     node.Text = node.Text;
                     break;
 
                 case "2":
-                    node.NodeFont = cap3;
+                    node.NodeFont = level2Font;
                     node.Text = node.Text;
                     break;
 
                 case "3":
-                    node.NodeFont = cap4;
+                    node.NodeFont = level3Font;
                     node.Text = node.Text;
                     break;
     
                 case "4":
                 case "5":
-                    node.NodeFont = cap5;
+                    node.NodeFont = level4Font;
                     node.Text = node.Text;
                     break;
 
                 default:
-                    node.NodeFont = item;
+                    node.NodeFont = otherLevelFont;
                     break;
             }
         }
@@ -538,8 +538,8 @@ namespace Id.Core.Navigator
 
         private void NavigatorButton_Click(object sender, System.EventArgs e)
         {
-            ToolStripButton tsbt = sender as ToolStripButton;
-            OnNavigatorButtonClicked(tsbt.Name);
+            ToolStripButton button = sender as ToolStripButton;
+            OnNavigatorButtonClicked(button.Name);
         }
 
         internal TreeView TopicsTreeView
