@@ -71,13 +71,13 @@ namespace Id.TRIZ.PFLauncher
         /// </summary>
         internal void AddElement(string text, string type)
         {
-            int max = 0;
-            foreach (XmlElement n in doc.SelectNodes("/diagram/node"))
+            int maxId = 0;
+            foreach (XmlElement existing in doc.SelectNodes("/diagram/node"))
             {
-                max = Math.Max(max, int.Parse(n.GetAttribute("id")));
+                maxId = Math.Max(maxId, int.Parse(existing.GetAttribute("id")));
             }
             XmlElement node = doc.CreateElement("node");
-            node.SetAttribute("id", (max + 1).ToString());
+            node.SetAttribute("id", (maxId + 1).ToString());
             node.SetAttribute("type", type);
             node.SetAttribute("text", text);
             doc.DocumentElement.AppendChild(node);
@@ -107,16 +107,16 @@ namespace Id.TRIZ.PFLauncher
             lstElements.Items.Clear();
             cboLinkTo.Items.Clear();
             lstLinks.Items.Clear();
-            foreach (XmlElement n in doc.SelectNodes("/diagram/node"))
+            foreach (XmlElement node in doc.SelectNodes("/diagram/node"))
             {
-                KeyValuePair<XmlElement, string> item = new KeyValuePair<XmlElement, string>(n, n.GetAttribute("text") + " (" + n.GetAttribute("type") + ")");
+                KeyValuePair<XmlElement, string> item = new KeyValuePair<XmlElement, string>(node, node.GetAttribute("text") + " (" + node.GetAttribute("type") + ")");
                 lstElements.Items.Add(item);
                 cboLinkTo.Items.Add(item);
             }
-            foreach (XmlElement l in doc.SelectNodes("/diagram/link"))
+            foreach (XmlElement link in doc.SelectNodes("/diagram/link"))
             {
-                lstLinks.Items.Add(new KeyValuePair<XmlElement, string>(l, FindNode(l.GetAttribute("from")).GetAttribute("text")
-                    + " -" + l.GetAttribute("type") + "-> " + FindNode(l.GetAttribute("to")).GetAttribute("text")));
+                lstLinks.Items.Add(new KeyValuePair<XmlElement, string>(link, FindNode(link.GetAttribute("from")).GetAttribute("text")
+                    + " -" + link.GetAttribute("type") + "-> " + FindNode(link.GetAttribute("to")).GetAttribute("text")));
             }
             if (selected < lstElements.Items.Count)
             {
@@ -141,11 +141,11 @@ namespace Id.TRIZ.PFLauncher
         private List<XmlElement> GetNeighbours(XmlElement node, string self, string other)
         {
             List<XmlElement> result = new List<XmlElement>();
-            foreach (XmlElement l in doc.SelectNodes("/diagram/link[@type='causes']"))
+            foreach (XmlElement link in doc.SelectNodes("/diagram/link[@type='causes']"))
             {
-                if (l.GetAttribute(self) == node.GetAttribute("id"))
+                if (link.GetAttribute(self) == node.GetAttribute("id"))
                 {
-                    result.Add(FindNode(l.GetAttribute(other)));
+                    result.Add(FindNode(link.GetAttribute(other)));
                 }
             }
             return result;
@@ -219,9 +219,9 @@ namespace Id.TRIZ.PFLauncher
             if (node != null)
             {
                 string id = node.GetAttribute("id");
-                foreach (XmlElement l in doc.SelectNodes("/diagram/link[@from='" + id + "' or @to='" + id + "']").Cast<XmlElement>().ToList())
+                foreach (XmlElement link in doc.SelectNodes("/diagram/link[@from='" + id + "' or @to='" + id + "']").Cast<XmlElement>().ToList())
                 {
-                    doc.DocumentElement.RemoveChild(l);
+                    doc.DocumentElement.RemoveChild(link);
                 }
                 doc.DocumentElement.RemoveChild(node);
                 SaveContent();
@@ -276,32 +276,32 @@ namespace Id.TRIZ.PFLauncher
             string formulateType = dirs.DocumentElement.GetAttribute("formulatetype");
             List<XmlElement> causes = GetNeighbours(node, "to", "from");
             List<XmlElement> results = GetNeighbours(node, "from", "to");
-            foreach (XmlElement d in dirs.SelectNodes("/directions/direction"))
+            foreach (XmlElement direction in dirs.SelectNodes("/directions/direction"))
             {
-                string nodeType = d.GetAttribute("node");
+                string nodeType = direction.GetAttribute("node");
                 if (nodeType.Length > 0 && nodeType != node.GetAttribute("type"))
                 {
                     continue;
                 }
-                string template = d.GetAttribute("text");
-                foreach (XmlElement p in Pick(template, "~P", causes))
+                string template = direction.GetAttribute("text");
+                foreach (XmlElement cause in Pick(template, "~P", causes))
                 {
-                    foreach (XmlElement n in Pick(template, "~N", results))
+                    foreach (XmlElement result in Pick(template, "~N", results))
                     {
                         string text = template.Replace("~X", node.GetAttribute("text"));
                         string nodes = node.GetAttribute("id");
-                        if (p != null)
+                        if (cause != null)
                         {
-                            text = text.Replace("~P", p.GetAttribute("text"));
-                            nodes += "," + p.GetAttribute("id");
+                            text = text.Replace("~P", cause.GetAttribute("text"));
+                            nodes += "," + cause.GetAttribute("id");
                         }
-                        if (n != null)
+                        if (result != null)
                         {
-                            text = text.Replace("~N", n.GetAttribute("text"));
-                            nodes += "," + n.GetAttribute("id");
+                            text = text.Replace("~N", result.GetAttribute("text"));
+                            nodes += "," + result.GetAttribute("id");
                         }
-                        clbDirections.Items.Add(new PfLauncherEventArgs(pf.Id, text, d.GetAttribute("url"), "direction",
-                            d.GetAttribute("type"), d.GetAttribute("id"), nodes, formulateType));
+                        clbDirections.Items.Add(new PfLauncherEventArgs(pf.Id, text, direction.GetAttribute("url"), "direction",
+                            direction.GetAttribute("type"), direction.GetAttribute("id"), nodes, formulateType));
                     }
                 }
             }
@@ -310,9 +310,9 @@ namespace Id.TRIZ.PFLauncher
         private void btnSubmit_Click(object sender, EventArgs e)
         {
             List<PfLauncherEventArgs> directions = new List<PfLauncherEventArgs>();
-            foreach (PfLauncherEventArgs d in clbDirections.CheckedItems)
+            foreach (PfLauncherEventArgs direction in clbDirections.CheckedItems)
             {
-                directions.Add(d);
+                directions.Add(direction);
             }
             if (directions.Count > 0)
             {
