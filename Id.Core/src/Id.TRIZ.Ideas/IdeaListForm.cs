@@ -177,13 +177,13 @@ namespace Id.TRIZ.Ideas
         private void tsbNew_Click(object sender, EventArgs e)
         {
             IdObj.Idea idea = new IdObj.Idea();
-            int num = 0;
+            int lastNum = 0;
 
-            foreach (IdObj.Idea i in list.Ideas)
+            foreach (IdObj.Idea existing in list.Ideas)
             {
-                num = Math.Max(num, i.Num);
+                lastNum = Math.Max(lastNum, existing.Num);
             }
-            idea.Num = num + 1;
+            idea.Num = lastNum + 1;
             idea.Title = "Idea " + idea.Num;
             list.Ideas.Add(idea);
             list.IdeasDirty = true;

@@ -65,28 +65,28 @@ namespace Id.TRIZ.Matrix40
             XmlDocument xmlDoc = new XmlDocument();
             xmlDoc.Load(path);
 
-            foreach (XmlElement xmlE in xmlDoc.SelectNodes("//matrix/parameters/parameter"))
+            foreach (XmlElement element in xmlDoc.SelectNodes("//matrix/parameters/parameter"))
             {
                 Parameter p;
-                p.Id = xmlE.GetAttribute("id");
-                p.Name = xmlE.GetAttribute("name");
+                p.Id = element.GetAttribute("id");
+                p.Name = element.GetAttribute("name");
                 parameters.Add(p);
             }
 
-            foreach (XmlElement xmlE in xmlDoc.SelectNodes("//matrix/principles/principle"))
+            foreach (XmlElement element in xmlDoc.SelectNodes("//matrix/principles/principle"))
             {
                 Principle p;
-                p.Id = xmlE.GetAttribute("id");
-                p.Name = xmlE.GetAttribute("name");
-                p.Url = xmlE.GetAttribute("url");
+                p.Id = element.GetAttribute("id");
+                p.Name = element.GetAttribute("name");
+                p.Url = element.GetAttribute("url");
                 principles[p.Id] = p;
             }
 
             // A cell lists its principles by number, separated by commas, in the order of advice.
-            foreach (XmlElement xmlE in xmlDoc.SelectNodes("//matrix/cells/cell"))
+            foreach (XmlElement element in xmlDoc.SelectNodes("//matrix/cells/cell"))
             {
-                cells[xmlE.GetAttribute("improving") + "," + xmlE.GetAttribute("worsening")] =
-                    xmlE.GetAttribute("principles").Split(new char[] { ',', ' ' }, StringSplitOptions.RemoveEmptyEntries);
+                cells[element.GetAttribute("improving") + "," + element.GetAttribute("worsening")] =
+                    element.GetAttribute("principles").Split(new char[] { ',', ' ' }, StringSplitOptions.RemoveEmptyEntries);
             }
         }
         #endregion

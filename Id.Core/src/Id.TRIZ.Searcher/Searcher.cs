@@ -126,8 +126,8 @@ namespace Id.TRIZ.Searcher
             string folder = "/" + Path.GetDirectoryName(Path.GetFullPath(file)).Replace('\\', '/').Trim('/') + "/";
             foreach (string exclude in excludeDirs)
             {
-                string ex = exclude.Replace('\\', '/').Trim('/');
-                if (ex.Length > 0 && folder.IndexOf("/" + ex + "/", StringComparison.OrdinalIgnoreCase) >= 0)
+                string excludedPath = exclude.Replace('\\', '/').Trim('/');
+                if (excludedPath.Length > 0 && folder.IndexOf("/" + excludedPath + "/", StringComparison.OrdinalIgnoreCase) >= 0)
                 {
                     return true;
                 }
