@@ -228,13 +228,13 @@ namespace Id.TRIZ.RefineBuilder
         /// replace substring from string
         /// 
         /// </summary>
-        /// <param name="l"></param>
-        /// <param name="r"></param>
-        /// <param name="txt"></param>
+        /// <param name="open"></param>
+        /// <param name="close"></param>
+        /// <param name="text"></param>
         /// <returns></returns>
-        private string Transform(string l, string r, string txt)
+        private string Transform(string open, string close, string text)
         {
-            return SetSubstringByString(l, r, txt);
+            return SetSubstringByString(open, close, text);
         }
 
         /// <summary>
@@ -253,9 +253,9 @@ namespace Id.TRIZ.RefineBuilder
                 {
                     // A direction may list several signature keys separated by commas; any one of
                     // them present in the input selects it.
-                    string[] habrSignature = dir.Signature.Split(',');
+                    string[] signatures = dir.Signature.Split(',');
 
-                    foreach (string signature in habrSignature) 
+                    foreach (string signature in signatures) 
                     {
                         // Only directions whose dirtype equals the current dirType can match; the
                         // default dirType is empty, so only directions with an empty or missing
@@ -293,49 +293,49 @@ namespace Id.TRIZ.RefineBuilder
         /// <summary>
         /// Returns substring from string
         /// </summary>
-        /// <param name="l"></param>
-        /// <param name="r"></param>
-        /// <param name="c"></param>
+        /// <param name="open"></param>
+        /// <param name="close"></param>
+        /// <param name="text"></param>
         /// <returns></returns>
-        private string GetSubstringByString(string l, string r, string c)
+        private string GetSubstringByString(string open, string close, string text)
         {
             try
             {
-                // If l or r is missing, or r comes before l, the length is negative or the start
-                // is out of range and the catch returns the input unchanged. Example: l="(",
-                // r=")", c="a(bc)d" gives start 2, length 4-1-1=2, result "bc".
-                return c.Substring(c.IndexOf(l) + l.Length, c.IndexOf(r) - c.IndexOf(l) - l.Length);
+                // If open or close is missing, or close comes before open, the length is negative or
+                // the start is out of range and the catch returns the input unchanged. Example:
+                // open="(", close=")", text="a(bc)d" gives start 2, length 4-1-1=2, result "bc".
+                return text.Substring(text.IndexOf(open) + open.Length, text.IndexOf(close) - text.IndexOf(open) - open.Length);
             }
             catch (Exception)
             {
                 // Callers get the whole string back on a failed cut, so a template can be filled
                 // with the entire dirXml text.
-                return c;
+                return text;
             }
         }
 
         /// <summary>
         /// Returns modified string with substituted portioon of text 
         /// </summary>
-        /// <param name="l"></param>
-        /// <param name="r"></param>
-        /// <param name="c"></param>
+        /// <param name="open"></param>
+        /// <param name="close"></param>
+        /// <param name="text"></param>
         /// <returns></returns>
-        private string SetSubstringByString(string l, string r, string c)
+        private string SetSubstringByString(string open, string close, string text)
         {
-            // The backslash escapes l and r for the regex, which suits single punctuation
+            // The backslash escapes open and close for the regex, which suits single punctuation
             // delimiters such as "(" or "["; a letter or digit delimiter would become an escape
             // sequence with another meaning.
-            string pattern = @"\" + l + @"(.+?)\" + r;
-            MatchCollection mc = Regex.Matches(c, pattern);
+            string pattern = @"\" + open + @"(.+?)\" + close;
+            MatchCollection mc = Regex.Matches(text, pattern);
             foreach (Match m in mc)
             {
                 // Every text between the delimiters is replaced by "~X", the same placeholder the
                 // refine templates use; e.g. "a(bc)d" becomes "a(~X)d".
-                c = c.Replace(m.Value, l + "~X" + r);
+                text = text.Replace(m.Value, open + "~X" + close);
             }
 
-            return c;
+            return text;
         }
 
         /// <summary>
@@ -345,7 +345,7 @@ namespace Id.TRIZ.RefineBuilder
         /// <param name="signature"></param>
         /// <param name="funcKey"></param>
         /// <returns></returns>
-        private string GetFuncName1(string signature, string funcKey)
+        private string GetFuncName(string signature, string funcKey)
         {
             string retVal = GetPFTagValue(signature, funcKey);
 
@@ -540,7 +540,7 @@ namespace Id.TRIZ.RefineBuilder
         /// <returns></returns>
         public Boolean Find(string direction, string dirType, string formulateType, string id)
         {
-            Boolean rRet = false;
+            Boolean found = false;
             refDB = new RefineDB(path, formulateType);
             this.dirType = dirType;
 
@@ -550,12 +550,12 @@ namespace Id.TRIZ.RefineBuilder
             {
                 if (dir.Id == id)
                 {
-                    rRet = true;
+                    found = true;
                     break;
                 }
             }
 
-            return rRet;
+            return found;
         }
 
         public void BuildRefineDirections()
@@ -570,11 +570,9 @@ namespace Id.TRIZ.RefineBuilder
             }
 
             colRefines.Clear();
-            String s = string.Empty;
             foreach (Refine r in SelectRefines(id))
             {
                 Refine newR = r;
-                s = string.Empty;
 
                 // All four template types take their value from dirXml: type 1 the text in braces,
                 // type 2 the text in brackets, types 3 and 4 the text in parentheses. Other types
@@ -626,11 +624,9 @@ namespace Id.TRIZ.RefineBuilder
             }
 
             colRefines.Clear();
-            String s = string.Empty;
             foreach (Refine r in SelectRefines(id))
             {
                 Refine newR = r;
-                s = string.Empty;
 
                 switch (r.Type)
                 {
@@ -675,11 +671,9 @@ namespace Id.TRIZ.RefineBuilder
             }
 
             colRefines.Clear();
-            String s = string.Empty;
             foreach (Refine r in SelectRefines(id))
             {
                 Refine newR = r;
-                s = string.Empty;
 
                 switch (r.Type)
                 {
@@ -726,11 +720,9 @@ namespace Id.TRIZ.RefineBuilder
             }
 
             colRefines.Clear();
-            String s = string.Empty;
             foreach (Refine r in SelectRefines(id))
             {
                 Refine newR = r;
-                s = string.Empty;
 
                 switch (r.Type)
                 {
@@ -785,7 +777,7 @@ namespace Id.TRIZ.RefineBuilder
 
         private string GetHtmlRefines()
         {
-            string retVal = "<p style='font-size:20px'>" + Resources.refSelectRefineHTML + "</p>";
+            string heading = "<p style='font-size:20px'>" + Resources.refSelectRefineHTML + "</p>";
 
             // The button value is not quoted, so the resource
             // text must contain no spaces or closing markup.
@@ -803,8 +795,6 @@ namespace Id.TRIZ.RefineBuilder
             string xmlDataBegin = @"<XMLDATA>";
             string xmlDataEnd = @"</XMLDATA>";
             string xmlRefines = string.Empty;
-
-            string rRet = string.Empty;
 
             // Checkbox ids and DATA ids are both numbered from 1 in list order, so the n-th
             // checkbox pairs with the n-th DATA entry.
@@ -826,17 +816,12 @@ namespace Id.TRIZ.RefineBuilder
 
             xmlRefines = xmlBegin + xmlDataBegin + xmlRefines + xmlDataEnd + xmlEnd;
 
-            rRet = baseHtml + retVal + "<p></p>" + htmlRefines + xmlRefines + buttonSubmit + baseHtmlEnd;
-
-            return rRet;
+            return baseHtml + heading + "<p></p>" + htmlRefines + xmlRefines + buttonSubmit + baseHtmlEnd;
         }
 
         private string GetHtmlRefine(Refine r, string id)
         {
-            string retVal = string.Empty;
-            string ruleAbs = string.Empty;
             string ruleHtml = @"<input id='' type='checkbox' value='ON' name='C1'>~X</a>";
-            string refineRetVal = string.Empty;
 
             // Text and url are inserted without escaping, so a quote or angle bracket in them
             // changes the markup.
@@ -867,17 +852,13 @@ namespace Id.TRIZ.RefineBuilder
                     break;
             }
 
-            refineRetVal = "<p style='font-size:17px'>" + ruleHtml + "</p>";
-
-            return refineRetVal;
+            return "<p style='font-size:17px'>" + ruleHtml + "</p>";
         }
 
         //  add xml for each refine
         //  <DATA id='1' text='...' url='...' />
         private string GetXmlRefine(Refine r, string id)
         {
-            string retVal = string.Empty;
-
             string refineRetVal = string.Empty;
 
             refineRetVal = "<DATA id='' text=~X url=~Y /> ";
@@ -887,9 +868,7 @@ namespace Id.TRIZ.RefineBuilder
             refineRetVal = refineRetVal.Replace("~X", @"'" + r.Text.Replace("'", "&apos;") + "'");
             refineRetVal = refineRetVal.Replace("~Y", @"'" + r.Url.Replace("'", "&apos;") + "'");
 
-            retVal = refineRetVal;
-
-            return retVal;
+            return refineRetVal;
         }
 
         void docHandler_AfterSubmited(object sender, EventArgs e)
