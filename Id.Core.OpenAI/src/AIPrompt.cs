@@ -377,9 +377,9 @@ namespace Id.Core.OpenAI
             {
                 using (var response = (System.Net.HttpWebResponse)request.GetResponse())
                 {
-                    using (var postresponoseStream = new System.IO.StreamReader(response.GetResponseStream()))
+                    using (var responseReader = new System.IO.StreamReader(response.GetResponseStream()))
                     {
-                        responseString = postresponoseStream.ReadToEnd();
+                        responseString = responseReader.ReadToEnd();
                     }
                 }
             }
@@ -405,8 +405,8 @@ namespace Id.Core.OpenAI
         {            
             try
             {
-                var json = new System.Web.Script.Serialization.JavaScriptSerializer();
-                var dict = json.Deserialize<Dictionary<string, object>>(jsonResponse);
+                var serializer = new System.Web.Script.Serialization.JavaScriptSerializer();
+                var dict = serializer.Deserialize<Dictionary<string, object>>(jsonResponse);
                 if( dict != null && dict.ContainsKey("choices") )
                 {
                     var choices = dict["choices"] as System.Collections.ArrayList;
