@@ -339,18 +339,18 @@ namespace Id.Core.TextFieldFormaterHandler
         private string GetKeyWord(string text)
         {
             string result = string.Empty;
-            bool StartOfKeyWord = false;
+            bool inKeyWord = false;
 
             for (int i = 0; i < text.Length; i++)
             {
-                if (text[i].ToString() == "<") StartOfKeyWord = true;
+                if (text[i].ToString() == "<") inKeyWord = true;
                 else if (text[i].ToString() == ">")
                 {
                     break;
                 }
                 else
                 {
-                    if (StartOfKeyWord)
+                    if (inKeyWord)
                     {
                         result += text[i].ToString();
                     }
@@ -364,11 +364,11 @@ namespace Id.Core.TextFieldFormaterHandler
         /// <summary>
         /// pos is passed to Lines.GetItem. The callers pass the text position returned by Find.
         /// </summary>
-        private void DeleteTemlateLine(int pos)
+        private void DeleteTemplateLine(int pos)
         {
-            Line l = txt.Lines.GetItem(pos);
-            txt.Selection.Start = l.Start - 1;
-            txt.Selection.Length = l.Length;
+            Line line = txt.Lines.GetItem(pos);
+            txt.Selection.Start = line.Start - 1;
+            txt.Selection.Length = line.Length;
             txt.Selection.Text = "";
         }
 
@@ -378,10 +378,10 @@ namespace Id.Core.TextFieldFormaterHandler
         /// </summary>
         private void InsertText()
         {
-            TextField f = null;
-            int ind = 0;
+            TextField headerField = null;
+            int leftIndent = 0;
             int lastpos = -1;
-            string coef = string.Empty;
+            string header = string.Empty;
 
             switch (type)
             {
@@ -394,25 +394,25 @@ namespace Id.Core.TextFieldFormaterHandler
                     if (txt.Find("<~>", 0, FindOptions.NoMessageBox) > -1)
                     {
                         txt.Selection.Text = ideaHeader;
-                        coef = ideaHeader;
-                        if (coef.Length > 0)
+                        header = ideaHeader;
+                        if (header.Length > 0)
                         {
                             // The header text that was just inserted is found again and removed,
                             // then added back as a field whose text has [#], [Created] and [Title]
                             // filled in.
-                            if (txt.Find(coef, 0, FindOptions.NoMessageBox) > -1)
+                            if (txt.Find(header, 0, FindOptions.NoMessageBox) > -1)
                             {
                                 txt.Selection.Text = "";
-                                f = new TextField();
+                                headerField = new TextField();
 
-                                coef = coef.Replace("[#]", "#" + idea.Num);
+                                header = header.Replace("[#]", "#" + idea.Num);
                                 
-                                coef = coef.Replace("[Created]", idea.Created.ToString());
-                                coef = coef.Replace("[Title]", idea.Title);
+                                header = header.Replace("[Created]", idea.Created.ToString());
+                                header = header.Replace("[Title]", idea.Title);
 
-                                f.Text = coef;
-                                f.Name = GetName();
-                                txt.TextFields.Add(f);
+                                headerField.Text = header;
+                                headerField.Name = GetName();
+                                txt.TextFields.Add(headerField);
                             }
                         }
 
@@ -424,7 +424,7 @@ namespace Id.Core.TextFieldFormaterHandler
                             }
                             else
                             {
-                                DeleteTemlateLine(txt.Find("[Date]", 0, FindOptions.NoMessageBox));
+                                DeleteTemplateLine(txt.Find("[Date]", 0, FindOptions.NoMessageBox));
                             }
                         }
 
@@ -436,7 +436,7 @@ namespace Id.Core.TextFieldFormaterHandler
                             }
                             else
                             {
-                                DeleteTemlateLine(txt.Find("[Title]", 0, FindOptions.NoMessageBox));
+                                DeleteTemplateLine(txt.Find("[Title]", 0, FindOptions.NoMessageBox));
                             }
                         }
 
@@ -450,7 +450,7 @@ namespace Id.Core.TextFieldFormaterHandler
                             }
                             else
                             {
-                                DeleteTemlateLine(txt.Find("[Rate]", 0, FindOptions.NoMessageBox));
+                                DeleteTemplateLine(txt.Find("[Rate]", 0, FindOptions.NoMessageBox));
                             }
 
                         }
@@ -463,14 +463,14 @@ namespace Id.Core.TextFieldFormaterHandler
                         // Keeps the indent of the [Text] position so the loaded idea RTF can be
                         // given the same left indent. The length used is idea.Content.Length,
                         // measured from the position before the load.
-                        ind = txt.Selection.ParagraphFormat.LeftIndent;
+                        leftIndent = txt.Selection.ParagraphFormat.LeftIndent;
                         lastpos = txt.InputPosition.TextPosition;
                         
                         txt.Selection.Load(idea.Rtf, StringStreamType.RichTextFormat);
                                  
                         txt.Selection.Start = lastpos;
                         txt.Selection.Length = idea.Content.Length;
-                        txt.Selection.ParagraphFormat.LeftIndent = ind;
+                        txt.Selection.ParagraphFormat.LeftIndent = leftIndent;
 
                         OnTextFormatterCreated(null);
                     }
@@ -479,12 +479,12 @@ namespace Id.Core.TextFieldFormaterHandler
                 case "topic":
                     txt.Clear();
                     txt.Load(templates["isq"], StringStreamType.RichTextFormat);
-                    TextField t = new TextField();
-                    t.Text = text;
-                    t.Name = GetName();
-                    txt.TextFields.Add(t);
+                    TextField topicField = new TextField();
+                    topicField.Text = text;
+                    topicField.Name = GetName();
+                    txt.TextFields.Add(topicField);
 
-                    OnTextFormatterCreated(t);
+                    OnTextFormatterCreated(topicField);
                     break;
 
                 case "diagram":
@@ -494,32 +494,32 @@ namespace Id.Core.TextFieldFormaterHandler
                     {
                         txt.Selection.Text = "";
 
-                        TextField d = new TextField();
-                        d.Text = text;
-                        d.Name = GetName();
-                        d.Deleteable = true;
-                        d.Editable = false;
-                        txt.TextFields.Add(d);
+                        TextField diagramField = new TextField();
+                        diagramField.Text = text;
+                        diagramField.Name = GetName();
+                        diagramField.Deleteable = true;
+                        diagramField.Editable = false;
+                        txt.TextFields.Add(diagramField);
 
-                        OnTextFormatterCreated(d);
+                        OnTextFormatterCreated(diagramField);
                     }
                     break;
 
-                // The text must be "title|time". With no '|', s[1] throws IndexOutOfRangeException
-                // if the template contains [Time].
+                // The text must be "title|time". With no '|', titleAndTime[1] throws
+                // IndexOutOfRangeException if the template contains [Time].
                 case "dirtitle":
-                    string[] s;
-                    s = text.Split('|');
+                    string[] titleAndTime;
+                    titleAndTime = text.Split('|');
                     txt.Clear();
                     txt.Load(templates[type], StringStreamType.RichTextFormat);
 
                     if (txt.Find("[Title]", 0, FindOptions.NoMessageBox) > -1)
                     {
-                        txt.Selection.Text = s[0];
+                        txt.Selection.Text = titleAndTime[0];
                     }
                     if (txt.Find("[Time]", 0, FindOptions.NoMessageBox) > -1)
                     {
-                        txt.Selection.Text = s[1];
+                        txt.Selection.Text = titleAndTime[1];
                     }
 
                     OnTextFormatterCreated();
@@ -532,11 +532,11 @@ namespace Id.Core.TextFieldFormaterHandler
                     typeEx = "";
                     txt.Load(templates[templateName], StringStreamType.RichTextFormat);
 
-                    TextField td = new TextField();
-                    td.Text = text;
-                    td.Name = GetNameRef();
+                    TextField directionField = new TextField();
+                    directionField.Text = text;
+                    directionField.Name = GetNameRef();
 
-                    txt.TextFields.Add(td);
+                    txt.TextFields.Add(directionField);
 
                     // Finds each pair of delimiters, removes both and makes the text between them
                     // italic in the colour given. Curly braces are done before square brackets,
@@ -545,7 +545,7 @@ namespace Id.Core.TextFieldFormaterHandler
                     ChangeColor("[", "]", 0, Color.Red);
                     ChangeColor("(", ")", 0, Color.Brown);
 
-                    OnTextFormatterCreated(td);
+                    OnTextFormatterCreated(directionField);
 
                     break;
 
@@ -554,14 +554,14 @@ namespace Id.Core.TextFieldFormaterHandler
 
                     try
                     {
-                        string orlU;
+                        string linkUrl;
                         txt.Clear();
                         // Only the second replacement takes effect, because both start from url.
                         // So a double backslash becomes '/', and "//" is left unchanged.
-                        orlU = url.Replace("//", "/");
-                        orlU = url.Replace("\\\\", "/");
-                        string str = "<a href=\"" + System.Net.WebUtility.HtmlEncode(orlU) + "\">" + System.Net.WebUtility.HtmlEncode(text) + "</a>";
-                        txt.Load(str, StringStreamType.HTMLFormat);
+                        linkUrl = url.Replace("//", "/");
+                        linkUrl = url.Replace("\\\\", "/");
+                        string html = "<a href=\"" + System.Net.WebUtility.HtmlEncode(linkUrl) + "\">" + System.Net.WebUtility.HtmlEncode(text) + "</a>";
+                        txt.Load(html, StringStreamType.HTMLFormat);
                         txt.SelectAll();
                         // Takes line breaks out of the loaded content so the result is a single
                         // line.
@@ -570,10 +570,10 @@ namespace Id.Core.TextFieldFormaterHandler
                     }
                     catch (Exception ex)
                     {
-                        using (Form f1 = new Form())
+                        using (Form owner = new Form())
                         {
-                            f1.TopMost = true;
-                            MessageBox.Show(f1, ex.Message);
+                            owner.TopMost = true;
+                            MessageBox.Show(owner, ex.Message);
                         }
                     }
 
@@ -655,8 +655,7 @@ namespace Id.Core.TextFieldFormaterHandler
         /// </summary>
         private void ChangeColor(string sep1, string sep2, int startpos, Color color)
         {
-            int p1 = startpos;
-            p1 = txt.Find(sep1, startpos, FindOptions.NoMessageBox);
+            int p1 = txt.Find(sep1, startpos, FindOptions.NoMessageBox);
             if (p1 > -1 && startpos<txt.Text.Length)
             {
                 txt.Selection.Text = "";
@@ -692,8 +691,7 @@ namespace Id.Core.TextFieldFormaterHandler
 
             xdoc.AppendChild(el);
 
-            string str = xdoc.OuterXml;
-            result = str;
+            result = xdoc.OuterXml;
 
             return result;
         }
@@ -725,7 +723,7 @@ namespace Id.Core.TextFieldFormaterHandler
         {
             System.Text.RegularExpressions.Regex rex = null;
             string text = textin;
-            List<string> l = new List<string>();
+            List<string> matches = new List<string>();
             
             switch (template)
             {
@@ -756,13 +754,13 @@ namespace Id.Core.TextFieldFormaterHandler
                 {
                     if (match.Success)
                     {
-                        l.Add(match.Value);
+                        matches.Add(match.Value);
                     }
                 }
 
-                for (int i = 0; i < l.Count; i++)
+                for (int i = 0; i < matches.Count; i++)
                 {
-                    text = text.Replace(l[i], EscapeXml(l[i]));
+                    text = text.Replace(matches[i], EscapeXml(matches[i]));
                 }
             }
             catch (Exception)
@@ -798,8 +796,7 @@ namespace Id.Core.TextFieldFormaterHandler
             
             xdoc.AppendChild(el);
 
-            string str = xdoc.OuterXml;
-            result = str;
+            result = xdoc.OuterXml;
             result = result.Replace("'", "&apos;");
 
             return result;
