@@ -57,8 +57,8 @@ public partial class frmMain : RibbonForm, IMessageFilter
     /// </summary>
     public void About()
     {
-        Assembly ass = Assembly.GetExecutingAssembly();
-        FileVersionInfo fvi = FileVersionInfo.GetVersionInfo(ass.Location);
+        Assembly assembly = Assembly.GetExecutingAssembly();
+        FileVersionInfo fvi = FileVersionInfo.GetVersionInfo(assembly.Location);
         string strIcoPath = Application.StartupPath + @"\Shell\favicon.ico";
         string strImgPath = Application.StartupPath + @"\Shell\logo.png";
         // The using block disposes the About form after its modal loop ends; the update link in it
@@ -238,10 +238,8 @@ public partial class frmMain : RibbonForm, IMessageFilter
             {
                 GetActiveTextControl().InputFormat.BulletedList = false;
             }
-            // Index 11 is the StructuredList flag; copyFormat stores values at fixed positions
-            // 0..12, so this lookup has to land on slot 11, and slot 12 holds the matching
-            // NumberFormat.
-            if ((bool)myFormatAL[WM_SETREDRAW])
+            // Index 11 is the StructuredList flag, and slot 12 holds the matching NumberFormat.
+            if ((bool)myFormatAL[11])
             {
                 int myIndent = GetActiveTextControl().Selection.ParagraphFormat.LeftIndent;
                 NumberFormat numberFormat = (NumberFormat)myFormatAL[12];
@@ -422,8 +420,8 @@ public partial class frmMain : RibbonForm, IMessageFilter
         }
         strContent = launcher.GetPfContent(strId);
 
-        Id.Core.IdObjects.IdObj.Pf m = new Id.Core.IdObjects.IdObj.Pf(strId, strName, strContent, strUrl);
-        Clipboard.SetData("DiagramFormat", m);
+        Id.Core.IdObjects.IdObj.Pf diagram = new Id.Core.IdObjects.IdObj.Pf(strId, strName, strContent, strUrl);
+        Clipboard.SetData("DiagramFormat", diagram);
     }
 
     /// <summary>
@@ -767,8 +765,8 @@ public partial class frmMain : RibbonForm, IMessageFilter
                     {
                         // When the left panel is showing, its width plus the splitter is added,
                         // because the text control sits to the right of it.
-                        int m = splitContainer2.Panel1Collapsed ? 0 : splitContainer2.SplitterDistance + splitContainer2.SplitterWidth;
-                        formPopUp.Left = (this.Left + m) + GetActiveTextControl().Left + curSelection.X;
+                        int panelOffset = splitContainer2.Panel1Collapsed ? 0 : splitContainer2.SplitterDistance + splitContainer2.SplitterWidth;
+                        formPopUp.Left = (this.Left + panelOffset) + GetActiveTextControl().Left + curSelection.X;
                         // The bar is raised by twice the control's font size so it sits above the
                         // selected line instead of covering it.
                         formPopUp.Top = this.Top + ribbon1.Height + GetActiveTextControl().Top + curSelection.Y - (int)GetActiveTextControl().Font.Size * 2;
