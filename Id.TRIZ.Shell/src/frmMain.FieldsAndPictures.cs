@@ -187,8 +187,8 @@ namespace Id.TRIZ.Shell
       {
         // Each call builds a new BaseTextField over the active control just to read the type. An
         // empty string means there is no field.
-        BaseTextField iFiels = new BaseTextField(GetActiveTextControl());
-        tfType = iFiels.GetTextFieldType(tf);
+        BaseTextField fieldReader = new BaseTextField(GetActiveTextControl());
+        tfType = fieldReader.GetTextFieldType(tf);
 
       }
 
@@ -200,8 +200,8 @@ namespace Id.TRIZ.Shell
       string tfType = string.Empty;
       if (tf != null)
       {
-        BaseTextField iFiels = new BaseTextField(tx);
-        tfType = iFiels.GetTextFieldType(tf);
+        BaseTextField fieldReader = new BaseTextField(tx);
+        tfType = fieldReader.GetTextFieldType(tf);
 
       }
 
@@ -215,8 +215,8 @@ namespace Id.TRIZ.Shell
       TextField tf = GetActiveTextControl().TextFields.GetItem();
       if (tf != null)
       {
-        BaseTextField iFiels = new BaseTextField(GetActiveTextControl());
-        tfType = iFiels.GetTextFieldType(tf);
+        BaseTextField fieldReader = new BaseTextField(GetActiveTextControl());
+        tfType = fieldReader.GetTextFieldType(tf);
 
       }
 
@@ -229,8 +229,8 @@ namespace Id.TRIZ.Shell
       TextField tf = tx.TextFields.GetItem();
       if (tf != null)
       {
-        BaseTextField iFiels = new BaseTextField(tx);
-        tfType = iFiels.GetTextFieldType(tf);
+        BaseTextField fieldReader = new BaseTextField(tx);
+        tfType = fieldReader.GetTextFieldType(tf);
 
       }
 
@@ -274,7 +274,7 @@ namespace Id.TRIZ.Shell
     #endregion
 
 
-    #region event handler functions for controlcattlemenustrip
+    #region event handler functions for the context menu strip
 
 
 
@@ -317,13 +317,13 @@ namespace Id.TRIZ.Shell
       string tfType = GetTextFieldType();
       // Types are compared as the lower-cased enum name, so the stored attribute must be lower
       // case to match.
-      if (tfType == ((BaseTextField.TextFieldType)BaseTextField.TextFieldType.diagram).ToString().ToLower())
+      if (tfType == BaseTextField.TextFieldType.diagram.ToString().ToLower())
       {
-        bool select = true;
+        bool cancel = true;
         // DeleteDiagram may clear the flag passed by reference. The topic is saved in basic view
         // only when it comes back false.
-        DeleteDiagram(ref select, false);
-        if (!select)
+        DeleteDiagram(ref cancel, false);
+        if (!cancel)
         {
           if (basicView)
           {
@@ -335,8 +335,8 @@ namespace Id.TRIZ.Shell
 
     private void cutToolStripMenuItem_Click(object sender, EventArgs e)
     {
-      bool select = true;
-      DeleteDiagram(select);
+      bool cut = true;
+      DeleteDiagram(cut);
       if (basicView)
       {
         SaveOneTopic();
@@ -416,7 +416,7 @@ namespace Id.TRIZ.Shell
         // next line is the one that receives the loaded content.
         NewDiagram(Path.GetFileNameWithoutExtension(fileName), this.urlDiagramFuncModeling);
         TextField tf = GetActiveTextControl().TextFields.GetItem();
-        if (GetTextFieldType(tf) == ((BaseTextField.TextFieldType)BaseTextField.TextFieldType.diagram).ToString().ToLower())
+        if (GetTextFieldType(tf) == BaseTextField.TextFieldType.diagram.ToString().ToLower())
         {
           id = diagramField.GetTextFieldId(tf);
           if (id.Length > 0)
@@ -463,7 +463,7 @@ namespace Id.TRIZ.Shell
         // control.
         NewDiagram(Path.GetFileNameWithoutExtension(fileName), this.urlDiagramFuncModeling, tx);
         TextField tf = tx.TextFields.GetItem();
-        if (GetTextFieldType(tf) == ((BaseTextField.TextFieldType)BaseTextField.TextFieldType.diagram).ToString().ToLower())
+        if (GetTextFieldType(tf) == BaseTextField.TextFieldType.diagram.ToString().ToLower())
         {
           id = diagramField.GetTextFieldId(tf);
           if (id.Length > 0)
@@ -567,13 +567,13 @@ namespace Id.TRIZ.Shell
         retRtf = "";
         // This reads the exception code of the failure and shows it in the caption. For the
         // one code tested below, the big-file resource text replaces the exception message.
-        int exd = ex.HResult;
-        if (exd == -532459699)
+        int errorCode = ex.HResult;
+        if (errorCode == -532459699)
         {
           resEx = Properties.Resources.msgErrBigFile;
         }
         msgEx = (resEx != "") ? resEx : ex.Message;
-        Id.Core.IdObjects.TopMostMessageBox.Show(msgEx, idProductName + ":" + exd, MessageBoxButtons.OK, MessageBoxIcon.Error);
+        Id.Core.IdObjects.TopMostMessageBox.Show(msgEx, idProductName + ":" + errorCode, MessageBoxButtons.OK, MessageBoxIcon.Error);
       }
 
       // Empty string on failure. Callers should treat an empty result as a failed export.
@@ -603,7 +603,7 @@ namespace Id.TRIZ.Shell
     }
     #endregion
 
-    #region event handler functions for controlcattlemenustrip toolstripTopics
+    #region event handler functions for the toolstripTopics menu
 
     private void toolStripTopics_DropDownClosed(object sender, EventArgs e)
     {
@@ -627,7 +627,7 @@ namespace Id.TRIZ.Shell
       if (launcher != null)
       {
         Id.Core.IdObjects.IdObj.PfCollection collection = launcher.GetPfCollection();
-        foreach (Id.Core.IdObjects.IdObj.Pf obj in collection)
+        foreach (Id.Core.IdObjects.IdObj.Pf pf in collection)
         {
         }
       }
@@ -674,7 +674,7 @@ namespace Id.TRIZ.Shell
         f.TopicTargetDir = new KeyValuePair<string, string>(submitTargetDir.Key, submitTargetDir.Value);
 
         // Offers the topic fields of the active document, with "0" = any as the first choice.
-        f.Topics = GetFieldsByType(((BaseTextField.TextFieldType)BaseTextField.TextFieldType.topic).ToString().ToLower());
+        f.Topics = GetFieldsByType(BaseTextField.TextFieldType.topic.ToString().ToLower());
         f.ShowDialog();
       }
     }
@@ -990,10 +990,10 @@ namespace Id.TRIZ.Shell
       {
         // The dirty flag is captured before the viewer runs and restored afterwards with the
         // current undo state, so renumbering the images alone does not mark the document changed.
-        bool dd = this.fileHandler1.DocumentDirty;
+        bool wasDirty = this.fileHandler1.DocumentDirty;
 
         viewer.ShowForm(locationImgViewer, ImgViewerSize);
-        fileHandler1.setDocumentDirty(dd, GetActiveTextControl().CanUndo);
+        fileHandler1.setDocumentDirty(wasDirty, GetActiveTextControl().CanUndo);
         viewer = null;
       }
     }
@@ -1002,10 +1002,10 @@ namespace Id.TRIZ.Shell
     {
       if (CheckImages(tx))
       {
-        bool dd = this.fileHandler1.DocumentDirty;
+        bool wasDirty = this.fileHandler1.DocumentDirty;
 
         viewer.ShowForm(locationImgViewer, ImgViewerSize);
-        fileHandler1.setDocumentDirty(dd, tx.CanUndo);
+        fileHandler1.setDocumentDirty(wasDirty, tx.CanUndo);
         viewer = null;
       }
     }
@@ -1019,10 +1019,10 @@ namespace Id.TRIZ.Shell
     {
       if (CheckImages())
       {
-        bool dd = this.fileHandler1.DocumentDirty;
+        bool wasDirty = this.fileHandler1.DocumentDirty;
 
         viewer.ShowForm(locationImgViewer, ImgViewerSize, id);
-        fileHandler1.setDocumentDirty(dd, GetActiveTextControl().CanUndo);
+        fileHandler1.setDocumentDirty(wasDirty, GetActiveTextControl().CanUndo);
         viewer = null;
       }
     }
@@ -1041,10 +1041,10 @@ namespace Id.TRIZ.Shell
         {
           id = GetImage(textPos).ID;
         }
-        bool dd = this.fileHandler1.DocumentDirty;
+        bool wasDirty = this.fileHandler1.DocumentDirty;
 
         viewer.ShowForm(locationImgViewer, ImgViewerSize, id);
-        fileHandler1.setDocumentDirty(dd, GetActiveTextControl().CanUndo);
+        fileHandler1.setDocumentDirty(wasDirty, GetActiveTextControl().CanUndo);
         viewer = null;
       }
     }
@@ -1061,10 +1061,10 @@ namespace Id.TRIZ.Shell
         {
           id = GetImage(textPos, tx).ID;
         }
-        bool dd = this.fileHandler1.DocumentDirty;
+        bool wasDirty = this.fileHandler1.DocumentDirty;
 
         viewer.ShowForm(locationImgViewer, ImgViewerSize, id);
-        fileHandler1.setDocumentDirty(dd, tx.CanUndo);
+        fileHandler1.setDocumentDirty(wasDirty, tx.CanUndo);
         viewer = null;
       }
     }
@@ -1152,24 +1152,24 @@ namespace Id.TRIZ.Shell
       int res = 100;
       // Twips per screen pixel: 1440 twips per inch divided by the horizontal DPI. At 96 DPI this
       // is 15. The cast truncates, so at 144 DPI it is exactly 10.
-      int bufInt = (int)(1440 / GetActiveTextControl().CreateGraphics().DpiX);
+      int twipsPerPixel = (int)(twipsPerInch / GetActiveTextControl().CreateGraphics().DpiX);
       // Margin
-      if (image.Size.Width / bufInt >=
+      if (image.Size.Width / twipsPerPixel >=
         GetActiveTextControl().PageSize.Width - GetActiveTextControl().PageMargins.Left - GetActiveTextControl().PageMargins.Right)
       {
         // The paragraph's left indent is counted twice and converted with the same factor, then
         // also taken off the usable width.
-        double buf = (double)(GetActiveTextControl().Selection.ParagraphFormat.LeftIndent * 2) / bufInt;
+        double indent = (double)(GetActiveTextControl().Selection.ParagraphFormat.LeftIndent * 2) / twipsPerPixel;
 
         // The result is a percentage scale. For example, with a usable width of 600 after margins
         // and indent, and an image width of 1200 after division, the result is 50. Images narrower
         // than the usable width keep 100.
-        float buf1 = (float)((GetActiveTextControl().PageSize.Width -
+        float percent = (float)((GetActiveTextControl().PageSize.Width -
           GetActiveTextControl().PageMargins.Left -
                 GetActiveTextControl().PageMargins.Right -
-                buf) / (image.Size.Width / bufInt)) * 100;
+                indent) / (image.Size.Width / twipsPerPixel)) * 100;
 
-        res = Convert.ToInt32(buf1);
+        res = Convert.ToInt32(percent);
       }
       return res;
     }
