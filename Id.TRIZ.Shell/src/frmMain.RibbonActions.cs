@@ -39,7 +39,7 @@ namespace Id.TRIZ.Shell
         private void ribBtnObjTopicRename_Click(object sender, EventArgs e)
         {
             // Rename acts only when textControl1 is active. Other controls ignore the click.
-            switch (((Control)this.GetActiveTextControl()).Name)
+            switch (this.GetActiveTextControl().Name)
             {
                 case "textControl1":
                     nav.UpdateTopic("update");
@@ -70,7 +70,7 @@ namespace Id.TRIZ.Shell
 
             if (tf != null)
             {
-                if (GetTextFieldType(tf) == "diagram")
+                if (GetTextFieldType(tf) == diagramAttrValue)
                 {
                     diagramField.SelectDiagramText(tf);
                 }
@@ -92,8 +92,8 @@ namespace Id.TRIZ.Shell
         private void ribPanObjDgrCut_Click(object sender, EventArgs e)
         {
             // Cut and delete share DeleteDiagram. The flag is true for cut and false for delete.
-            bool checkSchema = true;
-            DeleteDiagram(checkSchema);
+            bool cut = true;
+            DeleteDiagram(cut);
         }
 
         private void ribPanObjDgrCopy_Click(object sender, EventArgs e)
@@ -103,8 +103,8 @@ namespace Id.TRIZ.Shell
 
         private void ribPanObjDgrDelete_Click(object sender, EventArgs e)
         {
-            bool checkSchema = false;
-            DeleteDiagram(checkSchema);
+            bool cut = false;
+            DeleteDiagram(cut);
         }
 
         private void UpdateDiagramPanel()
@@ -201,7 +201,7 @@ namespace Id.TRIZ.Shell
 
             if (tf != null)
             {
-                if (GetTextFieldType(tf) == "topic")
+                if (GetTextFieldType(tf) == topicAttrValue)
                 {
                     // The topic field is auto-selected only when no left-button drag or Shift
                     // selection is in progress. This avoids overriding a selection the user is
@@ -218,7 +218,7 @@ namespace Id.TRIZ.Shell
                     {
                         // Custom style and delete are enabled only for topics whose owner is
                         // "iwb". All other topic owners get both buttons disabled.
-                        if (isqf.GetTextFieldOwner(tf) == "iwb")
+                        if (isqf.GetTextFieldOwner(tf) == iwb)
                         {
                             ActivateRibbonTab("CONTEXT_OBJECT_TOOLS");
                             RibbonItemEnabled(ribBtnObjTopicCustom, true);
@@ -542,18 +542,18 @@ namespace Id.TRIZ.Shell
         /// </summary>
         private bool ValidateViewMode()
         {
-            bool rt = true;
+            bool valid = true;
             if (basicView != panelBasic.Visible)
             {
-                rt = false;
+                valid = false;
             }
 
             if (panelBasic.Visible == panelPro.Visible)
             {
-                rt = false;
+                valid = false;
             }
 
-            return rt;
+            return valid;
         }
       #endregion
         #region VIEWTAB
@@ -811,7 +811,7 @@ namespace Id.TRIZ.Shell
         #region SHOWRULEBAR
         private void SaveShowRuleBar()
         {
-            switch (((Control)this.GetActiveTextControl()).Name)
+            switch (this.GetActiveTextControl().Name)
             {
                 case "textControl1":
                     showrulebarisq = ribChkRulers.Checked;
@@ -829,14 +829,14 @@ namespace Id.TRIZ.Shell
         /// </summary>
         private bool GetRuleShowStatus()
         {
-            bool b = false;
-            switch (((Control)this.GetActiveTextControl()).Name)
+            bool show = false;
+            switch (this.GetActiveTextControl().Name)
             {
                 case "textControl1":
-                    b = showrulebarisq;
+                    show = showrulebarisq;
                     break;
             }
-            return b;
+            return show;
         }
         #endregion
         #region SPELLING
@@ -989,7 +989,7 @@ namespace Id.TRIZ.Shell
         }
         private void ShowChat()
         {
-            string t = "";
+            string text = "";
             chat.InitSearcher(searchIndex, searchRootDir, searchExcludeDir);
             chat.AIRagMaxDocuments = aiRagMaxDocuments;
             chat.AIRagShow = aiRagShow;
@@ -1001,22 +1001,22 @@ namespace Id.TRIZ.Shell
             // initial text.
             if (this.GetActiveTextControl().Selection.Length > 0)
             {
-                t = this.GetActiveTextControl().Selection.Text;
+                text = this.GetActiveTextControl().Selection.Text;
                 TextField tf = this.GetActiveTextControl().TextFields.GetItem();
                 if(tf != null)
                 {
                     string tfType = GetTextFieldType(tf);
-                    if (tfType == "direction") 
+                    if (tfType == directionAttrValue) 
                     {
                         // For direction fields, numbering is removed from the selected text before
                         // it is sent to the chat.
-                        t = GetNoNumberingPlainText(t);
+                        text = GetNoNumberingPlainText(text);
                     }
                 }
 
             }
 
-            ShowChatForm(t.Trim());
+            ShowChatForm(text.Trim());
         }
         private void InitChat()
         {
