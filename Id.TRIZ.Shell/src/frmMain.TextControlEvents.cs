@@ -177,18 +177,18 @@ namespace Id.TRIZ.Shell
         /// </summary>
         private bool FindDataFormat(string format, DragEventArgs e)
         {
-            bool tValue = false;
+            bool found = false;
 
             string[] fileDrop = e.Data.GetFormats();
-            for (int temp = 0; temp < fileDrop.Length; temp++)
+            for (int index = 0; index < fileDrop.Length; index++)
             {
-                if (fileDrop[temp] == format)
+                if (fileDrop[index] == format)
                 {
-                    tValue = true;
+                    found = true;
                     break;
                 }
             }
-            return tValue;
+            return found;
         }
 
         /// <summary>
@@ -232,17 +232,17 @@ namespace Id.TRIZ.Shell
         {
             // Returns true for PageUp, PageDown, Up and Down. KeyDown ignores these keys
             // completely.
-            bool tValue = false;
+            bool isVerticalKey = false;
             switch (code)
             {
                 case Keys.PageUp:
                 case Keys.PageDown:
                 case Keys.Up:
                 case Keys.Down:
-                    tValue = true;
+                    isVerticalKey = true;
                     break;
             }
-            return tValue;
+            return isVerticalKey;
         }
 
         void textControl1_KeyDown(object sender, KeyEventArgs e)
@@ -257,7 +257,7 @@ namespace Id.TRIZ.Shell
 
                 ctrlFlag = e.Control; // CTRL key pressed?
 
-                if (GetTextFieldType() != "direction")
+                if (GetTextFieldType() != directionAttrValue)
                 {
                     ribBtnObjRef.Enabled = false;
                 }
@@ -501,10 +501,10 @@ namespace Id.TRIZ.Shell
                     string iQtype = this.GetTextFieldType();
                     switch (iQtype)
                     {
-                        case "diagram": DeleteDiagram(false); break;
-                        case "topic":
+                        case diagramAttrValue: DeleteDiagram(false); break;
+                        case topicAttrValue:
                             // Only topics owned by "iwb" are removed from the navigator on Delete.
-                            if (this.isqf.GetTextFieldOwner() == "iwb")
+                            if (this.isqf.GetTextFieldOwner() == iwb)
                             {
                                 this.nav.RemoveTopic();
                             }
@@ -688,8 +688,7 @@ namespace Id.TRIZ.Shell
             {
                 if (projectLoaded)
                 {
-                    int temp = this.GetActiveTextControl().Selection.ParagraphFormat.LeftIndent;
-                    this.GetActiveTextControl().Selection.ParagraphFormat.LeftIndent = temp;
+                    this.GetActiveTextControl().Selection.ParagraphFormat.LeftIndent = this.GetActiveTextControl().Selection.ParagraphFormat.LeftIndent;
                 }
             }
         }
@@ -713,7 +712,7 @@ namespace Id.TRIZ.Shell
                 }
                 else
                 {
-                    if (this.isqf.GetTextFieldOwner() == "iwb")
+                    if (this.isqf.GetTextFieldOwner() == iwb)
                     {
                         OpenCustomTopicForm("update");
                     }
@@ -1028,7 +1027,7 @@ namespace Id.TRIZ.Shell
         {
             // Twips per screen pixel: 1440 twips make an inch, so at 96 dpi this gives 15.
             Graphics g = this.GetActiveTextControl().CreateGraphics();
-            int xdpi = (int)(1440 / g.DpiX);
+            int twipsPerPixel = (int)(twipsPerInch / g.DpiX);
             g.Dispose();
             // Character 12 (form feed) is the page break character.
             this.GetActiveTextControl().Selection.Text = ((char)12).ToString();
@@ -1036,7 +1035,7 @@ namespace Id.TRIZ.Shell
             // converted into pixels.
             this.GetActiveTextControl().ScrollLocation = new Point(this.GetActiveTextControl().ScrollLocation.X,
                 (int)(this.GetActiveTextControl().InputPosition.Location.Y -
-                (this.GetActiveTextControl().Selection.SectionFormat.PageMargins.Top * xdpi)));
+                (this.GetActiveTextControl().Selection.SectionFormat.PageMargins.Top * twipsPerPixel)));
         }
         /// <summary>
         /// Inserts an page blank in TXTextControl.
@@ -1054,7 +1053,7 @@ namespace Id.TRIZ.Shell
                 this.GetActiveTextControl().Selection.Text = ((char)12).ToString() + ((char)12).ToString();
             }
             this.GetActiveTextControl().ScrollLocation = new Point(this.GetActiveTextControl().InputPosition.Location.X,
-                this.GetActiveTextControl().InputPosition.Location.Y - 1440);
+                this.GetActiveTextControl().InputPosition.Location.Y - twipsPerInch);
         }
         #endregion Page Break and Page Blank management
 
@@ -1094,7 +1093,7 @@ namespace Id.TRIZ.Shell
                         break;
                 }
             }
-            Project newProj = this.fileHandler1.FileNew(this.currentTemplate);
+            this.fileHandler1.FileNew(this.currentTemplate);
         }
         #endregion File New / Template Loader ///////////////////////////
         #endregion RichText Handling //////////////////////////////////////
