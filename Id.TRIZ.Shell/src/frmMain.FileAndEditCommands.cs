@@ -271,7 +271,7 @@ namespace Id.TRIZ.Shell
         {
             // A selected diagram field is deleted instead of cut, so it is not placed on the
             // clipboard. The alert argument asks DeleteDiagram to confirm.
-            if (GetTextFieldType() == "diagram")
+            if (GetTextFieldType() == diagramAttrValue)
             {
                 bool alert = true;
                 DeleteDiagram(alert);
@@ -344,7 +344,7 @@ namespace Id.TRIZ.Shell
                         if (IsClipboardFormatAvailable(CF_ENHMETAFILE))
                         {
                             IntPtr hm = GetClipboardData(CF_ENHMETAFILE);
-                            if (!hm.Equals(new IntPtr(0)))
+                            if (!hm.Equals(IntPtr.Zero))
                             {
                                 // The false argument means the Metafile does not take ownership of
                                 // the handle, so disposing mf leaves the clipboard's own copy
@@ -393,7 +393,7 @@ namespace Id.TRIZ.Shell
                         if (IsClipboardFormatAvailable(CF_ENHMETAFILE))
                         {
                             IntPtr hm = GetClipboardData(CF_ENHMETAFILE);
-                            if (!hm.Equals(new IntPtr(0)))
+                            if (!hm.Equals(IntPtr.Zero))
                             {
                                 Metafile mf = new Metafile(hm, false);
                                 Rectangle rect = new Rectangle(0, 0, mf.Width, mf.Height);
@@ -479,7 +479,7 @@ namespace Id.TRIZ.Shell
             }
 
             System.Drawing.Image image;
-            string eigtString = string.Empty;
+            string fragment = string.Empty;
             try
             {
 
@@ -494,7 +494,7 @@ namespace Id.TRIZ.Shell
                         // once, without checking whether the new title also exists.
                         foreach (TextField tx in GetActiveTextControl().TextFields)
                         {
-                            if (GetTextFieldType(tx) == "diagram")
+                            if (GetTextFieldType(tx) == diagramAttrValue)
                             {
                                 if (diagramField.GetPfName(tx).ToUpper() == dp.Title.ToUpper())
                                 {
@@ -565,11 +565,11 @@ namespace Id.TRIZ.Shell
                             // The pasted block takes the target paragraph's left indent, so it
                             // lines up with the insertion point.
                             textControl2.Selection.ParagraphFormat.LeftIndent = GetActiveTextControl().Selection.ParagraphFormat.LeftIndent;
-                            textControl2.Save(out eigtString, StringStreamType.RichTextFormat);
+                            textControl2.Save(out fragment, StringStreamType.RichTextFormat);
                             // The scratch document's closing paragraph mark is stripped, as for a drop,
                             // so the pasted text lands inline and adds no paragraph.
-                            eigtString = eigtString.Replace(@"\par }", "}");
-                            GetActiveTextControl().Selection.Load(eigtString, StringStreamType.RichTextFormat);
+                            fragment = fragment.Replace(@"\par }", "}");
+                            GetActiveTextControl().Selection.Load(fragment, StringStreamType.RichTextFormat);
                             GetActiveTextControl().Focus();
                             // This handler is re-attached here because Copy detaches it; it is
                             // taken off first, so a second paste does not attach it twice.
@@ -607,8 +607,8 @@ namespace Id.TRIZ.Shell
                             textControl2.Load(htmlText, StringStreamType.HTMLFormat);
                             textControl2.SelectAll();
                             textControl2.Selection.ParagraphFormat.LeftIndent = GetActiveTextControl().Selection.ParagraphFormat.LeftIndent;
-                            textControl2.Save(out eigtString, StringStreamType.HTMLFormat);
-                            GetActiveTextControl().Selection.Load(eigtString, StringStreamType.HTMLFormat);
+                            textControl2.Save(out fragment, StringStreamType.HTMLFormat);
+                            GetActiveTextControl().Selection.Load(fragment, StringStreamType.HTMLFormat);
                             GetActiveTextControl().Focus();
                         }
                         break;
@@ -622,15 +622,14 @@ namespace Id.TRIZ.Shell
                         textControl2.Load(validRTF, StringStreamType.RichTextFormat);
                         textControl2.SelectAll();
                         textControl2.Selection.ParagraphFormat.LeftIndent = GetActiveTextControl().Selection.ParagraphFormat.LeftIndent;
-                        textControl2.Save(out eigtString, StringStreamType.RichTextFormat);
+                        textControl2.Save(out fragment, StringStreamType.RichTextFormat);
                         // After the indent is applied, table rows get the same left indent as the
                         // paragraphs.
-                        string aa = eigtString;
                         int iindent = textControl2.Selection.ParagraphFormat.LeftIndent;
-                        eigtString = SetTableLeftIndent(aa, iindent.ToString());
+                        fragment = SetTableLeftIndent(fragment, iindent.ToString());
                         // The closing paragraph mark is stripped as above.
-                        eigtString = eigtString.Replace(@"\par }", "}");
-                        GetActiveTextControl().Selection.Load(eigtString, StringStreamType.RichTextFormat);
+                        fragment = fragment.Replace(@"\par }", "}");
+                        GetActiveTextControl().Selection.Load(fragment, StringStreamType.RichTextFormat);
                         GetActiveTextControl().Focus();
 
                         break;
@@ -657,7 +656,7 @@ namespace Id.TRIZ.Shell
             }
 
             System.Drawing.Image image;
-            string eigtString = string.Empty;
+            string fragment = string.Empty;
             try
             {
 
@@ -668,7 +667,7 @@ namespace Id.TRIZ.Shell
                         string diagramTitle = dp.Title;
                         foreach (TextField tf in tx.TextFields)
                         {
-                            if (GetTextFieldType(tf) == "diagram")
+                            if (GetTextFieldType(tf) == diagramAttrValue)
                             {
                                 if (diagramField.GetPfName(tf).ToUpper() == dp.Title.ToUpper())
                                 {
@@ -727,9 +726,9 @@ namespace Id.TRIZ.Shell
                             }
                             textControl2.SelectAll();
                             textControl2.Selection.ParagraphFormat.LeftIndent = tx.Selection.ParagraphFormat.LeftIndent;
-                            textControl2.Save(out eigtString, StringStreamType.RichTextFormat);
-                            eigtString = eigtString.Replace(@"\par }", "}");
-                            tx.Selection.Load(eigtString, StringStreamType.RichTextFormat);
+                            textControl2.Save(out fragment, StringStreamType.RichTextFormat);
+                            fragment = fragment.Replace(@"\par }", "}");
+                            tx.Selection.Load(fragment, StringStreamType.RichTextFormat);
                             tx.Focus();
                         }
                         else
@@ -760,8 +759,8 @@ namespace Id.TRIZ.Shell
                             textControl2.Load(htmlText, StringStreamType.HTMLFormat);
                             textControl2.SelectAll();
                             textControl2.Selection.ParagraphFormat.LeftIndent = tx.Selection.ParagraphFormat.LeftIndent;
-                            textControl2.Save(out eigtString, StringStreamType.HTMLFormat);
-                            tx.Selection.Load(eigtString, StringStreamType.HTMLFormat);
+                            textControl2.Save(out fragment, StringStreamType.HTMLFormat);
+                            tx.Selection.Load(fragment, StringStreamType.HTMLFormat);
                             tx.Focus();
                         }
                         break;
@@ -775,12 +774,11 @@ namespace Id.TRIZ.Shell
                         textControl2.Load(validRTF, StringStreamType.RichTextFormat);
                         textControl2.SelectAll();
                         textControl2.Selection.ParagraphFormat.LeftIndent = tx.Selection.ParagraphFormat.LeftIndent;
-                        textControl2.Save(out eigtString, StringStreamType.RichTextFormat);
-                        string aa = eigtString;
+                        textControl2.Save(out fragment, StringStreamType.RichTextFormat);
                         int iindent = textControl2.Selection.ParagraphFormat.LeftIndent;
-                        eigtString = SetTableLeftIndent(aa, iindent.ToString());
-                        eigtString = eigtString.Replace(@"\par }", "}");
-                        tx.Selection.Load(eigtString, StringStreamType.RichTextFormat);
+                        fragment = SetTableLeftIndent(fragment, iindent.ToString());
+                        fragment = fragment.Replace(@"\par }", "}");
+                        tx.Selection.Load(fragment, StringStreamType.RichTextFormat);
                         tx.Focus();
 
                         break;
@@ -896,19 +894,19 @@ namespace Id.TRIZ.Shell
             }
             // The sum is a double from Math.Pow and is matched by its string form. Whole numbers
             // up to 63 format without a decimal point, so the string cases below match.
-            double num = 0;
+            double formatSum = 0;
             for (int i = 0; i < formatsArr.Length; i++)
             {
                 if (formatsArr[i])
                 {
-                    num += Math.Pow(2, i);
+                    formatSum += Math.Pow(2, i);
                 }
             }
             // The set flags form a bitmask: HTML=1, TXTextControlImage=2, Image=4, PlainText=8,
             // RTF=16, TXTextControlFormat=32. For example HTML plus PlainText gives 1+8=9, which
             // matches no case and falls back to PlainText. Only the exact sums listed below pick
             // another format, so adding a new combination needs a new case here.
-            switch (num.ToString())
+            switch (formatSum.ToString())
             {
                 // HTML alone (1) or HTML with TXTextControlImage and PlainText (1+2+8=11) is
                 // pasted as HTML.
