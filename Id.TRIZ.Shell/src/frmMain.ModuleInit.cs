@@ -37,7 +37,7 @@ namespace Id.TRIZ.Shell
         {
             // The object-reference button is switched off on every click outside a direction
             // field. These handlers never switch it back on.
-            if (GetTextFieldType() != "direction")
+            if (GetTextFieldType() != directionAttrValue)
             {
                 ribBtnObjRef.Enabled = false;
             }
@@ -182,17 +182,17 @@ namespace Id.TRIZ.Shell
 
         private void tb_Click(object sender, EventArgs e)
         {
-            string s = String.Empty;
+            string toolPath = String.Empty;
             ToolStripButton tsb;
-            TRIZToolBar c;
+            TRIZToolBar tool;
 
             tsb = sender as ToolStripButton;
-            c = (TRIZToolBar)tsb.Tag;
+            tool = (TRIZToolBar)tsb.Tag;
 
-            s = System.IO.Path.Combine(rootDirPrefix, c.FileNamePath);
-            if (!c.Window)
+            toolPath = System.IO.Path.Combine(rootDirPrefix, tool.FileNamePath);
+            if (!tool.Window)
             {
-                brw.Url = s;
+                brw.Url = toolPath;
             }
             else
             {
@@ -200,7 +200,7 @@ namespace Id.TRIZ.Shell
                 // keeps one FormClosed subscription. rb_Click does the same.
                 frmBrowser.Instance.FormClosed -= new FormClosedEventHandler(frmBrowser_FormClosed);
                 frmBrowser.Instance.FormClosed += new FormClosedEventHandler(frmBrowser_FormClosed);
-                frmBrowser.Instance.ShowForm(sizeBrowser, locationBrowser, s, s, true, true, this);
+                frmBrowser.Instance.ShowForm(sizeBrowser, locationBrowser, toolPath, toolPath, true, true, this);
             }
         }
 
@@ -259,23 +259,23 @@ namespace Id.TRIZ.Shell
         {
             try
             {
-                string s = String.Empty;
+                string toolPath = String.Empty;
                 RibbonButton rb;
-                TRIZToolBar c;
+                TRIZToolBar tool;
 
                 rb = (RibbonButton)sender;
-                c = (TRIZToolBar)rb.Tag;
+                tool = (TRIZToolBar)rb.Tag;
 
-                s = System.IO.Path.Combine(rootDirPrefix, c.FileNamePath);
-                if (!c.Window)
+                toolPath = System.IO.Path.Combine(rootDirPrefix, tool.FileNamePath);
+                if (!tool.Window)
                 {
-                    brw.Url = s;
+                    brw.Url = toolPath;
                 }
                 else
                 {
                     frmBrowser.Instance.FormClosed -= new FormClosedEventHandler(frmBrowser_FormClosed);
                     frmBrowser.Instance.FormClosed += new FormClosedEventHandler(frmBrowser_FormClosed);
-                    frmBrowser.Instance.ShowForm(sizeBrowser, locationBrowser, s, s, true, true);
+                    frmBrowser.Instance.ShowForm(sizeBrowser, locationBrowser, toolPath, toolPath, true, true);
                 }
             }
             catch (Exception ex)
@@ -585,8 +585,7 @@ namespace Id.TRIZ.Shell
 
         private string GetCurrentTemplateName()
         {
-            string tmp = string.Empty;
-            return tmp;
+            return string.Empty;
         }
 
         /// <summary>
