@@ -174,7 +174,7 @@ namespace Id.TRIZ.Shell
             if (e.Url != "")
                 UpdateStatus(e.Type, e.Id, e.Url, imgList1.Images["topic"], e.Name, true);
             else
-                if (e.Owner == "iwb")
+                if (e.Owner == iwb)
                     UpdateStatus(e.Type, e.Id, e.Url, imgList1.Images["topic"], e.Name, false);
 
             ribBtnObjRef.Enabled = false;
@@ -287,16 +287,16 @@ namespace Id.TRIZ.Shell
             string buff;
             // HideSelection is saved here and restored after the diagram is selected, because it
             // has to be false while the selection is shown.
-            bool scroll = GetActiveTextControl().HideSelection;
-            int ident = -1;
+            bool hideSelection = GetActiveTextControl().HideSelection;
+            int indent = -1;
 
             switch (e.Type)
             {
-                case "diagram":
+                case diagramAttrValue:
                     // The left indent is read before the RTF is loaded and put back afterwards,
                     // because loading would otherwise bring in the paragraph indent from the
                     // buffer.
-                    ident = GetActiveTextControl().Selection.ParagraphFormat.LeftIndent;
+                    indent = GetActiveTextControl().Selection.ParagraphFormat.LeftIndent;
                     // textControl2 works as a scratch buffer: the formatter builds the field
                     // there, and it is copied as RTF into the active editor's selection.
                     textControl2.Save(out buff, TXTextControl.StringStreamType.RichTextFormat);
@@ -317,33 +317,33 @@ namespace Id.TRIZ.Shell
                             diagramField.SelectDiagram(e.Field, GetActiveTextControl());
                         }
 
-                        GetActiveTextControl().HideSelection = scroll;
+                        GetActiveTextControl().HideSelection = hideSelection;
                     }
-                    GetActiveTextControl().Selection.ParagraphFormat.LeftIndent = ident;
+                    GetActiveTextControl().Selection.ParagraphFormat.LeftIndent = indent;
                     break;
                 case "dirtitle":
                     textControl2.Save(out buff, TXTextControl.StringStreamType.RichTextFormat);
                     GetActiveTextControl().Selection.Load(buff, TXTextControl.StringStreamType.RichTextFormat);
                     break;
-                case "topic":
+                case topicAttrValue:
                     textControl2.Save(out buff, TXTextControl.StringStreamType.RichTextFormat);
                     GetActiveTextControl().Selection.Load(buff, TXTextControl.StringStreamType.RichTextFormat);
                     break;
-                case "idea":
-                    ident = GetActiveTextControl().Selection.ParagraphFormat.LeftIndent;
+                case ideaAttrValue:
+                    indent = GetActiveTextControl().Selection.ParagraphFormat.LeftIndent;
                     textControl2.Save(out buff, TXTextControl.StringStreamType.RichTextFormat);
                     // Ideas go to targetTX, which IdeaInsert sets to the editor or to the report
                     // control, but the indent is restored on the active editor.
                     targetTX.Selection.Load(buff, TXTextControl.StringStreamType.RichTextFormat);
-                    GetActiveTextControl().Selection.ParagraphFormat.LeftIndent = ident;
+                    GetActiveTextControl().Selection.ParagraphFormat.LeftIndent = indent;
                     break;
-                case "direction":
+                case directionAttrValue:
                     // For directions the indent is taken from the scratch buffer, not from the
                     // editor, so the direction keeps the indent it was formatted with.
-                    ident = textControl2.Selection.ParagraphFormat.LeftIndent;
+                    indent = textControl2.Selection.ParagraphFormat.LeftIndent;
                     textControl2.Save(out buff, TXTextControl.StringStreamType.RichTextFormat);
                     GetActiveTextControl().Selection.Load(buff, TXTextControl.StringStreamType.RichTextFormat);
-                    GetActiveTextControl().Selection.ParagraphFormat.LeftIndent = ident;
+                    GetActiveTextControl().Selection.ParagraphFormat.LeftIndent = indent;
                     break;
                 case "text":
                 case "hyperlink":
@@ -858,7 +858,7 @@ namespace Id.TRIZ.Shell
                 // When the caret is in an idea field it moves up a line before retrying, and in
                 // any other field it moves down; the return value comes only from the call that
                 // does the insert, not from the outer calls.
-                bool next = GetTextFieldType() == "idea" ? false : true;
+                bool next = GetTextFieldType() == ideaAttrValue ? false : true;
                 this.NewLinePos(next);
                 this.IdeaInsert(e);
             }
@@ -946,7 +946,7 @@ namespace Id.TRIZ.Shell
         private void fileHandler1_ProjectFileFinished(object sender, ProjectFileHandlerEventArgs e)
         {
             string progressMessage = string.Empty;
-            string section = string.Empty;
+            string errorText = string.Empty;
 
             if (e.Err != 0)
             {
@@ -981,9 +981,9 @@ namespace Id.TRIZ.Shell
                 }
                 // The error box shows the chosen text followed by the numeric error code, for
                 // example "Saving project:-5".
-                section = progressMessage != "" ? progressMessage : e.ProgressText;
+                errorText = progressMessage != "" ? progressMessage : e.ProgressText;
 
-                TopMostMessageBox.Show(section + ":" + e.Err.ToString(), Properties.Resources.msgErrSave, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                TopMostMessageBox.Show(errorText + ":" + e.Err.ToString(), Properties.Resources.msgErrSave, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 frmProcEx.CloseForm();
                 Cursor.Current = Cursors.Default;
                 this.GetActiveTextControl().Enabled = true;
