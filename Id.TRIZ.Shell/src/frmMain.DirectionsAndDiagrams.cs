@@ -43,8 +43,8 @@ namespace Id.TRIZ.Shell {
 
     #region PF Launcher Handlers
     private void launcher_PfDirectionsSubmited(object sender, PfLauncherEventArgs e) {
-      PfLauncher l = ((PfLauncher)(sender));
-      InsertDirections(e, l.GetLastActiveId());
+      PfLauncher senderLauncher = (PfLauncher)sender;
+      InsertDirections(e, senderLauncher.GetLastActiveId());
     }
 
     /// <summary>
@@ -286,7 +286,7 @@ namespace Id.TRIZ.Shell {
       }
     }
 
-    #region Image Viewer Handlars
+    #region Image Viewer Handlers
     private void viewer_ImageViewerFormClosed(System.Object sender, System.EventArgs e) {
       locationImgViewer = viewer.FormLocation;
       ImgViewerSize = viewer.FormSize;
@@ -432,14 +432,14 @@ namespace Id.TRIZ.Shell {
     /// parentheses. That strip must contain an item named "Type".
     /// </summary>
     private bool GetStatusRefineDirection(ToolStripStatusLabel lb) {
-      bool b = false;
-      ToolStrip ua = lb.GetCurrentParent();
-      if (ua != null) {
-        if (ua.Items["Type"].Text.IndexOf("(" + Id.TRIZ.Shell.Properties.Resources.statusTypeDirectionRefine + ")") > -1) {
-          b = true;
+      bool refinable = false;
+      ToolStrip strip = lb.GetCurrentParent();
+      if (strip != null) {
+        if (strip.Items["Type"].Text.IndexOf("(" + Id.TRIZ.Shell.Properties.Resources.statusTypeDirectionRefine + ")") > -1) {
+          refinable = true;
         }
       }
-      return b;
+      return refinable;
     }
 
     private void itemStatus_MouseHover(object sender, EventArgs e) {
@@ -499,7 +499,7 @@ namespace Id.TRIZ.Shell {
     /// after the insert.
     /// </summary>
     private void NewDiagram(string diagramname, string url) {
-      bool b = GetActiveTextControl().HideSelection;
+      bool hideSelection = GetActiveTextControl().HideSelection;
       GetActiveTextControl().HideSelection = true;
 
       if (submitTargetDgr.Key != "0") {
@@ -519,7 +519,7 @@ namespace Id.TRIZ.Shell {
 
       NewDiagramInsert(diagramname, url);
 
-      GetActiveTextControl().HideSelection = b;
+      GetActiveTextControl().HideSelection = hideSelection;
     }
 
     /// <summary>
@@ -528,17 +528,17 @@ namespace Id.TRIZ.Shell {
     /// on a match.
     /// </summary>
     private int SetTopicTarget(string targetTopicID) {
-      int n = -1;
+      int index = -1;
       TextField tf = GetTextFieldById(targetTopicID, BaseTextField.TextFieldType.Topic.ToString().ToLower(), textControl1);
       if (tf != null) {
         if (wz != null) {
-          n = wz.GeIndexByTitle(GetNoNumberingPlainText(tf.Text));
-          if (n > -1) {
-            wz.CurIndex = n;
+          index = wz.GeIndexByTitle(GetNoNumberingPlainText(tf.Text));
+          if (index > -1) {
+            wz.CurIndex = index;
           }
         }
       }
-      return n;
+      return index;
     }
         
     
@@ -560,11 +560,11 @@ namespace Id.TRIZ.Shell {
       if (GetActiveTextControl().TextFields.GetItem() == null) {
         if (!basicView) {
           InsertNewLine(1);
-          fieldFormatter.InsertFormattedText(diagramname, urlDiagram, "diagram");
+          fieldFormatter.InsertFormattedText(diagramname, urlDiagram, diagramAttrValue);
         }
         else {
           InsertNewLine(1);
-          fieldFormatter.InsertFormattedText(diagramname, urlDiagram, "diagram");
+          fieldFormatter.InsertFormattedText(diagramname, urlDiagram, diagramAttrValue);
         }
       }
       else {
@@ -577,7 +577,7 @@ namespace Id.TRIZ.Shell {
       if (tx.TextFields.GetItem() == null) {
         tx.Selection.Length = 0;
         tx.Selection.Text = "\r\n"; //vbcrlf
-        fieldFormatter.InsertFormattedText(diagramname, urlDiagram, "diagram");
+        fieldFormatter.InsertFormattedText(diagramname, urlDiagram, diagramAttrValue);
       }
       else {
         NewLinePos(true, tx);
