@@ -58,7 +58,7 @@ namespace Id.TRIZ.Shell
             // TX Text Control measures image and page sizes in twips (1440 per inch), so at 96 DPI
             // this gives 15 twips per pixel. The integer cast drops any fraction of that ratio.
             Graphics g = tx.CreateGraphics();
-            int twipsPerPixel = (int)(1440f / g.DpiX);
+            int twipsPerPixel = (int)(twipsPerInch / g.DpiX);
             g.Dispose();
             double indent;
             float percent;
@@ -88,12 +88,12 @@ namespace Id.TRIZ.Shell
         {
             // A minimal RTF fragment. Loading it over the selection replaces the field's text with
             // plain content.
-            string hrf = "{\\rtf1\\ansi\\ansicpg1252\\deff0\\deflang1033\\pard\\ }";
+            string plainRtf = "{\\rtf1\\ansi\\ansicpg1252\\deff0\\deflang1033\\pard\\ }";
             // The selection is widened one character to the left so the replaced range also covers
             // the character just before the field. The caret is then moved forward again.
             GetActiveTextControl().Selection.Start -= 1;
             GetActiveTextControl().Selection.Length += 1;
-            GetActiveTextControl().Selection.Load(hrf, StringStreamType.RichTextFormat);
+            GetActiveTextControl().Selection.Load(plainRtf, StringStreamType.RichTextFormat);
             GetActiveTextControl().Selection.Start += 1;
         }
 
@@ -177,8 +177,7 @@ namespace Id.TRIZ.Shell
                 return "";
             else
             {
-                string str = src.Substring(start + findfrom.Length, stop - start - findfrom.Length);
-                return str;
+                return src.Substring(start + findfrom.Length, stop - start - findfrom.Length);
             }
         }
         #endregion
@@ -569,7 +568,7 @@ namespace Id.TRIZ.Shell
         
         private void ribOrbOptBtnOption_Click(object sender, EventArgs e)
         {
-            using (var submitForm = new frmOptions(language))
+            using (var optionsForm = new frmOptions(language))
             {
 
 
@@ -584,28 +583,28 @@ namespace Id.TRIZ.Shell
                 textControl2.SelectAll();
                 textControl2.Save(out ref_str, StringStreamType.PlainText);
                 // Line breaks are removed so the dialog receives the header text as one line.
-                submitForm.Headers = ref_str.Replace("\r\n", "");
-                submitForm.MaxFiles = maxFiles;
-                submitForm.IdeaTitle = ideaTitle;
-                submitForm.ShowSave = ideaSaveOpen;
-                submitForm.ShowCreated = ideaCreated;
-                submitForm.ShowRate = ideaRate;
-                submitForm.ShowCheck = ideaCheck;
-                submitForm.IdeaTitleInsert = ideaTitleInsert;
-                submitForm.ShowContextBar = showContextBar;
-                submitForm.Styles = this.styles;
-                submitForm.Languages = this.languages;
-                submitForm.OptionsSaved += new frmOptions.OptionSaveHandler(f_OptionsSaved);
-                submitForm.HelpContextRequested += new Id.Core.HelpContext.HelpContextHandler(control_HelpContextRequested);
+                optionsForm.Headers = ref_str.Replace("\r\n", "");
+                optionsForm.MaxFiles = maxFiles;
+                optionsForm.IdeaTitle = ideaTitle;
+                optionsForm.ShowSave = ideaSaveOpen;
+                optionsForm.ShowCreated = ideaCreated;
+                optionsForm.ShowRate = ideaRate;
+                optionsForm.ShowCheck = ideaCheck;
+                optionsForm.IdeaTitleInsert = ideaTitleInsert;
+                optionsForm.ShowContextBar = showContextBar;
+                optionsForm.Styles = this.styles;
+                optionsForm.Languages = this.languages;
+                optionsForm.OptionsSaved += new frmOptions.OptionSaveHandler(f_OptionsSaved);
+                optionsForm.HelpContextRequested += new Id.Core.HelpContext.HelpContextHandler(control_HelpContextRequested);
                 // Fresh pairs are passed so the dialog does not share the stored topic targets.
-                submitForm.TopicTargetDgr = new KeyValuePair<string, string>(submitTargetDgr.Key, submitTargetDgr.Value);
-                submitForm.TopicTargetIdea = new KeyValuePair<string, string>(submitTargetIdea.Key, submitTargetIdea.Value);
-                submitForm.TopicTargetDir = new KeyValuePair<string, string>(submitTargetDir.Key, submitTargetDir.Value);
+                optionsForm.TopicTargetDgr = new KeyValuePair<string, string>(submitTargetDgr.Key, submitTargetDgr.Value);
+                optionsForm.TopicTargetIdea = new KeyValuePair<string, string>(submitTargetIdea.Key, submitTargetIdea.Value);
+                optionsForm.TopicTargetDir = new KeyValuePair<string, string>(submitTargetDir.Key, submitTargetDir.Value);
                 // The topic list is gathered from fields whose type name is the lowercased "topic"
                 // enum value.
-                submitForm.Topics = GetFieldsByType(BaseTextField.TextFieldType.topic.ToString().ToLower());
-                submitForm.Style = new KeyValuePair<string, string>(style, "");
-                submitForm.ShowDialog();
+                optionsForm.Topics = GetFieldsByType(BaseTextField.TextFieldType.topic.ToString().ToLower());
+                optionsForm.Style = new KeyValuePair<string, string>(style, "");
+                optionsForm.ShowDialog();
             }
         }
 
@@ -667,7 +666,7 @@ namespace Id.TRIZ.Shell
             {
                 // Only direction fields can be refined. Any other field, or no field at the caret,
                 // does nothing.
-                if (GetTextFieldType() == "direction")
+                if (GetTextFieldType() == directionAttrValue)
                 {
                     BaseTextField btfs = new BaseTextField(GetActiveTextControl());
                     name = tf.Name;
@@ -788,14 +787,14 @@ namespace Id.TRIZ.Shell
         
         bool IsContextRibTab(RibbonTab rt)
         {
-            bool is_curren = false;
+            bool isContext = false;
             // A tab is contextual only when its value starts with "CONTEXT_" at position 0.
             if (rt.Value.IndexOf("CONTEXT_", 0) == 0)
             {
-                is_curren = true;
+                isContext = true;
             }
             
-            return is_curren;
+            return isContext;
         }
         #endregion
 
@@ -833,7 +832,7 @@ namespace Id.TRIZ.Shell
 
         #endregion
 
-        #region GenericRegion
+        #region Active editor and its text fields
         private TXTextControl.TextControl GetActiveTextControl()
         {
             TXTextControl.TextControl tx = null;
@@ -872,9 +871,7 @@ namespace Id.TRIZ.Shell
         }
         bool ProtectedTextFieldSelected()
         {
-            bool is_field = false;
-          
-            return is_field;
+            return false;
         }
         private void DeleteTextFieldsSelection()
         {
@@ -898,12 +895,12 @@ namespace Id.TRIZ.Shell
                     {
                         switch (GetTextFieldType(tf, this.textControl1))
                         {
-                            case "diagram":
+                            case diagramAttrValue:
                                 // Diagram fields are also removed from the launcher, so its list
                                 // keeps matching the document.
                                 this.launcher.Remove(tf_ids[i]);
                                 break;
-                            case "topic":
+                            case topicAttrValue:
                                 // Topics owned by the generator are made editable before they are
                                 // removed.
                                 if (BaseTextField.GetTextFieldAttrValue(tf, "owner") == "generator")
