@@ -1,4 +1,4 @@
-#region
+#region Using Directives
 
 using System;
 using System.Security.Cryptography;
@@ -54,7 +54,7 @@ namespace Id.TRIZ.Shell
             public string AssistantRoleInstruction { get; set; }
         }
 
-        #region Events
+        #region Console window
 
         static IntPtr ThisConsole = GetConsoleWindow();
 
@@ -94,7 +94,7 @@ namespace Id.TRIZ.Shell
         public void UpdateDiagramDropDownButton()
         {           
             string name = String.Empty;
-            bool first = false;
+            bool separatorAdded = false;
 
             // Items at index 0 and 1 are fixed entries and are kept; everything after them is
             // rebuilt, so items are removed from the end back down to index 2 to keep the
@@ -112,25 +112,25 @@ namespace Id.TRIZ.Shell
                     // A single separator goes in only before the first diagram field; when the
                     // document has no diagram fields, the menu is left with just the two fixed
                     // items and no separator.
-                    if (first == false)
+                    if (separatorAdded == false)
                     {
                         this.ribBtnDiagram.DropDownItems.Add(new RibbonSeparator());
-                        first = true;
+                        separatorAdded = true;
                     }
-                    RibbonButton btnHelp = new RibbonButton(name);
-                    btnHelp.Text = name;
-                    btnHelp.TextAlignment = RibbonItem.RibbonItemTextAlignment.Left;
-                    btnHelp.MinSizeMode = RibbonElementSizeMode.None;
-                    btnHelp.MaxSizeMode = RibbonElementSizeMode.None;
-                    btnHelp.Style = RibbonButtonStyle.Normal;
+                    RibbonButton diagramItem = new RibbonButton(name);
+                    diagramItem.Text = name;
+                    diagramItem.TextAlignment = RibbonItem.RibbonItemTextAlignment.Left;
+                    diagramItem.MinSizeMode = RibbonElementSizeMode.None;
+                    diagramItem.MaxSizeMode = RibbonElementSizeMode.None;
+                    diagramItem.Style = RibbonButtonStyle.Normal;
                     // The text field itself is stored in Tag so the click handler can find the
                     // diagram that the item stands for.
-                    btnHelp.Tag = fld;
-                    btnHelp.SmallImage = Properties.Resources.graph;
+                    diagramItem.Tag = fld;
+                    diagramItem.SmallImage = Properties.Resources.graph;
 
-                    btnHelp.Click += new EventHandler(ribBtnDiagramItem_Click);
+                    diagramItem.Click += new EventHandler(ribBtnDiagramItem_Click);
 
-                    this.ribBtnDiagram.DropDownItems.Add(btnHelp);
+                    this.ribBtnDiagram.DropDownItems.Add(diagramItem);
                 }
             }
             
