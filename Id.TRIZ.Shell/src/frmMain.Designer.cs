@@ -285,9 +285,9 @@ namespace Id.TRIZ.Shell
 
             SetTargetTopicId();
 
-            string str = SetTemplatesSetting(currentTemplateId, "wizardview", basicView.ToString().ToLower(), wzview);
+            string templatesSetting = SetTemplatesSetting(currentTemplateId, "wizardview", basicView.ToString().ToLower(), wzview);
             
-            Shell.Properties.Settings.Default.wzview = SetTemplatesSetting(currentTemplateId, "activeribbontab", activeRibbonTab, str);
+            Shell.Properties.Settings.Default.wzview = SetTemplatesSetting(currentTemplateId, "activeribbontab", activeRibbonTab, templatesSetting);
             
             Shell.Properties.Settings.Default.targetISQTopics = this.TargetISQTopics;
 
@@ -354,11 +354,10 @@ namespace Id.TRIZ.Shell
         private string GetInstallLocation(string regkey, string displayName)
         {
             string location = string.Empty;
-            string registry_key = regkey;
 
             try
             {
-                using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(registry_key))
+                using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(regkey))
                 {
                     foreach (string subkey_name in key.GetSubKeyNames())
                     {
