@@ -902,8 +902,8 @@ namespace Id.TRIZ.Shell
 			this.brw.ShowNavigateToolbar = true;
 			this.brw.Url = null;
 			this.brw.ZoomFactor = "100%";
-			this.brw.DocumentCompleted += new System.Windows.Forms.WebBrowserDocumentCompletedEventHandler(this.browser_DocumentCompleted);
-			this.brw.Navigating += new System.Windows.Forms.WebBrowserNavigatingEventHandler(this.browser_Navigating);
+			this.brw.DocumentCompleted += new System.Windows.Forms.WebBrowserDocumentCompletedEventHandler(this.brw_DocumentCompleted);
+			this.brw.Navigating += new System.Windows.Forms.WebBrowserNavigatingEventHandler(this.brw_Navigating);
 			// 
 			// statusBarPanel
 			// 

@@ -195,7 +195,7 @@ namespace Id.TRIZ.Shell
             this.ContextMenu_Text_Diagram.Name = "ContextMenu_Text_Diagram";
             this.openToolStripMenuDiagram.Name = "openToolStripMenuDiagram";
             resources.ApplyResources(this.openToolStripMenuDiagram, "openToolStripMenuDiagram");
-            this.openToolStripMenuDiagram.Click += new EventHandler(this.openToolStripMenuItem_Click);
+            this.openToolStripMenuDiagram.Click += new EventHandler(this.openToolStripMenuDiagram_Click);
             this.renameToolStripMenuItem.Name = "renameToolStripMenuItem";
             resources.ApplyResources(this.renameToolStripMenuItem, "renameToolStripMenuItem");
             this.renameToolStripMenuItem.Click += new EventHandler(this.renameToolStripMenuItem_Click);

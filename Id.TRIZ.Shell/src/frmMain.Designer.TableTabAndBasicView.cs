@@ -301,7 +301,7 @@ namespace Id.TRIZ.Shell
             ribBtnWizard.Image = global::Id.TRIZ.Shell.Properties.Resources.settings;
             ribBtnWizard.SmallImage = ((System.Drawing.Image)(resources.GetObject("ribBtnWizard.SmallImage")));
             resources.ApplyResources(this.ribBtnWizard, "ribBtnWizard");
-            this.ribBtnWizard.Click += new System.EventHandler(this.ribBtnISQ1_Click);
+            this.ribBtnWizard.Click += new System.EventHandler(this.ribBtnWizard_Click);
             // 
             // cmbFontName
             // 

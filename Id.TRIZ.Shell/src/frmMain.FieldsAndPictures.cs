@@ -283,7 +283,7 @@ namespace Id.TRIZ.Shell
     /// </summary>
     /// <param name="sender"></param>
     /// <param name="e"></param>
-    private void openToolStripMenuItem_Click(object sender, EventArgs e)
+    private void openToolStripMenuDiagram_Click(object sender, EventArgs e)
     {
       OpenDiagram();
     }

@@ -992,7 +992,7 @@ namespace Id.TRIZ.Shell
             
         }
 
-        private void ribBtnISQ1_Click(object sender, EventArgs e)
+        private void ribBtnWizard_Click(object sender, EventArgs e)
         {
             // Ribbon and status bar visibility are saved before switching to basic view, so they
             // can be restored later.

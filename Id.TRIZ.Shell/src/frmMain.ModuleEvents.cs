@@ -574,7 +574,7 @@ namespace Id.TRIZ.Shell
             return url;
         }
 
-        private void browser_Navigating(object sender, WebBrowserNavigatingEventArgs e)
+        private void brw_Navigating(object sender, WebBrowserNavigatingEventArgs e)
         {
             string url = ValidateUrl(e.Url.ToString(), @"^(http|http(s)?://)?([\w-]+\.)+[\w-]+[.com|.in|.org|.net]+(\[\?%&=]*)?");
 
@@ -587,7 +587,7 @@ namespace Id.TRIZ.Shell
             }
         }
 
-        private void browser_DocumentCompleted(object sender, WebBrowserDocumentCompletedEventArgs e)
+        private void brw_DocumentCompleted(object sender, WebBrowserDocumentCompletedEventArgs e)
         {
             if (e.Url.ToString() != "about:blank")
             {

@@ -129,7 +129,7 @@ namespace Id.Tests
             launcher.Close();
 
             Caret(tf);
-            ShellHost.Call(form, "openToolStripMenuItem_Click", null, EventArgs.Empty);
+            ShellHost.Call(form, "openToolStripMenuDiagram_Click", null, EventArgs.Empty);
             Assert.True(launcher.GetActiveForm(id).Visible);
             launcher.Close();
 

@@ -138,7 +138,7 @@ namespace Id.Tests
             Assert.False(wizard.Visible && wizard.Bounds.IntersectsWith(form.ClientRectangle));
 
             // So too once the wizard view, which docks that panel over the window, was shown and left.
-            ShellHost.Call(form, "ribBtnISQ1_Click", null, EventArgs.Empty);
+            ShellHost.Call(form, "ribBtnWizard_Click", null, EventArgs.Empty);
             typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form.lnkExit, new object[] { EventArgs.Empty });
             DialogAnswer.Run(() => ShellHost.Call(form, "ShowStartScreen"), start => Control<ListBox>(start, "lstTemplates").SelectedIndex = 1 - type, "Start", "Create");
             ShellHost.Call(form, "CheckStartMode");

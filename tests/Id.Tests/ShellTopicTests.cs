@@ -334,7 +334,7 @@ namespace Id.Tests
             frmMain basic = ShellHost.Start();
             try
             {
-                ShellHost.Call(basic, "ribBtnISQ1_Click", null, EventArgs.Empty);
+                ShellHost.Call(basic, "ribBtnWizard_Click", null, EventArgs.Empty);
                 // The questionnaire project's topics, with the ids the wizard numbers them by.
                 TextControl doc = ShellHost.Field<TextControl>(basic, "textControl1");
                 doc.Load("Situation\r\ntext\r\nProblem\r\nmore", StringStreamType.PlainText);

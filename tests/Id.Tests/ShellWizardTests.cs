@@ -58,7 +58,7 @@ namespace Id.Tests
 
         private void EnterWizard()
         {
-            ShellHost.Call(form, "ribBtnISQ1_Click", null, EventArgs.Empty);
+            ShellHost.Call(form, "ribBtnWizard_Click", null, EventArgs.Empty);
         }
 
         private void ExitWizard()
