@@ -93,13 +93,12 @@ namespace Id.TRIZ.Shell {
     /// </summary>
     private void InsertDirections(PfLauncherEventArgs e) {
       if (GetActiveTextControl().TextFields.GetItem() == null) {
-        string sDirText = e.DirText;
         // Collapsing the selection first makes the line break an insertion, so it never replaces
         // selected text.
         GetActiveTextControl().Selection.Length = 0;
         GetActiveTextControl().Selection.Text = "\r\n"; //vbcrlf
         fieldFormatter.Target = e.DirType;
-        fieldFormatter.InsertFormattedText(sDirText, e.Url, e.Type, e.DiagramCode, e.NodeList, e.FormulateType);
+        fieldFormatter.InsertFormattedText(e.DirText, e.Url, e.Type, e.DiagramCode, e.NodeList, e.FormulateType);
       }
       else {
         NewLinePos();
@@ -114,11 +113,10 @@ namespace Id.TRIZ.Shell {
     /// </summary>
     private void InsertDirections(PfLauncherEventArgs e, string id) {
       if (GetActiveTextControl().TextFields.GetItem() == null) {
-        string sDirText = e.DirText;
         GetActiveTextControl().Selection.Length = 0;
         GetActiveTextControl().Selection.Text = "\r\n"; //vbcrlf
         fieldFormatter.Target = e.DirType;
-        fieldFormatter.InsertFormattedText(sDirText, e.Url, e.Type, e.DiagramCode, e.NodeList, e.FormulateType, id);
+        fieldFormatter.InsertFormattedText(e.DirText, e.Url, e.Type, e.DiagramCode, e.NodeList, e.FormulateType, id);
       }
       else {
         NewLinePos();
@@ -128,7 +126,6 @@ namespace Id.TRIZ.Shell {
 
     private void InsertDirections(PfLauncherEventArgs e, string id, string airesponse) {
       if (GetActiveTextControl().TextFields.GetItem() == null) {
-        string sDirText = e.DirText;
         GetActiveTextControl().Selection.Length = 0;
         GetActiveTextControl().Selection.Text = "\r\n"; //vbcrlf
 
@@ -138,7 +135,7 @@ namespace Id.TRIZ.Shell {
         string aiHtml = GetHTMLAIRespons(aiRequest, airesponse);
 
         fieldFormatter.Target = e.DirType;
-        fieldFormatter.InsertFormattedText(sDirText, e.Url, e.Type, e.DiagramCode, e.NodeList, e.FormulateType, id, aiHtml);
+        fieldFormatter.InsertFormattedText(e.DirText, e.Url, e.Type, e.DiagramCode, e.NodeList, e.FormulateType, id, aiHtml);
       }
       else {
         NewLinePos();
@@ -211,7 +208,6 @@ namespace Id.TRIZ.Shell {
 
     private void InsertTitleDirections(PfLauncherEventArgs e) {
       if (GetActiveTextControl().TextFields.GetItem() == null) {
-        string sDirText = e.DirText;
         GetActiveTextControl().Selection.Length = 0;
         GetActiveTextControl().Selection.Text = "\r\n"; //vbcrlf
         // The title and the direction text are joined with "|" into one value for the "dirtitle"

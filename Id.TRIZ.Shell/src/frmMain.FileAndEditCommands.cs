@@ -343,13 +343,13 @@ namespace Id.TRIZ.Shell
                     {
                         if (IsClipboardFormatAvailable(CF_ENHMETAFILE))
                         {
-                            IntPtr hm = GetClipboardData(CF_ENHMETAFILE);
-                            if (!hm.Equals(IntPtr.Zero))
+                            IntPtr metafileHandle = GetClipboardData(CF_ENHMETAFILE);
+                            if (!metafileHandle.Equals(IntPtr.Zero))
                             {
                                 // The false argument means the Metafile does not take ownership of
                                 // the handle, so disposing mf leaves the clipboard's own copy
                                 // alone.
-                                Metafile mf = new Metafile(hm, false);
+                                Metafile mf = new Metafile(metafileHandle, false);
                                 Rectangle rect = new Rectangle(0, 0, mf.Width, mf.Height);
                                 Bitmap bmp = new Bitmap(mf.Width, mf.Height);
                                 Graphics g = Graphics.FromImage(bmp);
@@ -392,10 +392,10 @@ namespace Id.TRIZ.Shell
                     {
                         if (IsClipboardFormatAvailable(CF_ENHMETAFILE))
                         {
-                            IntPtr hm = GetClipboardData(CF_ENHMETAFILE);
-                            if (!hm.Equals(IntPtr.Zero))
+                            IntPtr metafileHandle = GetClipboardData(CF_ENHMETAFILE);
+                            if (!metafileHandle.Equals(IntPtr.Zero))
                             {
-                                Metafile mf = new Metafile(hm, false);
+                                Metafile mf = new Metafile(metafileHandle, false);
                                 Rectangle rect = new Rectangle(0, 0, mf.Width, mf.Height);
                                 Bitmap bmp = new Bitmap(mf.Width, mf.Height);
                                 Graphics g = Graphics.FromImage(bmp);

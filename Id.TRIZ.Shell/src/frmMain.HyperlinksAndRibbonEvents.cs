@@ -455,10 +455,10 @@ namespace Id.TRIZ.Shell
                 {
                     // The info panel is pinned to the ribbon's right edge, 5 pixels in, and
                     // aligned vertically with the tab host. Any layout exception is ignored.
-                    System.Drawing.Rectangle PanelRt = this.ribTabHost.Bounds;
+                    System.Drawing.Rectangle tabBounds = this.ribTabHost.Bounds;
                     tableInfoPanel.Left = this.ribbon1.Left + this.ribbon1.Width - tableInfoPanel.Width - 5;
-                    tableInfoPanel.Top = PanelRt.Top + SystemInformation.ToolWindowCaptionHeight / 2 - 3;
-                    tableInfoPanel.Height = PanelRt.Height - 3;
+                    tableInfoPanel.Top = tabBounds.Top + SystemInformation.ToolWindowCaptionHeight / 2 - 3;
+                    tableInfoPanel.Height = tabBounds.Height - 3;
                 }
                 else
                 {
@@ -655,7 +655,7 @@ namespace Id.TRIZ.Shell
         {
 
             string name = string.Empty;
-            string val = string.Empty;
+            string directionName = string.Empty;
             string refid = string.Empty;
             string id = string.Empty;
             string ftype = string.Empty;
@@ -670,7 +670,7 @@ namespace Id.TRIZ.Shell
                 {
                     BaseTextField btfs = new BaseTextField(GetActiveTextControl());
                     name = tf.Name;
-                    val = btfs.GetTextFieldAttribValue(tf, "name");
+                    directionName = btfs.GetTextFieldAttribValue(tf, "name");
                     refid = btfs.GetTextFieldAttribValue(tf, "refid");
                     id = btfs.GetTextFieldAttribValue(tf, "id");
                     ftype = btfs.GetTextFieldAttribValue(tf, "formulatetype");
@@ -678,16 +678,16 @@ namespace Id.TRIZ.Shell
                     // template. Any other refid is looked up by its formulate type.
                     if (Array.IndexOf(refids, refid) > -1)
                     {
-                        if (this.rfBuilder.Find(val, id, GetTemplatesSetting(currentTemplateId, "tabproduct"), refid))
+                        if (this.rfBuilder.Find(directionName, id, GetTemplatesSetting(currentTemplateId, "tabproduct"), refid))
                         {
-                            this.rfBuilder.BuildRefineDirections(val, name, refid, refid);
+                            this.rfBuilder.BuildRefineDirections(directionName, name, refid, refid);
                         }
                     }
                     else
                     {
                         if (this.rfBuilder.Find(refid, id, ftype))
                         {
-                            this.rfBuilder.BuildRefineDirections(val, name, refid);
+                            this.rfBuilder.BuildRefineDirections(directionName, name, refid);
                         }
                     }
                 }

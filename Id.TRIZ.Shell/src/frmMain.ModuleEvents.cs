@@ -429,8 +429,8 @@ namespace Id.TRIZ.Shell
                 TXTextControl.InputPosition pos = GetActiveTextControl().InputPosition;
                 // Moving by line goes to column 0 of the line above or below; an invalid position,
                 // such as past the last line, throws and is ignored.
-                TXTextControl.InputPosition _pos = new TXTextControl.InputPosition(pos.Page, pos.Line + position, 0);
-                GetActiveTextControl().InputPosition = _pos;
+                TXTextControl.InputPosition nextLine = new TXTextControl.InputPosition(pos.Page, pos.Line + position, 0);
+                GetActiveTextControl().InputPosition = nextLine;
             }
             catch (Exception)
             {
@@ -450,8 +450,8 @@ namespace Id.TRIZ.Shell
             try
             {
                 TXTextControl.InputPosition pos = tx.InputPosition;
-                TXTextControl.InputPosition _pos = new TXTextControl.InputPosition(pos.Page, pos.Line + position, 0);
-                tx.InputPosition = _pos;
+                TXTextControl.InputPosition nextLine = new TXTextControl.InputPosition(pos.Page, pos.Line + position, 0);
+                tx.InputPosition = nextLine;
             }
             catch (Exception)
             {
@@ -470,8 +470,8 @@ namespace Id.TRIZ.Shell
                 if (GetActiveTextControl().Tables.GetItem() == null)
                 {
                     TXTextControl.InputPosition pos = GetActiveTextControl().InputPosition;
-                    TXTextControl.InputPosition _pos = new TXTextControl.InputPosition(pos.Page, pos.Line + direction, 0);
-                    GetActiveTextControl().InputPosition = _pos;
+                    TXTextControl.InputPosition nextLine = new TXTextControl.InputPosition(pos.Page, pos.Line + direction, 0);
+                    GetActiveTextControl().InputPosition = nextLine;
                 }
             }
             catch (Exception)
@@ -486,8 +486,8 @@ namespace Id.TRIZ.Shell
                 if (tx.Tables.GetItem() == null)
                 {
                     TXTextControl.InputPosition pos = tx.InputPosition;
-                    TXTextControl.InputPosition _pos = new TXTextControl.InputPosition(pos.Page, pos.Line + direction, 0);
-                    tx.InputPosition = _pos;
+                    TXTextControl.InputPosition nextLine = new TXTextControl.InputPosition(pos.Page, pos.Line + direction, 0);
+                    tx.InputPosition = nextLine;
                 }
             }
             catch (Exception)

@@ -900,7 +900,7 @@ namespace Id.TRIZ.Shell
         /// <param name="image"></param>
         private bool InsertImage(TXTextControl.Image image)
         {
-            byte[] bValue;
+            byte[] imageBytes;
             bool blAnswer;
             try
             {
@@ -920,13 +920,13 @@ namespace Id.TRIZ.Shell
                     tmpImg.HorizontalScaling = imgSize;
                     tmpImg.VerticalScaling = tmpImg.HorizontalScaling;
                 }
-                this.textControl2.Save(out bValue, BinaryStreamType.MSWord);
+                this.textControl2.Save(out imageBytes, BinaryStreamType.MSWord);
 
                 // ImageCreated is detached while loading, so textControl1_ImageCreated does not
                 // scale the image a second time. It is attached again afterwards, but not if an
                 // exception occurs first.
                 this.GetActiveTextControl().ImageCreated -= new ImageEventHandler(textControl1_ImageCreated);
-                this.GetActiveTextControl().Selection.Load(bValue, BinaryStreamType.MSWord);
+                this.GetActiveTextControl().Selection.Load(imageBytes, BinaryStreamType.MSWord);
                 int tmpCnt = 0;
                 // Only the last image in the collection gets its scaling reapplied after the load.
                 foreach (TXTextControl.Image tmpImg in this.GetActiveTextControl().Images)
@@ -959,7 +959,7 @@ namespace Id.TRIZ.Shell
 
         private bool InsertImage(TXTextControl.Image image, TextControl target)
         {
-            byte[] bValue;
+            byte[] imageBytes;
             bool blAnswer;
             try
             {
@@ -977,14 +977,14 @@ namespace Id.TRIZ.Shell
                     tmpImg.HorizontalScaling = imgSize;
                     tmpImg.VerticalScaling = tmpImg.HorizontalScaling;
                 }
-                this.textControl2.Save(out bValue, BinaryStreamType.MSWord);
+                this.textControl2.Save(out imageBytes, BinaryStreamType.MSWord);
                 // The ImageCreated handler is switched off and on only when the target is
                 // textControl1, compared without regard to case.
                 if (target.Name.ToUpper() == "TEXTCONTROL1")
                 {
                     target.ImageCreated -= new ImageEventHandler(textControl1_ImageCreated);
                 }
-                target.Selection.Load(bValue, BinaryStreamType.MSWord);
+                target.Selection.Load(imageBytes, BinaryStreamType.MSWord);
                 int tmpCnt = 0;
                 foreach (TXTextControl.Image tmpImg in target.Images)
                 {
