@@ -392,14 +392,14 @@ public partial class frmMain : RibbonForm, IMessageFilter
 
     private void CopyDiagram()
     {
-        CopyDiagram1();
+        CopyDiagramToClipboard();
     }
     /// <summary>
     /// The Pf object is stored on the clipboard under the custom format "DiagramFormat". A visible
     /// diagram window takes priority; otherwise the id, name and url come from the diagram text
     /// field at the caret, and the url is left empty in the window case.
     /// </summary>
-    private void CopyDiagram1()
+    private void CopyDiagramToClipboard()
     {
         //Регистрация информации о диаграмме в принимающий контрол для реагирования на событие Paste
         string strId = string.Empty;

@@ -585,7 +585,7 @@ namespace Id.TRIZ.Shell
     /// <param name="Rtf"></param>
     /// <param name="target"></param>
     /// <param name="source"></param>
-    private void SaveReport1(string Rtf, string target, [Optional]string source)
+    private void SaveReportFromRtf(string Rtf, string target, [Optional]string source)
     {
       // The work control is cleared completely before the report RTF is loaded, so nothing from an
       // earlier report carries over.

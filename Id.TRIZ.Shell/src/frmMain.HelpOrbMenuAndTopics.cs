@@ -313,7 +313,7 @@ namespace Id.TRIZ.Shell
             
             if (path.Length > 0)
             {
-                SaveReport1(path, "ReportRTF", "ISQ");
+                SaveReportFromRtf(path, "ReportRTF", "ISQ");
             }
         }
         #endregion

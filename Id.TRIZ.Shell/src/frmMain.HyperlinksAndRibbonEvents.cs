@@ -1061,7 +1061,7 @@ namespace Id.TRIZ.Shell
 
         private void ribBtnReport_Click(object sender, EventArgs e)
         {
-           SaveReport1(AddFooter(textControl1), "ReportRTF", null);
+           SaveReportFromRtf(AddFooter(textControl1), "ReportRTF", null);
         }
 
 

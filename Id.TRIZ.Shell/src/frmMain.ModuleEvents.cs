@@ -185,7 +185,7 @@ namespace Id.TRIZ.Shell
         {
         }
 
-        private string ActivateRifineButton(bool enable)
+        private string ActivateRefineButton(bool enable)
         {
             string formulateTypeDir = string.Empty;
 
@@ -221,7 +221,7 @@ namespace Id.TRIZ.Shell
                     else
                         enable = rfBuilder.Find(e.DiagramCode, e.Id, e.FormulateType);
 
-                formulateTypeDirection = this.ActivateRifineButton(enable);
+                formulateTypeDirection = this.ActivateRefineButton(enable);
 
                 if (e.Url != "")
                 {
@@ -634,7 +634,7 @@ namespace Id.TRIZ.Shell
             }
         }
 
-        private void docHandler_RedirectedHtmlPage1(object sender, RedirectHtmlArg e)
+        private void OpenUrlInBrowserForm(object sender, RedirectHtmlArg e)
         {
             try
             {
@@ -789,7 +789,7 @@ namespace Id.TRIZ.Shell
                         path = AddFooter(textControl3);
                         if (path.Length > 0)
                         {
-                            SaveReport1(path, "ReportRTF", "IDEA");
+                            SaveReportFromRtf(path, "ReportRTF", "IDEA");
                         }
                         break;
                     case "ReportHTML":

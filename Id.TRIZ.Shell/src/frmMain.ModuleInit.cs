@@ -467,7 +467,7 @@ namespace Id.TRIZ.Shell
                         Id.Core.HtmlEventHandler.RedirectHtmlArg ea = new Id.Core.HtmlEventHandler.RedirectHtmlArg();
                         ea.NewWindow = true;
                         ea.ToUrl = e.Url;
-                        docHandler_RedirectedHtmlPage1(sender, ea);
+                        OpenUrlInBrowserForm(sender, ea);
                     }
                     else
                     {

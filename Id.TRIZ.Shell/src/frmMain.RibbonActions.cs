@@ -904,7 +904,7 @@ namespace Id.TRIZ.Shell
             {
                 args.NewWindow = true;
                 args.ToUrl = lnk;
-                docHandler_RedirectedHtmlPage1(sender, args);
+                OpenUrlInBrowserForm(sender, args);
             }
             else
             {

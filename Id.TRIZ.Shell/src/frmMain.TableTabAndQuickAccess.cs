@@ -680,7 +680,7 @@ namespace Id.TRIZ.Shell
 
         private void ribBtnQuickReport_Click(object sender, EventArgs e)
         {
-            SaveReport1(AddFooter(textControl1), "ReportRTF", null);
+            SaveReportFromRtf(AddFooter(textControl1), "ReportRTF", null);
         }
 
         private void ribBtnQuickPrint_Click(object sender, EventArgs e)

@@ -286,7 +286,7 @@ namespace Id.TRIZ.Shell
                 else
                 {
                     e.SuppressKeyPress = EnableKeys(e);
-                    e.SuppressKeyPress = EnableKeys1(e);
+                    e.SuppressKeyPress = EnableDataEntryKeys(e);
                 }
             }
         }
@@ -552,7 +552,7 @@ namespace Id.TRIZ.Shell
         /// </summary>
         /// <param name="dataKey"></param>
         /// <returns></returns>
-        private bool EnableKeys1(KeyEventArgs dataKey)
+        private bool EnableDataEntryKeys(KeyEventArgs dataKey)
         {
             bool blAnswer = true;
             switch (dataKey.KeyCode)
