@@ -14,7 +14,7 @@ namespace Id.TRIZ.Shell
             base.Dispose(disposing);
         }
 
-        #region Windows Form Designer generated code
+        #region Application settings and installed modules
 
         /// <summary>
         /// Load AppSettings
