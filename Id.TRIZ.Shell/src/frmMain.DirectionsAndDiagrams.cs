@@ -43,8 +43,8 @@ namespace Id.TRIZ.Shell {
 
     #region PF Launcher Handlers
     private void launcher_PfDirectionsSubmited(object sender, PfLauncherEventArgs e) {
-      PfLauncher l = ((PfLauncher)(sender));
-      InsertDirections(e, l.GetLastActiveId());
+      PfLauncher senderLauncher = (PfLauncher)sender;
+      InsertDirections(e, senderLauncher.GetLastActiveId());
     }
 
     /// <summary>
@@ -93,13 +93,12 @@ namespace Id.TRIZ.Shell {
     /// </summary>
     private void InsertDirections(PfLauncherEventArgs e) {
       if (GetActiveTextControl().TextFields.GetItem() == null) {
-        string sDirText = e.DirText;
         // Collapsing the selection first makes the line break an insertion, so it never replaces
         // selected text.
         GetActiveTextControl().Selection.Length = 0;
         GetActiveTextControl().Selection.Text = "\r\n"; //vbcrlf
         fieldFormatter.Target = e.DirType;
-        fieldFormatter.InsertFormattedText(sDirText, e.Url, e.Type, e.DiagramCode, e.NodeList, e.FormulateType);
+        fieldFormatter.InsertFormattedText(e.DirText, e.Url, e.Type, e.DiagramCode, e.NodeList, e.FormulateType);
       }
       else {
         NewLinePos();
@@ -114,11 +113,10 @@ namespace Id.TRIZ.Shell {
     /// </summary>
     private void InsertDirections(PfLauncherEventArgs e, string id) {
       if (GetActiveTextControl().TextFields.GetItem() == null) {
-        string sDirText = e.DirText;
         GetActiveTextControl().Selection.Length = 0;
         GetActiveTextControl().Selection.Text = "\r\n"; //vbcrlf
         fieldFormatter.Target = e.DirType;
-        fieldFormatter.InsertFormattedText(sDirText, e.Url, e.Type, e.DiagramCode, e.NodeList, e.FormulateType, id);
+        fieldFormatter.InsertFormattedText(e.DirText, e.Url, e.Type, e.DiagramCode, e.NodeList, e.FormulateType, id);
       }
       else {
         NewLinePos();
@@ -128,7 +126,6 @@ namespace Id.TRIZ.Shell {
 
     private void InsertDirections(PfLauncherEventArgs e, string id, string airesponse) {
       if (GetActiveTextControl().TextFields.GetItem() == null) {
-        string sDirText = e.DirText;
         GetActiveTextControl().Selection.Length = 0;
         GetActiveTextControl().Selection.Text = "\r\n"; //vbcrlf
 
@@ -138,7 +135,7 @@ namespace Id.TRIZ.Shell {
         string aiHtml = GetHTMLAIRespons(aiRequest, airesponse);
 
         fieldFormatter.Target = e.DirType;
-        fieldFormatter.InsertFormattedText(sDirText, e.Url, e.Type, e.DiagramCode, e.NodeList, e.FormulateType, id, aiHtml);
+        fieldFormatter.InsertFormattedText(e.DirText, e.Url, e.Type, e.DiagramCode, e.NodeList, e.FormulateType, id, aiHtml);
       }
       else {
         NewLinePos();
@@ -211,7 +208,6 @@ namespace Id.TRIZ.Shell {
 
     private void InsertTitleDirections(PfLauncherEventArgs e) {
       if (GetActiveTextControl().TextFields.GetItem() == null) {
-        string sDirText = e.DirText;
         GetActiveTextControl().Selection.Length = 0;
         GetActiveTextControl().Selection.Text = "\r\n"; //vbcrlf
         // The title and the direction text are joined with "|" into one value for the "dirtitle"
@@ -286,7 +282,7 @@ namespace Id.TRIZ.Shell {
       }
     }
 
-    #region Image Viewer Handlars
+    #region Image Viewer Handlers
     private void viewer_ImageViewerFormClosed(System.Object sender, System.EventArgs e) {
       locationImgViewer = viewer.FormLocation;
       ImgViewerSize = viewer.FormSize;
@@ -432,14 +428,14 @@ namespace Id.TRIZ.Shell {
     /// parentheses. That strip must contain an item named "Type".
     /// </summary>
     private bool GetStatusRefineDirection(ToolStripStatusLabel lb) {
-      bool b = false;
-      ToolStrip ua = lb.GetCurrentParent();
-      if (ua != null) {
-        if (ua.Items["Type"].Text.IndexOf("(" + Id.TRIZ.Shell.Properties.Resources.statusTypeDirectionRefine + ")") > -1) {
-          b = true;
+      bool refinable = false;
+      ToolStrip strip = lb.GetCurrentParent();
+      if (strip != null) {
+        if (strip.Items["Type"].Text.IndexOf("(" + Id.TRIZ.Shell.Properties.Resources.statusTypeDirectionRefine + ")") > -1) {
+          refinable = true;
         }
       }
-      return b;
+      return refinable;
     }
 
     private void itemStatus_MouseHover(object sender, EventArgs e) {
@@ -499,7 +495,7 @@ namespace Id.TRIZ.Shell {
     /// after the insert.
     /// </summary>
     private void NewDiagram(string diagramname, string url) {
-      bool b = GetActiveTextControl().HideSelection;
+      bool hideSelection = GetActiveTextControl().HideSelection;
       GetActiveTextControl().HideSelection = true;
 
       if (submitTargetDgr.Key != "0") {
@@ -519,7 +515,7 @@ namespace Id.TRIZ.Shell {
 
       NewDiagramInsert(diagramname, url);
 
-      GetActiveTextControl().HideSelection = b;
+      GetActiveTextControl().HideSelection = hideSelection;
     }
 
     /// <summary>
@@ -528,17 +524,17 @@ namespace Id.TRIZ.Shell {
     /// on a match.
     /// </summary>
     private int SetTopicTarget(string targetTopicID) {
-      int n = -1;
+      int index = -1;
       TextField tf = GetTextFieldById(targetTopicID, BaseTextField.TextFieldType.Topic.ToString().ToLower(), textControl1);
       if (tf != null) {
         if (wz != null) {
-          n = wz.GeIndexByTitle(GetNoNumberingPlainText(tf.Text));
-          if (n > -1) {
-            wz.CurIndex = n;
+          index = wz.GeIndexByTitle(GetNoNumberingPlainText(tf.Text));
+          if (index > -1) {
+            wz.CurIndex = index;
           }
         }
       }
-      return n;
+      return index;
     }
         
     
@@ -560,11 +556,11 @@ namespace Id.TRIZ.Shell {
       if (GetActiveTextControl().TextFields.GetItem() == null) {
         if (!basicView) {
           InsertNewLine(1);
-          fieldFormatter.InsertFormattedText(diagramname, urlDiagram, "diagram");
+          fieldFormatter.InsertFormattedText(diagramname, urlDiagram, diagramAttrValue);
         }
         else {
           InsertNewLine(1);
-          fieldFormatter.InsertFormattedText(diagramname, urlDiagram, "diagram");
+          fieldFormatter.InsertFormattedText(diagramname, urlDiagram, diagramAttrValue);
         }
       }
       else {
@@ -577,7 +573,7 @@ namespace Id.TRIZ.Shell {
       if (tx.TextFields.GetItem() == null) {
         tx.Selection.Length = 0;
         tx.Selection.Text = "\r\n"; //vbcrlf
-        fieldFormatter.InsertFormattedText(diagramname, urlDiagram, "diagram");
+        fieldFormatter.InsertFormattedText(diagramname, urlDiagram, diagramAttrValue);
       }
       else {
         NewLinePos(true, tx);

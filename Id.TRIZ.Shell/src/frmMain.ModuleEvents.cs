@@ -174,7 +174,7 @@ namespace Id.TRIZ.Shell
             if (e.Url != "")
                 UpdateStatus(e.Type, e.Id, e.Url, imgList1.Images["topic"], e.Name, true);
             else
-                if (e.Owner == "iwb")
+                if (e.Owner == iwb)
                     UpdateStatus(e.Type, e.Id, e.Url, imgList1.Images["topic"], e.Name, false);
 
             ribBtnObjRef.Enabled = false;
@@ -185,7 +185,7 @@ namespace Id.TRIZ.Shell
         {
         }
 
-        private string ActivateRifineButton(bool enable)
+        private string ActivateRefineButton(bool enable)
         {
             string formulateTypeDir = string.Empty;
 
@@ -221,7 +221,7 @@ namespace Id.TRIZ.Shell
                     else
                         enable = rfBuilder.Find(e.DiagramCode, e.Id, e.FormulateType);
 
-                formulateTypeDirection = this.ActivateRifineButton(enable);
+                formulateTypeDirection = this.ActivateRefineButton(enable);
 
                 if (e.Url != "")
                 {
@@ -287,16 +287,16 @@ namespace Id.TRIZ.Shell
             string buff;
             // HideSelection is saved here and restored after the diagram is selected, because it
             // has to be false while the selection is shown.
-            bool scroll = GetActiveTextControl().HideSelection;
-            int ident = -1;
+            bool hideSelection = GetActiveTextControl().HideSelection;
+            int indent = -1;
 
             switch (e.Type)
             {
-                case "diagram":
+                case diagramAttrValue:
                     // The left indent is read before the RTF is loaded and put back afterwards,
                     // because loading would otherwise bring in the paragraph indent from the
                     // buffer.
-                    ident = GetActiveTextControl().Selection.ParagraphFormat.LeftIndent;
+                    indent = GetActiveTextControl().Selection.ParagraphFormat.LeftIndent;
                     // textControl2 works as a scratch buffer: the formatter builds the field
                     // there, and it is copied as RTF into the active editor's selection.
                     textControl2.Save(out buff, TXTextControl.StringStreamType.RichTextFormat);
@@ -317,33 +317,33 @@ namespace Id.TRIZ.Shell
                             diagramField.SelectDiagram(e.Field, GetActiveTextControl());
                         }
 
-                        GetActiveTextControl().HideSelection = scroll;
+                        GetActiveTextControl().HideSelection = hideSelection;
                     }
-                    GetActiveTextControl().Selection.ParagraphFormat.LeftIndent = ident;
+                    GetActiveTextControl().Selection.ParagraphFormat.LeftIndent = indent;
                     break;
                 case "dirtitle":
                     textControl2.Save(out buff, TXTextControl.StringStreamType.RichTextFormat);
                     GetActiveTextControl().Selection.Load(buff, TXTextControl.StringStreamType.RichTextFormat);
                     break;
-                case "topic":
+                case topicAttrValue:
                     textControl2.Save(out buff, TXTextControl.StringStreamType.RichTextFormat);
                     GetActiveTextControl().Selection.Load(buff, TXTextControl.StringStreamType.RichTextFormat);
                     break;
-                case "idea":
-                    ident = GetActiveTextControl().Selection.ParagraphFormat.LeftIndent;
+                case ideaAttrValue:
+                    indent = GetActiveTextControl().Selection.ParagraphFormat.LeftIndent;
                     textControl2.Save(out buff, TXTextControl.StringStreamType.RichTextFormat);
                     // Ideas go to targetTX, which IdeaInsert sets to the editor or to the report
                     // control, but the indent is restored on the active editor.
                     targetTX.Selection.Load(buff, TXTextControl.StringStreamType.RichTextFormat);
-                    GetActiveTextControl().Selection.ParagraphFormat.LeftIndent = ident;
+                    GetActiveTextControl().Selection.ParagraphFormat.LeftIndent = indent;
                     break;
-                case "direction":
+                case directionAttrValue:
                     // For directions the indent is taken from the scratch buffer, not from the
                     // editor, so the direction keeps the indent it was formatted with.
-                    ident = textControl2.Selection.ParagraphFormat.LeftIndent;
+                    indent = textControl2.Selection.ParagraphFormat.LeftIndent;
                     textControl2.Save(out buff, TXTextControl.StringStreamType.RichTextFormat);
                     GetActiveTextControl().Selection.Load(buff, TXTextControl.StringStreamType.RichTextFormat);
-                    GetActiveTextControl().Selection.ParagraphFormat.LeftIndent = ident;
+                    GetActiveTextControl().Selection.ParagraphFormat.LeftIndent = indent;
                     break;
                 case "text":
                 case "hyperlink":
@@ -429,8 +429,8 @@ namespace Id.TRIZ.Shell
                 TXTextControl.InputPosition pos = GetActiveTextControl().InputPosition;
                 // Moving by line goes to column 0 of the line above or below; an invalid position,
                 // such as past the last line, throws and is ignored.
-                TXTextControl.InputPosition _pos = new TXTextControl.InputPosition(pos.Page, pos.Line + position, 0);
-                GetActiveTextControl().InputPosition = _pos;
+                TXTextControl.InputPosition nextLine = new TXTextControl.InputPosition(pos.Page, pos.Line + position, 0);
+                GetActiveTextControl().InputPosition = nextLine;
             }
             catch (Exception)
             {
@@ -450,8 +450,8 @@ namespace Id.TRIZ.Shell
             try
             {
                 TXTextControl.InputPosition pos = tx.InputPosition;
-                TXTextControl.InputPosition _pos = new TXTextControl.InputPosition(pos.Page, pos.Line + position, 0);
-                tx.InputPosition = _pos;
+                TXTextControl.InputPosition nextLine = new TXTextControl.InputPosition(pos.Page, pos.Line + position, 0);
+                tx.InputPosition = nextLine;
             }
             catch (Exception)
             {
@@ -470,8 +470,8 @@ namespace Id.TRIZ.Shell
                 if (GetActiveTextControl().Tables.GetItem() == null)
                 {
                     TXTextControl.InputPosition pos = GetActiveTextControl().InputPosition;
-                    TXTextControl.InputPosition _pos = new TXTextControl.InputPosition(pos.Page, pos.Line + direction, 0);
-                    GetActiveTextControl().InputPosition = _pos;
+                    TXTextControl.InputPosition nextLine = new TXTextControl.InputPosition(pos.Page, pos.Line + direction, 0);
+                    GetActiveTextControl().InputPosition = nextLine;
                 }
             }
             catch (Exception)
@@ -486,8 +486,8 @@ namespace Id.TRIZ.Shell
                 if (tx.Tables.GetItem() == null)
                 {
                     TXTextControl.InputPosition pos = tx.InputPosition;
-                    TXTextControl.InputPosition _pos = new TXTextControl.InputPosition(pos.Page, pos.Line + direction, 0);
-                    tx.InputPosition = _pos;
+                    TXTextControl.InputPosition nextLine = new TXTextControl.InputPosition(pos.Page, pos.Line + direction, 0);
+                    tx.InputPosition = nextLine;
                 }
             }
             catch (Exception)
@@ -574,7 +574,7 @@ namespace Id.TRIZ.Shell
             return url;
         }
 
-        private void browser_Navigating(object sender, WebBrowserNavigatingEventArgs e)
+        private void brw_Navigating(object sender, WebBrowserNavigatingEventArgs e)
         {
             string url = ValidateUrl(e.Url.ToString(), @"^(http|http(s)?://)?([\w-]+\.)+[\w-]+[.com|.in|.org|.net]+(\[\?%&=]*)?");
 
@@ -587,7 +587,7 @@ namespace Id.TRIZ.Shell
             }
         }
 
-        private void browser_DocumentCompleted(object sender, WebBrowserDocumentCompletedEventArgs e)
+        private void brw_DocumentCompleted(object sender, WebBrowserDocumentCompletedEventArgs e)
         {
             if (e.Url.ToString() != "about:blank")
             {
@@ -634,7 +634,7 @@ namespace Id.TRIZ.Shell
             }
         }
 
-        private void docHandler_RedirectedHtmlPage1(object sender, RedirectHtmlArg e)
+        private void OpenUrlInBrowserForm(object sender, RedirectHtmlArg e)
         {
             try
             {
@@ -789,7 +789,7 @@ namespace Id.TRIZ.Shell
                         path = AddFooter(textControl3);
                         if (path.Length > 0)
                         {
-                            SaveReport1(path, "ReportRTF", "IDEA");
+                            SaveReportFromRtf(path, "ReportRTF", "IDEA");
                         }
                         break;
                     case "ReportHTML":
@@ -858,7 +858,7 @@ namespace Id.TRIZ.Shell
                 // When the caret is in an idea field it moves up a line before retrying, and in
                 // any other field it moves down; the return value comes only from the call that
                 // does the insert, not from the outer calls.
-                bool next = GetTextFieldType() == "idea" ? false : true;
+                bool next = GetTextFieldType() == ideaAttrValue ? false : true;
                 this.NewLinePos(next);
                 this.IdeaInsert(e);
             }
@@ -946,7 +946,7 @@ namespace Id.TRIZ.Shell
         private void fileHandler1_ProjectFileFinished(object sender, ProjectFileHandlerEventArgs e)
         {
             string progressMessage = string.Empty;
-            string section = string.Empty;
+            string errorText = string.Empty;
 
             if (e.Err != 0)
             {
@@ -981,9 +981,9 @@ namespace Id.TRIZ.Shell
                 }
                 // The error box shows the chosen text followed by the numeric error code, for
                 // example "Saving project:-5".
-                section = progressMessage != "" ? progressMessage : e.ProgressText;
+                errorText = progressMessage != "" ? progressMessage : e.ProgressText;
 
-                TopMostMessageBox.Show(section + ":" + e.Err.ToString(), Properties.Resources.msgErrSave, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                TopMostMessageBox.Show(errorText + ":" + e.Err.ToString(), Properties.Resources.msgErrSave, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 frmProcEx.CloseForm();
                 Cursor.Current = Cursors.Default;
                 this.GetActiveTextControl().Enabled = true;
