@@ -27,9 +27,9 @@ namespace Id.TRIZ.OpenAIChat
         private string productId;
         private string promptid;
         private StringCollection modelsReasoning;
-        private StringCollection modeslQuick;
-        private Dictionary<Int32, string> group1Items;
-        private Dictionary<Int32, string> group2Items;
+        private StringCollection modelsQuick;
+        private Dictionary<Int32, string> quickModelItems;
+        private Dictionary<Int32, string> reasoningModelItems;
 
         private string aiuserid = "";
         private string airandom = "";
@@ -262,13 +262,13 @@ namespace Id.TRIZ.OpenAIChat
             if (form != null)
             {
                 form.lblStatus.Text = e.Status;
-                BuilIndexControlsUpdate(true);
+                BuildIndexControlsUpdate(true);
             }
         }
 
         private void searcher_BuildIndexStarted(object sender, EventArgs e)
         {
-           BuilIndexControlsUpdate(false);
+           BuildIndexControlsUpdate(false);
         }
 
         private void searcher_BuildIndexProcess(object sender, BuildIndexHandlerEventArgs e)
@@ -555,8 +555,8 @@ namespace Id.TRIZ.OpenAIChat
             form.trackBarTopP.Value = (int)(Convert.ToDouble(this.aitop, System.Globalization.CultureInfo.InvariantCulture) * 100);
             // Max tokens are not scaled: "1024" gives 1024.
             form.trackBarLength.Value = (int)(Convert.ToDouble(this.aimaxtokens, System.Globalization.CultureInfo.InvariantCulture));
-            // GetModel falls back to index 0 when the name is not in the list or the lookup fails.
-            form.cbModel.SelectedIndex = GetModel(this.aimodel);
+            // GetModelIndex falls back to index 0 when the name is not in the list or the lookup fails.
+            form.cbModel.SelectedIndex = GetModelIndex(this.aimodel);
             foreach (Control ctrl in form.panEfforts.Controls)
             {
                 if (ctrl is RadioButton)
@@ -579,7 +579,7 @@ namespace Id.TRIZ.OpenAIChat
             this.InitAIChatAttr();
         }
 
-        private int GetModel(string text)
+        private int GetModelIndex(string text)
         {
             int ret = 0;
             try
@@ -705,7 +705,7 @@ namespace Id.TRIZ.OpenAIChat
         /// Disabled from BuildIndexStarted until BuildIndexFinished, so the user cannot close the
         /// window with its Close button, change the key or start a second build mid-build.
         /// </summary>
-        private void BuilIndexControlsUpdate(bool enable)
+        private void BuildIndexControlsUpdate(bool enable)
         {
             form.tabMainContainer.Enabled = enable;
             form.btnClose.Enabled = enable;
@@ -733,8 +733,8 @@ namespace Id.TRIZ.OpenAIChat
                 // The map is built anew on each binding; any Add failure, such as a null key,
                 // empties it, so SetAIModelsDataBindig binds nothing rather than a partial list.
                 groupItems.Clear();
-                groupItems.Add(Resources.aiModelQuick, group1Items);
-                groupItems.Add(Resources.aiModelDeep, group2Items);
+                groupItems.Add(Resources.aiModelQuick, quickModelItems);
+                groupItems.Add(Resources.aiModelDeep, reasoningModelItems);
             }
             catch (Exception)
             {
@@ -902,13 +902,13 @@ namespace Id.TRIZ.OpenAIChat
         {
             // The position-keyed map is rebuilt on every set; InitModelsGroup stores whichever map
             // exists when it runs, so set this before SetAIModelsDataBindig.
-            set { modeslQuick = value; group1Items = this.InitModelGroups(modeslQuick); }
-            get { return modeslQuick; }
+            set { modelsQuick = value; quickModelItems = this.InitModelGroups(modelsQuick); }
+            get { return modelsQuick; }
         }
 
         public StringCollection AIModelsReasoning
         {
-            set { modelsReasoning = value; group2Items = this.InitModelGroups(modelsReasoning); }
+            set { modelsReasoning = value; reasoningModelItems = this.InitModelGroups(modelsReasoning); }
             get { return modelsReasoning; }
         }
 
