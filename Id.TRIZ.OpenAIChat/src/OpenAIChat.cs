@@ -349,7 +349,6 @@ namespace Id.TRIZ.OpenAIChat
             if (sender is Editor)
             {
                 Editor browser = (Editor)sender;
-                HtmlDocument doc = browser.Document;
 
                 if (browser.Document != null)
                 {
@@ -378,7 +377,7 @@ namespace Id.TRIZ.OpenAIChat
                 if (element != null && element.TagName.ToLower() == "a")
                 {
                     string href = element.GetAttribute("href");
-                    Uri uri = default(Uri);
+                    Uri uri = null;
 
                     if (IsValidUri(href))
                     {
@@ -588,7 +587,7 @@ namespace Id.TRIZ.OpenAIChat
                 ret = form.cbModel.FindStringExact(text);
                 if (ret < 0)
                 {
-                    ret = 0; ;
+                    ret = 0;
                 }
             }
             catch (Exception)

@@ -1,6 +1,5 @@
 using System;
 // Provides arguments for handling OpenAI chat events.
-// Riepilogo:
 // Provides data for events that are triggered to initialize or interact with OpenAIChat.
 namespace Id.TRIZ.OpenAIChat
 {

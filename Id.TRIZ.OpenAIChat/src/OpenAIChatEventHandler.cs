@@ -1,7 +1,6 @@
 using Id.TRIZ.Searcher;
 using System.Windows.Forms;
 // Defines custom event handlers for handling OpenAI chat events and HTML element interactions.
-// Riepilogo:
 // Declares event delegates to handle OpenAI chat events and HTML element events within the application.
 namespace Id.TRIZ.OpenAIChat
 {
