@@ -270,9 +270,9 @@ namespace Id.TRIZ.Shell
         #region ruller init
         private void InitRulers()
         {
-            #region XVI.1.3 - horizontal rulers
+            #region horizontal rulers
             textControl1.RulerBar = rulerBar1;
-            // XVI.1.4 - vertical rulers
+            // vertical rulers
             textControl1.VerticalRulerBar = rulerBar2;
             #endregion
         }
@@ -822,7 +822,7 @@ namespace Id.TRIZ.Shell
 
                 textControl1.ContextMenuStrip = ContextMenu_Text;
 
-                #region XXXI.3.2 Context menu command shortcuts
+                #region Context menu command shortcuts
                 toolStripMenuItem4.ShortcutKeys = Keys.F5;
                 ContextMenu_Text_AI.ShortcutKeys = Keys.F6;
                 #endregion
@@ -858,7 +858,7 @@ namespace Id.TRIZ.Shell
 
         #endregion
         
-        #region -- 4.0 code
+        #region -- Ribbon font and format bindings
         #region ribbon events
         private void lstBoxFontName_DrawItem(Object sender, DrawItemEventArgs e)
         {

@@ -881,7 +881,7 @@ namespace Id.TRIZ.Shell
         #endregion
 
 
-        #region ----------------------------
+        #region --- Status type names
         /// <summary>
         /// Maps a known object type to its localized label, case-insensitively; an unknown type is
         /// returned unchanged.
@@ -940,7 +940,7 @@ namespace Id.TRIZ.Shell
         }
 
 
-        #region --- 1.0 dialog with actual matrix problem
+        #region --- Start screen dialog
         /// <summary>
         /// Shows the modal start screen; the handlers it raises set startMode and the template, and
         /// the recent-files count it edits is read back afterwards.
