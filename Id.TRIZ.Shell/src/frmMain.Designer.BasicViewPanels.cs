@@ -24,7 +24,7 @@ namespace Id.TRIZ.Shell
 {
     public partial class frmMain : System.Windows.Forms.RibbonForm, IMessageFilter
     {
-        private void InitializeComponentPart5()
+        private void InitializeBasicViewPanels()
         {
 
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmMain));

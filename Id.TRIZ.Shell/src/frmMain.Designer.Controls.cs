@@ -40,7 +40,8 @@ namespace Id.TRIZ.Shell
     {
 		/// <summary>
 		/// Creates every control and suspends layout on the containers, then runs
-		/// InitializeComponentPart2 through Part5 in order. Those parts use the fields assigned
+		/// InitializeMenus, InitializeRibbonTabs, InitializeTableTabAndBasicView and
+		/// InitializeBasicViewPanels in order. Those parts use the fields assigned
 		/// here, so these calls must stay last.
 		/// </summary>
 		private void InitializeComponent()
@@ -1062,10 +1063,10 @@ namespace Id.TRIZ.Shell
 			this.zoomMinus1.Name = "zoomMinus1";
 			this.zoomMinus1.Tag = "-";
 			// Include the next part of the code
-			this.InitializeComponentPart2();
-			this.InitializeComponentPart3();
-			this.InitializeComponentPart4();
-			this.InitializeComponentPart5();
+			this.InitializeMenus();
+			this.InitializeRibbonTabs();
+			this.InitializeTableTabAndBasicView();
+			this.InitializeBasicViewPanels();
 		}
     }
 }

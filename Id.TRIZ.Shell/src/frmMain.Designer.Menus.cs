@@ -53,7 +53,7 @@ namespace Id.TRIZ.Shell
         /// so a value assigned before the call can be replaced by the localized one. Each zoom item
         /// keeps its percentage as a string in Tag.
         /// </summary>
-        private void InitializeComponentPart2()
+        private void InitializeMenus()
         {
             ComponentResourceManager resources = new ComponentResourceManager(typeof(frmMain));
             this.zoomMinus1.UseVisualStyleBackColor = false;

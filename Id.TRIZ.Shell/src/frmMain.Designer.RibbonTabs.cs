@@ -13,7 +13,7 @@ namespace Id.TRIZ.Shell
 		/// Ribbon setup continues here; ApplyResources can override earlier property sets with
 		/// values from the form's resources.
 		/// </summary>
-		private void InitializeComponentPart3()
+		private void InitializeRibbonTabs()
 		{
 
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmMain));

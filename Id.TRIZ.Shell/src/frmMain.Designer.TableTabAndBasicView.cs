@@ -41,7 +41,7 @@ namespace Id.TRIZ.Shell
     {
         #region Privates
 
-        private void InitializeComponentPart4()
+        private void InitializeTableTabAndBasicView()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmMain));
             ribBtnDeleteWholeColumn.Image = ((System.Drawing.Image)(resources.GetObject("ribBtnDeleteWholeColumn.Image")));
