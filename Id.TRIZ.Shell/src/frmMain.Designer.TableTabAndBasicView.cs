@@ -363,8 +363,8 @@ namespace Id.TRIZ.Shell
             this.btnUserGuide.Cursor = System.Windows.Forms.Cursors.Hand;
             this.btnUserGuide.Name = "btnUserGuide";
             this.btnUserGuide.TabStop = false;
-            this.btnUserGuide.Click += new System.EventHandler(this.btnHelp_Click);
-            this.btnUserGuide.MouseLeave += new System.EventHandler(this.btnHelp_MouseLeave);
+            this.btnUserGuide.Click += new System.EventHandler(this.btnUserGuide_Click);
+            this.btnUserGuide.MouseLeave += new System.EventHandler(this.btnUserGuide_MouseLeave);
             // 
             // ribHostFontSize
             // 

@@ -242,11 +242,11 @@ namespace Id.TRIZ.Shell
             }
         }
         #region Buttons click handler block
-        private void btnHelp_Click(object sender, EventArgs e)
+        private void btnUserGuide_Click(object sender, EventArgs e)
         {
             this.ShowHelp("", this.helpContexHomeUrl);
         }
-        private void btnHelp_MouseLeave(object sender, EventArgs e)
+        private void btnUserGuide_MouseLeave(object sender, EventArgs e)
         {
             btnUserGuide.BackColor = System.Drawing.Color.Transparent;
         }

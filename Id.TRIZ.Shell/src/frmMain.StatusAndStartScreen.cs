@@ -950,9 +950,9 @@ namespace Id.TRIZ.Shell
             using (frmStart frm_start = new frmStart(fileHandler1.FileListMRU, maxFiles, currentTemplateFilters, helpUrl, downloadXml, templates, downloadFile, downloadAuto, templatesXML))
             {
                 frm_start.lnkCheckUpdate.Click += CheckUpdate_Click;
-                frm_start.ClearRecentFiles += f_ClearRecentFiles;
-                frm_start.FormClosed += f_FormClosed;
-                frm_start.ProjectClicked += f_ProjectClicked;
+                frm_start.ClearRecentFiles += frmStart_ClearRecentFiles;
+                frm_start.FormClosed += frmStart_FormClosed;
+                frm_start.ProjectClicked += frmStart_ProjectClicked;
                 frm_start.HelpContextRequested += control_HelpContextRequested;
 
                 if (File.Exists(Application.StartupPath + "\\Shell\\favicon.ico"))
@@ -974,7 +974,7 @@ namespace Id.TRIZ.Shell
             UpdateRibbonRecentMenu();
         }
 
-        private void f_FormClosed(object sender, FormClosedEventArgs e)
+        private void frmStart_FormClosed(object sender, FormClosedEventArgs e)
         {
         }
 
@@ -1064,7 +1064,7 @@ namespace Id.TRIZ.Shell
         #endregion
 
         #region --- Start screen events
-        private void f_ClearRecentFiles(object sender, EventArgs e)
+        private void frmStart_ClearRecentFiles(object sender, EventArgs e)
         {
             fileHandler1.FileListMRU.Clear();
         }
@@ -1073,7 +1073,7 @@ namespace Id.TRIZ.Shell
         /// Stores the start choice, then switches template state before rebuilding ribbon and
         /// toolbar objects, which read that state.
         /// </summary>
-        private void f_ProjectClicked(object sender, ProjectEventArgs e)
+        private void frmStart_ProjectClicked(object sender, ProjectEventArgs e)
         {
             startMode = e.Mode;
             startFileName = e.FileName;
@@ -1192,7 +1192,7 @@ namespace Id.TRIZ.Shell
 
         #endregion
 
-        private void f_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
+        private void frmStart_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
         {
 
 
@@ -1255,7 +1255,7 @@ namespace Id.TRIZ.Shell
             EnableToolbarButtons();
         }
 
-        private void textControl1_MouseDowntextControl1_MouseDown_1(object sender, MouseEventArgs e)
+        private void textControl1_MouseDown_1(object sender, MouseEventArgs e)
         {
         }
 
