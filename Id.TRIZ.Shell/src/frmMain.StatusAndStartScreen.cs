@@ -124,12 +124,12 @@ namespace Id.TRIZ.Shell
         {
             if (dlg)
             {
-                DialogResult result1 = TopMostMessageBox.Show(Resources.msgSubmitDlg1 + objname + ' ' + Resources.msgSubmitDlg2,
+                DialogResult answer = TopMostMessageBox.Show(Resources.msgSubmitDlg1 + objname + ' ' + Resources.msgSubmitDlg2,
                 Resources.msgSubmitDlgCaption,
                 MessageBoxButtons.YesNo,
                 MessageBoxIcon.Question);
 
-                submitedMode = (result1 == DialogResult.Yes) ? true : false;
+                submitedMode = (answer == DialogResult.Yes) ? true : false;
             }
             else
             {
@@ -255,19 +255,19 @@ namespace Id.TRIZ.Shell
                     procStatus.Close();
                 }
                 string msg = "";
-                string msg1 = "";
+                string message = "";
 
-                // A specific exception code is mapped to a big-file message; msg1 holds that text,
+                // A specific exception code is mapped to a big-file message; message holds that text,
                 // or ex.Message for any other code, and the box below shows it.
                 Int32 code = ex.HResult;
                 if (code == -532459699)
                 {
                     msg = Resources.msgErrBigFile;
                 }
-                msg1 = (msg != "") ? msg : ex.Message;
+                message = (msg != "") ? msg : ex.Message;
 
 
-                TopMostMessageBox.Show(msg1, Resources.errSaveReportCaption, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                TopMostMessageBox.Show(message, Resources.errSaveReportCaption, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
 
@@ -446,19 +446,19 @@ namespace Id.TRIZ.Shell
         /// Builds a file dialog filter from the name and ext attributes of every template, such as
         /// "Name files (*.ext)|*.ext".
         /// </summary>
-        private string GetFilters1()
+        private string GetNamedFilters()
         {
             string filtr = "";
             string ext = "";
             string title = "";
 
             int cnt = 0;
-            XmlDocument doc21 = new XmlDocument();
+            XmlDocument doc = new XmlDocument();
             // A null resolver keeps the loader from fetching external DTDs or entities referenced
             // by the templates XML.
-            doc21.XmlResolver = null;
-            doc21.LoadXml(templatesXML);
-            XmlNodeList nodeList = doc21.SelectNodes("/projects/*");
+            doc.XmlResolver = null;
+            doc.LoadXml(templatesXML);
+            XmlNodeList nodeList = doc.SelectNodes("/projects/*");
             foreach (XmlNode node in nodeList)
             {
                 title = GetXmlAttribute(node, "name");
@@ -481,7 +481,7 @@ namespace Id.TRIZ.Shell
 
 
         /// <summary>
-        /// Like GetFilters1 but labels entries with the upper-cased extension; it also leaves
+        /// Like GetNamedFilters but labels entries with the upper-cased extension; it also leaves
         /// currentTemplateExt set to the last template's extension.
         /// </summary>
         private string GetFilters()
@@ -490,10 +490,10 @@ namespace Id.TRIZ.Shell
             string filtr = "";
             string ext = "";
             int cnt = 0;
-            XmlDocument doc21 = new XmlDocument();
-            doc21.XmlResolver = null;
-            doc21.LoadXml(templatesXML);
-            XmlNodeList nodeList = doc21.SelectNodes("/projects/*");
+            XmlDocument doc = new XmlDocument();
+            doc.XmlResolver = null;
+            doc.LoadXml(templatesXML);
+            XmlNodeList nodeList = doc.SelectNodes("/projects/*");
             foreach (XmlNode node in nodeList)
             {
                 ext = GetXmlAttribute(node, "ext");
@@ -523,10 +523,10 @@ namespace Id.TRIZ.Shell
 
             try
             {
-                XmlDocument doc21 = new XmlDocument();
-                doc21.XmlResolver = null;
-                doc21.LoadXml(templatesXML);
-                XmlNodeList nodeList = doc21.SelectNodes("/projects/*");
+                XmlDocument doc = new XmlDocument();
+                doc.XmlResolver = null;
+                doc.LoadXml(templatesXML);
+                XmlNodeList nodeList = doc.SelectNodes("/projects/*");
                 foreach (XmlNode node in nodeList)
                 {
                     prod = GetXmlAttribute(node, "productid");
@@ -851,13 +851,13 @@ namespace Id.TRIZ.Shell
             if (url != "")
             {
                 url = url.Replace("/", "\\");
-                string fileN = Path.Combine(rootDirPrefix, url);
-                Uri u = new Uri(fileN);
-                fileN = u.LocalPath;
-                brw.Url = fileN;
-                if (curUrl.ToUpper() != fileN.ToUpper())
+                string filePath = Path.Combine(rootDirPrefix, url);
+                Uri u = new Uri(filePath);
+                filePath = u.LocalPath;
+                brw.Url = filePath;
+                if (curUrl.ToUpper() != filePath.ToUpper())
                 {
-                    brw.Url = fileN;
+                    brw.Url = filePath;
 
                 }
 
@@ -870,10 +870,10 @@ namespace Id.TRIZ.Shell
             if (url != "")
             {
                 url = url.Replace("/", "\\");
-                string fileN = Path.Combine(rootDirPrefix, url);
-                Uri u = new Uri(fileN);
-                fileN = u.LocalPath;
-                brw.Url = fileN;
+                string filePath = Path.Combine(rootDirPrefix, url);
+                Uri u = new Uri(filePath);
+                filePath = u.LocalPath;
+                brw.Url = filePath;
             }
 
         }
