@@ -106,7 +106,7 @@ namespace Id.TRIZ.Shell
         private void LoadHelpConfig()
         {
             string idElement;
-            HelpTopic control;
+            HelpTopic topic;
 
             XmlDocument xmlDoc;
 
@@ -131,10 +131,10 @@ namespace Id.TRIZ.Shell
 
                             if (xmlName != null)
                             {
-                                control = new HelpTopic();
-                                control.Name = xmlName.GetAttribute("name");
-                                control.Url = xmlName.GetAttribute("url");
-                                topics.Add(idElement, control);
+                                topic = new HelpTopic();
+                                topic.Name = xmlName.GetAttribute("name");
+                                topic.Url = xmlName.GetAttribute("url");
+                                topics.Add(idElement, topic);
                             }
                         }
                     }
@@ -330,19 +330,19 @@ namespace Id.TRIZ.Shell
 
             DialogResult result = DialogResult.None;
             RibbonDescriptionMenuItem menuItem = (RibbonDescriptionMenuItem)sender;
-            string Id = GetTemplateId(menuItem.Tag.ToString());
+            string templateId = GetTemplateId(menuItem.Tag.ToString());
             FileNew(ref result);
 
             if (result != DialogResult.Cancel)
             {
-                if (Id != this.currentTemplateId)
+                if (templateId != this.currentTemplateId)
                 {
                     InitBasicViewPanelsDockStyle(true);
                     ResetCurrentState(GetTemplateId(menuItem.Tag.ToString()));
                     ResetObjects();
                 }
 
-                Project p = this.fileHandler1.FileNew(this.currentTemplate);
+                this.fileHandler1.FileNew(this.currentTemplate);
                 InitWizartTopic();
             }
         }
@@ -449,7 +449,7 @@ namespace Id.TRIZ.Shell
         /// Each template string has the form "name|settings". An entry without a '|' throws
         /// IndexOutOfRangeException when templ[1] is read.
         /// </summary>
-        void AddNewButtonItemsRibbon1()
+        void AddNewButtonItemsRibbonFromTemplates()
         {
             string[] templ;
             for (int i = 0; i < this.templates.Count; i++)
@@ -487,7 +487,7 @@ namespace Id.TRIZ.Shell
             RibbonDescriptionMenuItem menuItem;
             foreach (string val in this.fileHandler1.FileListMRU)
             {
-                menuItem = new RibbonDescriptionMenuItem(Path.GetFileNameWithoutExtension(val.ToString()), val.ToString());
+                menuItem = new RibbonDescriptionMenuItem(Path.GetFileNameWithoutExtension(val), val);
                 menuItem.Click += new System.EventHandler(description_Click);
                 ribOrbMenuRecent.DropDownItems.Add(menuItem);
             }
