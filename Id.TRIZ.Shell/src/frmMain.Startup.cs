@@ -209,8 +209,7 @@ namespace Id.TRIZ.Shell
             InitTemplates();
 
             string[] splashparams = new string[] { rtfTemplates["splash"], Application.StartupPath + @"\Shell\logo.png" };
-            object displayparams = splashparams;
-            SplashForm.ShowSplashScreen(displayparams);
+            SplashForm.ShowSplashScreen(splashparams);
 
             language = "en-US";
             // The setting replaces the default. An empty setting skips localization and the
@@ -698,8 +697,8 @@ namespace Id.TRIZ.Shell
                 // Kills every process whose name matches this executable, including other running
                 // instances, and only when a debugger is attached.
                 Process[] processes = Process.GetProcessesByName(Path.GetFileNameWithoutExtension(AppDomain.CurrentDomain.FriendlyName));
-                foreach (Process all in processes)
-                    all.Kill();
+                foreach (Process process in processes)
+                    process.Kill();
             }
         }
 
@@ -1025,13 +1024,13 @@ namespace Id.TRIZ.Shell
 
             foreach (string s in GetActiveTextControl().InputFormat.GetFontSizes())
             {
-                RibbonButton style = new RibbonButton();
-                style.Style = RibbonButtonStyle.DropDownListItem;
-                style.DrawIconsBar = false;
-                style.TextAlignment = RibbonItem.RibbonItemTextAlignment.Left;                
-                style.SmallImage = null;
-                style.Text = s;
-                cmb.DropDownItems.Add(style);
+                RibbonButton sizeItem = new RibbonButton();
+                sizeItem.Style = RibbonButtonStyle.DropDownListItem;
+                sizeItem.DrawIconsBar = false;
+                sizeItem.TextAlignment = RibbonItem.RibbonItemTextAlignment.Left;                
+                sizeItem.SmallImage = null;
+                sizeItem.Text = s;
+                cmb.DropDownItems.Add(sizeItem);
             }
 
             Binding b = new Binding("TextBoxText", GetActiveTextControl().InputFormat, "FontSize", true, DataSourceUpdateMode.OnPropertyChanged);
