@@ -99,8 +99,6 @@ namespace Id.TRIZ.Shell
 
         private void ReviewCreateButtons()
         {
-            int targetIndex = -1;
-
             flowReviewButtons.Controls.Clear();
             foreach (KeyValuePair<int, string> keyVal in reviewlist)
             {
@@ -422,10 +420,10 @@ namespace Id.TRIZ.Shell
         {
             if (cmbTopics.Visible)
             {
-                Pen redPen = new Pen(Color.DarkGray);
+                Pen borderPen = new Pen(Color.DarkGray);
                 Graphics g = e.Graphics;
                 int rectDelta = 3;
-                g.DrawRectangle(redPen,
+                g.DrawRectangle(borderPen,
                 new Rectangle(cmbTopics.Location.X - rectDelta,
                     cmbTopics.Location.Y - rectDelta,
                     cmbTopics.Width + rectDelta,
@@ -448,10 +446,10 @@ namespace Id.TRIZ.Shell
         {
             if (cmbTopics.Visible)
             {
-                Pen redPen = new Pen(Color.DarkGray);
+                Pen borderPen = new Pen(Color.DarkGray);
                 Graphics g = e.Graphics;
                 int rectDelta = 3;
-                g.DrawRectangle(redPen,
+                g.DrawRectangle(borderPen,
                 new Rectangle(cmbTopics.Location.X - rectDelta,
                     cmbTopics.Location.Y - rectDelta,
                     cmbTopics.Width + rectDelta,
