@@ -802,16 +802,16 @@ namespace Id.TRIZ.Shell
         }
 
         /// <summary>
-        /// In diagram mode, or while launcher.IsPfVisible() is true, Cut deletes the diagram and
-        /// zooms to fit instead of cutting text.
+        /// In diagram mode, or while launcher.IsPfVisible() is true, Cut removes the diagram in cut
+        /// mode instead of cutting text.
         /// </summary>
         private void ribBtnQuickCut_Click(object sender, EventArgs e)
         {
             if (GetTextFieldType() == "diagram" || launcher.IsPfVisible())
             {
-                bool zoomToFit = true;
+                bool cutInsteadofDelete = true;
                 
-                DeleteDiagram(zoomToFit);
+                DeleteDiagram(cutInsteadofDelete);
             }
             else
             {
