@@ -41,7 +41,7 @@ namespace Id.TRIZ.Shell
     {
         #region Privates
 
-        private void InitializeComponentPart4()
+        private void InitializeTableTabAndBasicView()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmMain));
             ribBtnDeleteWholeColumn.Image = ((System.Drawing.Image)(resources.GetObject("ribBtnDeleteWholeColumn.Image")));
@@ -363,8 +363,8 @@ namespace Id.TRIZ.Shell
             this.btnUserGuide.Cursor = System.Windows.Forms.Cursors.Hand;
             this.btnUserGuide.Name = "btnUserGuide";
             this.btnUserGuide.TabStop = false;
-            this.btnUserGuide.Click += new System.EventHandler(this.btnHelp_Click);
-            this.btnUserGuide.MouseLeave += new System.EventHandler(this.btnHelp_MouseLeave);
+            this.btnUserGuide.Click += new System.EventHandler(this.btnUserGuide_Click);
+            this.btnUserGuide.MouseLeave += new System.EventHandler(this.btnUserGuide_MouseLeave);
             // 
             // ribHostFontSize
             // 

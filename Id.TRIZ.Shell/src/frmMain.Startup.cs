@@ -209,8 +209,7 @@ namespace Id.TRIZ.Shell
             InitTemplates();
 
             string[] splashparams = new string[] { rtfTemplates["splash"], Application.StartupPath + @"\Shell\logo.png" };
-            object displayparams = splashparams;
-            SplashForm.ShowSplashScreen(displayparams);
+            SplashForm.ShowSplashScreen(splashparams);
 
             language = "en-US";
             // The setting replaces the default. An empty setting skips localization and the
@@ -270,9 +269,9 @@ namespace Id.TRIZ.Shell
         #region ruller init
         private void InitRulers()
         {
-            #region XVI.1.3 - horizontal rulers
+            #region horizontal rulers
             textControl1.RulerBar = rulerBar1;
-            // XVI.1.4 - vertical rulers
+            // vertical rulers
             textControl1.VerticalRulerBar = rulerBar2;
             #endregion
         }
@@ -698,8 +697,8 @@ namespace Id.TRIZ.Shell
                 // Kills every process whose name matches this executable, including other running
                 // instances, and only when a debugger is attached.
                 Process[] processes = Process.GetProcessesByName(Path.GetFileNameWithoutExtension(AppDomain.CurrentDomain.FriendlyName));
-                foreach (Process all in processes)
-                    all.Kill();
+                foreach (Process process in processes)
+                    process.Kill();
             }
         }
 
@@ -822,7 +821,7 @@ namespace Id.TRIZ.Shell
 
                 textControl1.ContextMenuStrip = ContextMenu_Text;
 
-                #region XXXI.3.2 Context menu command shortcuts
+                #region Context menu command shortcuts
                 toolStripMenuItem4.ShortcutKeys = Keys.F5;
                 ContextMenu_Text_AI.ShortcutKeys = Keys.F6;
                 #endregion
@@ -858,7 +857,7 @@ namespace Id.TRIZ.Shell
 
         #endregion
         
-        #region -- 4.0 code
+        #region -- Ribbon font and format bindings
         #region ribbon events
         private void lstBoxFontName_DrawItem(Object sender, DrawItemEventArgs e)
         {
@@ -1025,13 +1024,13 @@ namespace Id.TRIZ.Shell
 
             foreach (string s in GetActiveTextControl().InputFormat.GetFontSizes())
             {
-                RibbonButton style = new RibbonButton();
-                style.Style = RibbonButtonStyle.DropDownListItem;
-                style.DrawIconsBar = false;
-                style.TextAlignment = RibbonItem.RibbonItemTextAlignment.Left;                
-                style.SmallImage = null;
-                style.Text = s;
-                cmb.DropDownItems.Add(style);
+                RibbonButton sizeItem = new RibbonButton();
+                sizeItem.Style = RibbonButtonStyle.DropDownListItem;
+                sizeItem.DrawIconsBar = false;
+                sizeItem.TextAlignment = RibbonItem.RibbonItemTextAlignment.Left;                
+                sizeItem.SmallImage = null;
+                sizeItem.Text = s;
+                cmb.DropDownItems.Add(sizeItem);
             }
 
             Binding b = new Binding("TextBoxText", GetActiveTextControl().InputFormat, "FontSize", true, DataSourceUpdateMode.OnPropertyChanged);

@@ -124,12 +124,12 @@ namespace Id.TRIZ.Shell
         {
             if (dlg)
             {
-                DialogResult result1 = TopMostMessageBox.Show(Resources.msgSubmitDlg1 + objname + ' ' + Resources.msgSubmitDlg2,
+                DialogResult answer = TopMostMessageBox.Show(Resources.msgSubmitDlg1 + objname + ' ' + Resources.msgSubmitDlg2,
                 Resources.msgSubmitDlgCaption,
                 MessageBoxButtons.YesNo,
                 MessageBoxIcon.Question);
 
-                submitedMode = (result1 == DialogResult.Yes) ? true : false;
+                submitedMode = (answer == DialogResult.Yes) ? true : false;
             }
             else
             {
@@ -255,19 +255,19 @@ namespace Id.TRIZ.Shell
                     procStatus.Close();
                 }
                 string msg = "";
-                string msg1 = "";
+                string message = "";
 
-                // A specific exception code is mapped to a big-file message; msg1 holds that text,
+                // A specific exception code is mapped to a big-file message; message holds that text,
                 // or ex.Message for any other code, and the box below shows it.
                 Int32 code = ex.HResult;
                 if (code == -532459699)
                 {
                     msg = Resources.msgErrBigFile;
                 }
-                msg1 = (msg != "") ? msg : ex.Message;
+                message = (msg != "") ? msg : ex.Message;
 
 
-                TopMostMessageBox.Show(msg1, Resources.errSaveReportCaption, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                TopMostMessageBox.Show(message, Resources.errSaveReportCaption, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
 
@@ -446,19 +446,19 @@ namespace Id.TRIZ.Shell
         /// Builds a file dialog filter from the name and ext attributes of every template, such as
         /// "Name files (*.ext)|*.ext".
         /// </summary>
-        private string GetFilters1()
+        private string GetNamedFilters()
         {
             string filtr = "";
             string ext = "";
             string title = "";
 
             int cnt = 0;
-            XmlDocument doc21 = new XmlDocument();
+            XmlDocument doc = new XmlDocument();
             // A null resolver keeps the loader from fetching external DTDs or entities referenced
             // by the templates XML.
-            doc21.XmlResolver = null;
-            doc21.LoadXml(templatesXML);
-            XmlNodeList nodeList = doc21.SelectNodes("/projects/*");
+            doc.XmlResolver = null;
+            doc.LoadXml(templatesXML);
+            XmlNodeList nodeList = doc.SelectNodes("/projects/*");
             foreach (XmlNode node in nodeList)
             {
                 title = GetXmlAttribute(node, "name");
@@ -481,7 +481,7 @@ namespace Id.TRIZ.Shell
 
 
         /// <summary>
-        /// Like GetFilters1 but labels entries with the upper-cased extension; it also leaves
+        /// Like GetNamedFilters but labels entries with the upper-cased extension; it also leaves
         /// currentTemplateExt set to the last template's extension.
         /// </summary>
         private string GetFilters()
@@ -490,10 +490,10 @@ namespace Id.TRIZ.Shell
             string filtr = "";
             string ext = "";
             int cnt = 0;
-            XmlDocument doc21 = new XmlDocument();
-            doc21.XmlResolver = null;
-            doc21.LoadXml(templatesXML);
-            XmlNodeList nodeList = doc21.SelectNodes("/projects/*");
+            XmlDocument doc = new XmlDocument();
+            doc.XmlResolver = null;
+            doc.LoadXml(templatesXML);
+            XmlNodeList nodeList = doc.SelectNodes("/projects/*");
             foreach (XmlNode node in nodeList)
             {
                 ext = GetXmlAttribute(node, "ext");
@@ -523,10 +523,10 @@ namespace Id.TRIZ.Shell
 
             try
             {
-                XmlDocument doc21 = new XmlDocument();
-                doc21.XmlResolver = null;
-                doc21.LoadXml(templatesXML);
-                XmlNodeList nodeList = doc21.SelectNodes("/projects/*");
+                XmlDocument doc = new XmlDocument();
+                doc.XmlResolver = null;
+                doc.LoadXml(templatesXML);
+                XmlNodeList nodeList = doc.SelectNodes("/projects/*");
                 foreach (XmlNode node in nodeList)
                 {
                     prod = GetXmlAttribute(node, "productid");
@@ -851,13 +851,13 @@ namespace Id.TRIZ.Shell
             if (url != "")
             {
                 url = url.Replace("/", "\\");
-                string fileN = Path.Combine(rootDirPrefix, url);
-                Uri u = new Uri(fileN);
-                fileN = u.LocalPath;
-                brw.Url = fileN;
-                if (curUrl.ToUpper() != fileN.ToUpper())
+                string filePath = Path.Combine(rootDirPrefix, url);
+                Uri u = new Uri(filePath);
+                filePath = u.LocalPath;
+                brw.Url = filePath;
+                if (curUrl.ToUpper() != filePath.ToUpper())
                 {
-                    brw.Url = fileN;
+                    brw.Url = filePath;
 
                 }
 
@@ -870,10 +870,10 @@ namespace Id.TRIZ.Shell
             if (url != "")
             {
                 url = url.Replace("/", "\\");
-                string fileN = Path.Combine(rootDirPrefix, url);
-                Uri u = new Uri(fileN);
-                fileN = u.LocalPath;
-                brw.Url = fileN;
+                string filePath = Path.Combine(rootDirPrefix, url);
+                Uri u = new Uri(filePath);
+                filePath = u.LocalPath;
+                brw.Url = filePath;
             }
 
         }
@@ -881,7 +881,7 @@ namespace Id.TRIZ.Shell
         #endregion
 
 
-        #region ----------------------------
+        #region --- Status type names
         /// <summary>
         /// Maps a known object type to its localized label, case-insensitively; an unknown type is
         /// returned unchanged.
@@ -940,7 +940,7 @@ namespace Id.TRIZ.Shell
         }
 
 
-        #region --- 1.0 dialog with actual matrix problem
+        #region --- Start screen dialog
         /// <summary>
         /// Shows the modal start screen; the handlers it raises set startMode and the template, and
         /// the recent-files count it edits is read back afterwards.
@@ -950,9 +950,9 @@ namespace Id.TRIZ.Shell
             using (frmStart frm_start = new frmStart(fileHandler1.FileListMRU, maxFiles, currentTemplateFilters, helpUrl, downloadXml, templates, downloadFile, downloadAuto, templatesXML))
             {
                 frm_start.lnkCheckUpdate.Click += CheckUpdate_Click;
-                frm_start.ClearRecentFiles += f_ClearRecentFiles;
-                frm_start.FormClosed += f_FormClosed;
-                frm_start.ProjectClicked += f_ProjectClicked;
+                frm_start.ClearRecentFiles += frmStart_ClearRecentFiles;
+                frm_start.FormClosed += frmStart_FormClosed;
+                frm_start.ProjectClicked += frmStart_ProjectClicked;
                 frm_start.HelpContextRequested += control_HelpContextRequested;
 
                 if (File.Exists(Application.StartupPath + "\\Shell\\favicon.ico"))
@@ -974,7 +974,7 @@ namespace Id.TRIZ.Shell
             UpdateRibbonRecentMenu();
         }
 
-        private void f_FormClosed(object sender, FormClosedEventArgs e)
+        private void frmStart_FormClosed(object sender, FormClosedEventArgs e)
         {
         }
 
@@ -1064,7 +1064,7 @@ namespace Id.TRIZ.Shell
         #endregion
 
         #region --- Start screen events
-        private void f_ClearRecentFiles(object sender, EventArgs e)
+        private void frmStart_ClearRecentFiles(object sender, EventArgs e)
         {
             fileHandler1.FileListMRU.Clear();
         }
@@ -1073,7 +1073,7 @@ namespace Id.TRIZ.Shell
         /// Stores the start choice, then switches template state before rebuilding ribbon and
         /// toolbar objects, which read that state.
         /// </summary>
-        private void f_ProjectClicked(object sender, ProjectEventArgs e)
+        private void frmStart_ProjectClicked(object sender, ProjectEventArgs e)
         {
             startMode = e.Mode;
             startFileName = e.FileName;
@@ -1192,7 +1192,7 @@ namespace Id.TRIZ.Shell
 
         #endregion
 
-        private void f_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
+        private void frmStart_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
         {
 
 
@@ -1255,7 +1255,7 @@ namespace Id.TRIZ.Shell
             EnableToolbarButtons();
         }
 
-        private void textControl1_MouseDowntextControl1_MouseDown_1(object sender, MouseEventArgs e)
+        private void textControl1_MouseDown_1(object sender, MouseEventArgs e)
         {
         }
 
