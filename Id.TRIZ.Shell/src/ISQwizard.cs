@@ -62,7 +62,7 @@ namespace Id.TRIZ.Shell
             // This overload also handles study text changes and form closing; the path overloads
             // differ in which handlers they attach.
             form.cmbTopics.SelectedIndexChanged += new EventHandler(cmbTopics_SelectedIndexChanged);
-            form.cmbStudies.SelectedIndexChanged += new EventHandler(cmbStudies_SelectedIndexChanged); ;
+            form.cmbStudies.SelectedIndexChanged += new EventHandler(cmbStudies_SelectedIndexChanged);
             form.cmbStudies.TextChanged += new EventHandler(cmbStudies_TextChanged);
             form.lnkExit.Click += new EventHandler(lnkExit_Click);
             form.FormClosed += new FormClosedEventHandler(form_FormClosed);
@@ -410,28 +410,28 @@ namespace Id.TRIZ.Shell
         }
         public bool FindSelectedValue(string id)
         {
-            bool find = false;
+            bool found = false;
             foreach (ISQTopic  isq in topics)
             {
                 if (isq.Number == id)
                 {
-                    find = true;
+                    found = true;
                     break;
                 }
             }
-            return find;
+            return found;
         }
         public int GeIndexByValue(string value)
         {
-            int inx = -1;
+            int position = -1;
             int index = -1;
             // Returns the combo position of the first topic whose number matches, or -1.
             foreach (ISQTopic isq in form.cmbTopics.Items)
             {
-                inx = inx + 1;
+                position = position + 1;
                 if (isq.Number == value)
                 {
-                    index = inx;
+                    index = position;
                     break;
                 }
             }
@@ -439,14 +439,14 @@ namespace Id.TRIZ.Shell
         }
         public int GeIndexByTitle(string title)
         {
-            int inx = -1;
+            int position = -1;
             int index = -1;
             foreach (ISQTopic isq in form.cmbTopics.Items)
             {
-                inx = inx + 1;
+                position = position + 1;
                 if (isq.Title == title)
                 {
-                    index = inx;
+                    index = position;
                     break;
                 }
             }
@@ -494,7 +494,7 @@ namespace Id.TRIZ.Shell
                 XmlNode node = list[0];
                 // Also sets the wizard ID from the root's id attribute.
                 id = node.Attributes["id"].Value;
-                foreach (XmlNode childnode in node.ChildNodes)
+                foreach (XmlNode topicNode in node.ChildNodes)
                 {
                     // Text, description, help, links and helps are reset per topic, so a topic
                     // without such an element gets empty values, not the previous topic's.
@@ -504,42 +504,42 @@ namespace Id.TRIZ.Shell
                     links = null;
                     helps = null;
                     wordwrap = true;
-                    num = childnode.Attributes["num"].Value;
-                    title = childnode.Attributes["title"].Value;
-                    parent = childnode.Attributes["parent"].Value;
-                    isReview = childnode.Attributes["review"].Value == "true" ? true : false;
+                    num = topicNode.Attributes["num"].Value;
+                    title = topicNode.Attributes["title"].Value;
+                    parent = topicNode.Attributes["parent"].Value;
+                    isReview = topicNode.Attributes["review"].Value == "true" ? true : false;
                     // wordwrap is optional and defaults to true; review is required, and any value
                     // other than "true" means false.
-                    if (GetAttribute("wordwrap", childnode) != "")
+                    if (GetAttribute("wordwrap", topicNode) != "")
                     {
-                        wordwrap = childnode.Attributes["wordwrap"].Value == "true" ? true : false;
+                        wordwrap = topicNode.Attributes["wordwrap"].Value == "true" ? true : false;
                     }
-                    foreach (XmlNode childnode2 in childnode.ChildNodes)
+                    foreach (XmlNode elementNode in topicNode.ChildNodes)
                     {
-                        switch (childnode2.Name.ToLower())
+                        switch (elementNode.Name.ToLower())
                         {
                             case "text":
-                                text = childnode2.InnerText;
+                                text = elementNode.InnerText;
                                 break;
                             case "description":
-                                description = childnode2.InnerText;
+                                description = elementNode.InnerText;
                                 break;
                             case "help":
-                                help = childnode2.InnerText;
+                                help = elementNode.InnerText;
                                 break;
                             case "links":
                                 links = new List<ISQTopicLink>();
-                                foreach (XmlNode childnode3 in childnode2.ChildNodes)
+                                foreach (XmlNode linkNode in elementNode.ChildNodes)
                                 {
-                                    link = new ISQTopicLink(childnode3.Attributes["text"].Value, childnode3.Attributes["url"].Value);
+                                    link = new ISQTopicLink(linkNode.Attributes["text"].Value, linkNode.Attributes["url"].Value);
                                     links.Add(link);
                                 }
                                 break;
                             case "helps":
                                 helps = new List<ISQTopicStudy>();
-                                foreach (XmlNode childnode4 in childnode2.ChildNodes)
+                                foreach (XmlNode studyNode in elementNode.ChildNodes)
                                 {
-                                    study = new ISQTopicStudy(childnode4.InnerText, childnode4.Attributes["id"].Value, childnode4.Attributes["text"].Value);
+                                    study = new ISQTopicStudy(studyNode.InnerText, studyNode.Attributes["id"].Value, studyNode.Attributes["text"].Value);
                                     helps.Add(study);
                                 }
                                 break;
@@ -559,14 +559,14 @@ namespace Id.TRIZ.Shell
         /// <summary>
         /// gets the value of a node attribute or an empty string if it is missing
         /// </summary>
-        private string GetAttribute(string atrr, XmlNode xnode)
+        private string GetAttribute(string name, XmlNode node)
         {
             string value;
             try
             {
                 // A missing attribute gives a null node, so reading its value throws and the catch
                 // returns an empty string.
-                value = xnode.Attributes[atrr].Value;
+                value = node.Attributes[name].Value;
             }
             catch (Exception)
             {
@@ -681,18 +681,18 @@ namespace Id.TRIZ.Shell
                 }
                 if (form.panISQTextFormatBar1.Controls.Count > 1)
                 {
-                    foreach (var rbutton in form.panISQTextFormatBar1.Controls)
+                    foreach (var control in form.panISQTextFormatBar1.Controls)
                     {
-                        if (rbutton is RadioButton) 
+                        if (control is RadioButton) 
                         {
-                            RadioButton rsbutt = rbutton as RadioButton;
+                            RadioButton radioButton = control as RadioButton;
                             // The tag holds the study Id, which is compared with the selected
                             // combo position, so this only matches when study ids equal their list
                             // positions.
-                            int curindex = Convert.ToInt32(rsbutt.Tag);
-                            if (curindex == form.cmbStudies.SelectedIndex)
+                            int studyId = Convert.ToInt32(radioButton.Tag);
+                            if (studyId == form.cmbStudies.SelectedIndex)
                             {
-                                rsbutt.Checked = true;
+                                radioButton.Checked = true;
                                 break;
                             }
                         }
@@ -1048,8 +1048,8 @@ namespace Id.TRIZ.Shell
             // Only hypertext link fields raise the info-link event; other text fields are ignored.
             if (e.TextField.GetType().Name == "HypertextLink")
             {
-                HypertextLink ht = (HypertextLink)e.TextField;
-                OnISQWizardTopicHyperLinkInfoClicked(ht.Target);
+                HypertextLink link = (HypertextLink)e.TextField;
+                OnISQWizardTopicHyperLinkInfoClicked(link.Target);
             }
         }
         /// <summary>
