@@ -94,7 +94,7 @@ namespace Id.TRIZ.Shell
         /// Replaces the preview content with the template's RTF, so the preview shows only the
         /// template's paragraphs and fields.
         /// </summary>
-        private void LoadHeadingTemlate()
+        private void LoadHeadingTemplate()
         {
             txDemo.Clear();
             txDemo.Load(template, StringStreamType.RichTextFormat);
@@ -183,29 +183,29 @@ namespace Id.TRIZ.Shell
         private string GetFormatId(string type)
         {
             string id = string.Empty;
-            string aux = string.Empty;
+            string prefix = string.Empty;
 
             switch (type)
             {
                 case "diagram":
-                    aux = "DGR-";
-                    id = aux + DateTime.Now.ToString("MMddyyHHmmss");
+                    prefix = "DGR-";
+                    id = prefix + DateTime.Now.ToString("MMddyyHHmmss");
                     break;
                 case "direction":
-                    aux = "DIR-";
-                    id = aux + DateTime.Now.ToString("MMddyyHHmmss");
+                    prefix = "DIR-";
+                    id = prefix + DateTime.Now.ToString("MMddyyHHmmss");
                     break;
                 case "topic":
-                    aux = "ISQ-";
-                    id = aux + DateTime.Now.ToString("MMddyyHHmmss");
+                    prefix = "ISQ-";
+                    id = prefix + DateTime.Now.ToString("MMddyyHHmmss");
                     break;
                 case "idea":
-                    aux = "IDEA-";
-                    id = aux + DateTime.Now.ToString("MMddyyHHmm");
+                    prefix = "IDEA-";
+                    id = prefix + DateTime.Now.ToString("MMddyyHHmm");
                     break;
                 default:
-                    aux = "Z-";
-                    id = aux + DateTime.Now.ToString("MMddyyHHmm");
+                    prefix = "Z-";
+                    id = prefix + DateTime.Now.ToString("MMddyyHHmm");
                     break;
             }
             return id;
@@ -297,9 +297,7 @@ namespace Id.TRIZ.Shell
 
         private Paragraph GetParagraph()
         {
-            Paragraph parStyle = txDemo.Paragraphs.GetItem(txDemo.InputPosition.TextPosition);
-
-            return parStyle;
+            return txDemo.Paragraphs.GetItem(txDemo.InputPosition.TextPosition);
         }
 
 
@@ -311,9 +309,9 @@ namespace Id.TRIZ.Shell
         {
             try
             {
-                Paragraph parStyle = tx.Paragraphs.GetItem(tx.InputPosition.TextPosition);
+                Paragraph paragraph = tx.Paragraphs.GetItem(tx.InputPosition.TextPosition);
 
-                parStyle.FormattingStyle = cmbStyles.Text;
+                paragraph.FormattingStyle = cmbStyles.Text;
 
                 isDirty = true;
             }
@@ -326,9 +324,9 @@ namespace Id.TRIZ.Shell
 
         private void SetParagraphStyle(TextControl txControl)
         {
-            Paragraph parStyle = txControl.Paragraphs.GetItem(txControl.InputPosition.TextPosition);
+            Paragraph paragraph = txControl.Paragraphs.GetItem(txControl.InputPosition.TextPosition);
 
-            parStyle.FormattingStyle = cmbStyles.Text;
+            paragraph.FormattingStyle = cmbStyles.Text;
         }
 
 
@@ -358,8 +356,8 @@ namespace Id.TRIZ.Shell
                     this.Text = global::Id.TRIZ.Shell.Properties.Resources.topicFormMsgTitleUpdate;
                     btnCreate.Text = global::Id.TRIZ.Shell.Properties.Resources.topicFormMsgUpdate;
 
-                    Paragraph parStyle = tx.Paragraphs.GetItem(tx.InputPosition.TextPosition);
-                    cmbStyles.Text = parStyle.FormattingStyle;
+                    Paragraph paragraph = tx.Paragraphs.GetItem(tx.InputPosition.TextPosition);
+                    cmbStyles.Text = paragraph.FormattingStyle;
 
                     break;
             }
@@ -398,7 +396,7 @@ namespace Id.TRIZ.Shell
         /// </summary>
         private void frmCreateTopic_Load(object sender, EventArgs e)
         {
-            LoadHeadingTemlate();
+            LoadHeadingTemplate();
             InitFieldId();
 
             // Replaces any list passed to the constructor; the overload without styles leaves the
