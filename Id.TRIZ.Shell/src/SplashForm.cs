@@ -52,8 +52,8 @@ namespace Id.TRIZ.Shell
             {
                 return;
             }
-            string[] p = (string[])displayParams;
-            splash = new SplashForm(p[0], p[1]);
+            string[] values = (string[])displayParams;
+            splash = new SplashForm(values[0], values[1]);
             splash.Show();
             splash.Refresh();
             // Mono paints only when the pending messages are handled, and the main window is built
