@@ -191,28 +191,17 @@ namespace Id.Core.OpenAI
         }
         
         /// <summary>
-        /// This output is identical to GetUserContent. Instruction, AdditionalInfo and the title
-        /// properties other than question and answer are not used here. A title or question left
-        /// null is skipped like an empty one.
+        /// The user turn's content. Instruction, AdditionalInfo and the title properties other than
+        /// question and answer are not used here.
         /// </summary>
         public override string ToString()
         {
-            var sb = new System.Text.StringBuilder();
-            if (!string.IsNullOrEmpty(this.TitleQuestion))
-            {
-                sb.AppendLine(this.TitleQuestion);                
-            }
-            if (!string.IsNullOrEmpty(this.QuestionBody))
-            {
-                sb.AppendLine(this.QuestionBody);
-            }
-            if (!string.IsNullOrEmpty(this.TitleAnswer))
-            {
-                sb.AppendLine(this.TitleAnswer);
-            }
-            return sb.ToString();            
+            return GetUserContent();
         }
 
+        /// <summary>
+        /// A title or question left null is skipped like an empty one.
+        /// </summary>
         private string GetUserContent()
         {
             var sb = new System.Text.StringBuilder();            
