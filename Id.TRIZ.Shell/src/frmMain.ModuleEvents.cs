@@ -422,25 +422,7 @@ namespace Id.TRIZ.Shell
 
         private void NewLinePos(bool next)
         {
-            int position = next ? 1 : -1;
-            int start = GetActiveTextControl().Selection.Start;
-            try
-            {
-                TXTextControl.InputPosition pos = GetActiveTextControl().InputPosition;
-                // Moving by line goes to column 0 of the line above or below; an invalid position,
-                // such as past the last line, throws and is ignored.
-                TXTextControl.InputPosition nextLine = new TXTextControl.InputPosition(pos.Page, pos.Line + position, 0);
-                GetActiveTextControl().InputPosition = nextLine;
-            }
-            catch (Exception)
-            {
-            }
-            // With no line to move to, the caret goes to the end (or the start) of the text, so the
-            // callers that retry outside a text field reach a place without one.
-            if (GetActiveTextControl().Selection.Start == start)
-            {
-                GetActiveTextControl().Selection.Start = next ? GetActiveTextControl().TextLength : 0;
-            }
+            NewLinePos(next, GetActiveTextControl());
         }
 
         private void NewLinePos(bool next, TXTextControl.TextControl tx)
@@ -450,12 +432,16 @@ namespace Id.TRIZ.Shell
             try
             {
                 TXTextControl.InputPosition pos = tx.InputPosition;
+                // Moving by line goes to column 0 of the line above or below; an invalid position,
+                // such as past the last line, throws and is ignored.
                 TXTextControl.InputPosition nextLine = new TXTextControl.InputPosition(pos.Page, pos.Line + position, 0);
                 tx.InputPosition = nextLine;
             }
             catch (Exception)
             {
             }
+            // With no line to move to, the caret goes to the end (or the start) of the text, so the
+            // callers that retry outside a text field reach a place without one.
             if (tx.Selection.Start == start)
             {
                 tx.Selection.Start = next ? tx.TextLength : 0;
