@@ -605,19 +605,24 @@ namespace Id.TRIZ.Shell
         {
             if (e.NewWindow == true)
             {
-                string path = Path.Combine(rootDirPrefix, e.ToUrl);
-
-                // The handlers are taken off before they are added, so a reused
-                // frmBrowser.Instance keeps one subscription each.
-                frmBrowser.Instance.FormClosed -= new FormClosedEventHandler(frmBrowser_FormClosed);
-                frmBrowser.Instance.FormClosed += new FormClosedEventHandler(frmBrowser_FormClosed);
-                frmBrowser.Instance.Resize -= new EventHandler(this.Instance_Resize);
-                frmBrowser.Instance.Resize += new EventHandler(this.Instance_Resize);
-                frmBrowser.Instance.ShowForm(sizeBrowser, locationBrowser, path, path, true, false, this);
-                frmBrowser.Instance.HelpContextRequested -= new HelpContextHandler(control_HelpContextRequested);
-                frmBrowser.Instance.HelpContextRequested += new HelpContextHandler(control_HelpContextRequested);
-                this.Focus();
+                ShowInBrowserWindow(Path.Combine(rootDirPrefix, e.ToUrl));
             }
+        }
+
+        /// <summary>
+        /// Shows the page in the shared browser window. The handlers are taken off before they are
+        /// added, so a reused frmBrowser.Instance keeps one subscription each.
+        /// </summary>
+        private void ShowInBrowserWindow(string path)
+        {
+            frmBrowser.Instance.FormClosed -= new FormClosedEventHandler(frmBrowser_FormClosed);
+            frmBrowser.Instance.FormClosed += new FormClosedEventHandler(frmBrowser_FormClosed);
+            frmBrowser.Instance.Resize -= new EventHandler(this.Instance_Resize);
+            frmBrowser.Instance.Resize += new EventHandler(this.Instance_Resize);
+            frmBrowser.Instance.ShowForm(sizeBrowser, locationBrowser, path, path, true, false, this);
+            frmBrowser.Instance.HelpContextRequested -= new HelpContextHandler(control_HelpContextRequested);
+            frmBrowser.Instance.HelpContextRequested += new HelpContextHandler(control_HelpContextRequested);
+            this.Focus();
         }
 
         private void OpenUrlInBrowserForm(object sender, RedirectHtmlArg e)
@@ -626,15 +631,7 @@ namespace Id.TRIZ.Shell
             {
                 if (e.NewWindow == true)
                 {
-                    string path = e.ToUrl;
-                    frmBrowser.Instance.FormClosed -= new FormClosedEventHandler(frmBrowser_FormClosed);
-                    frmBrowser.Instance.FormClosed += new FormClosedEventHandler(frmBrowser_FormClosed);
-                    frmBrowser.Instance.Resize -= new EventHandler(this.Instance_Resize);
-                    frmBrowser.Instance.Resize += new EventHandler(this.Instance_Resize);
-                    frmBrowser.Instance.ShowForm(sizeBrowser, locationBrowser, path, path, true, false, this);
-                    frmBrowser.Instance.HelpContextRequested -= new HelpContextHandler(control_HelpContextRequested);
-                    frmBrowser.Instance.HelpContextRequested += new HelpContextHandler(control_HelpContextRequested);
-                    this.Focus();
+                    ShowInBrowserWindow(e.ToUrl);
                 }
             }
             catch (Exception)
